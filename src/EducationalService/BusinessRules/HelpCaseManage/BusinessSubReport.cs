@@ -1,0 +1,8 @@
+namespace Quavador.BraroVan.DradeVio.BusinessFacade.Assign.XinfangOffice
+{
+    public class SubReport
+    {
+        public SubReport()
+        { }
+    }
+}
