@@ -1,0 +1,103 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using Mono.Data.Sqlite;
+
+namespace Quavador.BraroVan.DradeVio.DataAccess
+{
+    /// <summary>
+    /// 数据库访问助手：SQLite 数据库，连接串取自配置 appSettings["ConnectionString"]
+    /// 参数按 名称, 值, 名称, 值 ... 传入
+    /// </summary>
+    public static class SQLHelper
+    {
+        /// <summary>
+        /// 连接串，例如 Data Source=DradeVio.db;Version=3;BinaryGUID=False
+        /// </summary>
+        public static string ConnectionString = ConfigurationManager.AppSettings["ConnectionString"];
+
+        /// <summary>
+        /// 打开连接；数据库中还没有表时先建表（Schema.sql）
+        /// </summary>
+        public static SqliteConnection Open()
+        {
+            SqliteConnection conn = new SqliteConnection(ConnectionString);
+            conn.Open();
+            using (SqliteCommand cmd = new SqliteCommand("select count(*) from sqlite_master where type='table'", conn))
+            {
+                if (Convert.ToInt64(cmd.ExecuteScalar()) == 0)
+                {
+                    using (Stream s = typeof(SQLHelper).Assembly.GetManifestResourceStream("Schema.sql"))
+                    using (StreamReader reader = new StreamReader(s))
+                    {
+                        cmd.CommandText = reader.ReadToEnd();
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+            }
+            return conn;
+        }
+
+        private static SqliteCommand Command(SqliteConnection conn, string sql, object[] parameters)
+        {
+            SqliteCommand cmd = new SqliteCommand(sql, conn);
+            for (int i = 0; i + 1 < parameters.Length; i += 2)
+            {
+                cmd.Parameters.AddWithValue((string)parameters[i], parameters[i + 1] ?? DBNull.Value);
+            }
+            return cmd;
+        }
+
+        /// <summary>
+        /// 执行语句，返回影响的行数
+        /// </summary>
+        public static int ExecuteNonQuery(string sql, params object[] parameters)
+        {
+            using (SqliteConnection conn = Open())
+            using (SqliteCommand cmd = Command(conn, sql, parameters))
+            {
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// 执行查询，返回第一行第一列
+        /// </summary>
+        public static object ExecuteScalar(string sql, params object[] parameters)
+        {
+            using (SqliteConnection conn = Open())
+            using (SqliteCommand cmd = Command(conn, sql, parameters))
+            {
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// 执行查询，返回 DataTable
+        /// </summary>
+        public static DataTable ExecuteDataTable(string sql, params object[] parameters)
+        {
+            return ExecuteDataSet(sql, parameters).Tables[0];
+        }
+
+        /// <summary>
+        /// 执行查询，返回 DataSet
+        /// </summary>
+        public static DataSet ExecuteDataSet(string sql, params object[] parameters)
+        {
+            using (SqliteConnection conn = Open())
+            using (SqliteCommand cmd = Command(conn, sql, parameters))
+            using (SqliteDataAdapter adapter = new SqliteDataAdapter(cmd))
+            {
+                DataSet ds = new DataSet();
+                adapter.Fill(ds);
+                if (ds.Tables.Count == 0)
+                {
+                    ds.Tables.Add();
+                }
+                return ds;
+            }
+        }
+    }
+}
