@@ -125,6 +125,39 @@ create table Log (
 
 
 -- Training guide and purchase approval
+create table ChildInfo (ChildID nvarchar(50) primary key, ChildNo nvarchar(50), ChildName nvarchar(50), Gender nvarchar(10), Birthday nvarchar(50),
+    Guardian nvarchar(50), Phone nvarchar(50), Address nvarchar(200), Disability nvarchar(100), Remark ntext, EnterPrise_ID int);
+create table ChildBulkyAction (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildCognition (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildFeeling (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildFineAction (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildLifeSelf (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildSociabilityDomain (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildSpeechCommunication (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildWholeDevelop (ID nvarchar(50) primary key, ChildID nvarchar(50), ChildName nvarchar(50), AssessDate nvarchar(50), Assessor nvarchar(50), Content ntext, Result ntext, Remark ntext, EnterPrise_ID int);
+create table ChildTrainLong (ID nvarchar(50) primary key, ChildName nvarchar(50), Gender nvarchar(10), Birthday nvarchar(50), StartDate nvarchar(50),
+    AimDate nvarchar(50), Aim ntext, SetTeacher nvarchar(50), ChildID nvarchar(50), EnterPrise_ID int);
+create table ChildTrainMonth (ID nvarchar(50) primary key, FrameDate nvarchar(50), MonthGoal ntext, ChildName nvarchar(50), WorkTeacher nvarchar(50),
+    WorkContent ntext, Way ntext, Theory ntext, ChildID nvarchar(50), EnterPrise_ID int);
+create table ChildTrainRecord (ID nvarchar(50) primary key, ChildName nvarchar(50), TrainTime nvarchar(50), TrainForm nvarchar(100), TrainPlace nvarchar(100),
+    TrainContent ntext, TrainProcess ntext, HomeWork ntext, TeacherSign nvarchar(50), ChildID nvarchar(50), EnterPrise_ID int);
+create table ChildTrainPlan (ID nvarchar(50) primary key, TableTime nvarchar(50),
+    TrainContent1 ntext, TrainTime1 nvarchar(50), TrainTeacher1 nvarchar(50), TrainOffice1 nvarchar(100), TrainContent2 ntext, TrainTime2 nvarchar(50), TrainTeacher2 nvarchar(50), TrainOffice2 nvarchar(100), TrainContent3 ntext, TrainTime3 nvarchar(50), TrainTeacher3 nvarchar(50), TrainOffice3 nvarchar(100), TrainContent4 ntext, TrainTime4 nvarchar(50), TrainTeacher4 nvarchar(50), TrainOffice4 nvarchar(100), TrainContent5 ntext, TrainTime5 nvarchar(50), TrainTeacher5 nvarchar(50), TrainOffice5 nvarchar(100), TrainContent6 ntext, TrainTime6 nvarchar(50), TrainTeacher6 nvarchar(50), TrainOffice6 nvarchar(100), TrainContent7 ntext, TrainTime7 nvarchar(50), TrainTeacher7 nvarchar(50), TrainOffice7 nvarchar(100),
+    ChildID nvarchar(50), EnterPrise_ID int);
+create table StockApproveStaff (Staff_ID uniqueidentifier, StaffType int, Enterprise_ID int);
+create table StockType (Thingsid uniqueidentifier primary key, TypeName nvarchar(100), Enterprise_ID int);
+create table StockUnit (Thingsid uniqueidentifier primary key, TypeName nvarchar(100), Enterprise_ID int);
+create table StockApply (StockApplyID uniqueidentifier primary key, Motif nvarchar(200), StockName nvarchar(200), StockDepartment uniqueidentifier,
+    ApplicationName uniqueidentifier, ApplicationDepartment uniqueidentifier, StockState int, Enterprise_ID int, StockOneLeader uniqueidentifier,
+    StockOneTime nvarchar(50), StockTwoLeader uniqueidentifier, StockTwoTime nvarchar(50), StockNowLeader uniqueidentifier, Remark ntext, CreateDate datetime);
+create table StockThings (ThingsID uniqueidentifier primary key, StockApplyID uniqueidentifier, ThingsName uniqueidentifier, ThingsUnit uniqueidentifier, ThingsNum int, UnitPrise decimal,
+    CreateDate datetime, FactNum int, FactValue decimal, FactGotDate datetime, Purpose nvarchar(200), BankrollFrom nvarchar(100), Remark ntext, PlanValue decimal);
+create table StockThingsTemp (ThingsID uniqueidentifier primary key, StockApplyID uniqueidentifier, ThingsName uniqueidentifier, ThingsUnit uniqueidentifier, ThingsNum int, UnitPrise decimal,
+    CreateDate datetime, FactNum int, FactValue decimal, FactGotDate datetime, Purpose nvarchar(200), BankrollFrom nvarchar(100), Remark ntext, PlanValue decimal);
+create table StockRefund (ID uniqueidentifier primary key, Title nvarchar(200), Name nvarchar(50), Sex nvarchar(10), RefundmentTime nvarchar(50), Cause ntext,
+    RefundmentMoney decimal, RefundmentPeople nvarchar(50), Staff_ID uniqueidentifier, OneLeader nvarchar(50), OneTime nvarchar(50), TwoLeader nvarchar(50),
+    TwoTime nvarchar(50), ThreeLeader nvarchar(50), ThreeTime nvarchar(50), Enterprise_ID int, StartDate nvarchar(50), EndDate nvarchar(50), State nvarchar(20),
+    ChargeID nvarchar(50), NowLeader nvarchar(50));
 
 
 -- Training centre services
