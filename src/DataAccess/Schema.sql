@@ -134,6 +134,108 @@ create table Log (
 
 
 -- Performance targets, job centre, office supplies
+create table CLTargetName (
+    TargetName_ID uniqueidentifier primary key,
+    Name nvarchar(200),
+    CreateTime nvarchar(30),
+    TargetYear nvarchar(10),
+    EnterPrise_ID int,
+    Department_ID nvarchar(50)
+);
+create table CLProject (
+    Project_ID uniqueidentifier primary key,
+    TargetName_ID nvarchar(50),
+    Project_Name nvarchar(200),
+    CreateDate nvarchar(30),
+    EnterPrise_ID int
+);
+create table CLTestDetail (
+    TestDetail_ID uniqueidentifier primary key,
+    Project_ID nvarchar(50),
+    TestContent ntext,
+    Basis ntext,
+    Score int,
+    Remark ntext,
+    CreateDate nvarchar(30),
+    CreateUser nvarchar(50),
+    EnterPrise_ID int
+);
+create table CLTargetReport (
+    Report_ID nvarchar(50) primary key,
+    Report_Name nvarchar(200),
+    Report_type nvarchar(50),
+    TestDetail_ID nvarchar(50),
+    EnterPrise_ID int,
+    CreateDate nvarchar(30),
+    content ntext
+);
+create table CLReportAttach (
+    AttachID uniqueidentifier primary key,
+    RandomName nvarchar(200),
+    ReportID nvarchar(50),
+    TrueName nvarchar(200)
+);
+create table JobUnitInfo (
+    UnitID nvarchar(50) primary key,
+    UnitName nvarchar(200), ManageNo nvarchar(50), UnitAddress nvarchar(200), RegistType nvarchar(50), ChargeOffice nvarchar(100),
+    Legal nvarchar(50), LegalPhone nvarchar(50), Linkman nvarchar(50), LinkmanPhone nvarchar(50), UnitYear nvarchar(10), UnitMonth nvarchar(10),
+    Inclerk nvarchar(50), ShouldNum nvarchar(20), AlreadyNum nvarchar(20), LackNum nvarchar(20), Fines nvarchar(20), PayAmount nvarchar(20),
+    ActualPayment nvarchar(20), Notes ntext, InputName nvarchar(50), EnterPrise_ID int, Area nvarchar(50) default ''
+);
+create table JobWorkersInfo (
+    WorkerID nvarchar(50) primary key,
+    WorkerName nvarchar(50), WorkerSex int, WorkerAge int, CertificateNo nvarchar(50), DisabilityType int, JobTime nvarchar(30),
+    Duty nvarchar(100), Address nvarchar(200), UnitYear nvarchar(10), UnitID nvarchar(50), EnterPrise_ID int
+);
+create table JobYearInfo (
+    ID integer primary key autoincrement,
+    JObYear nvarchar(10),
+    Salary nvarchar(20),
+    EnterPrise_ID int
+);
+create table JobRentInfo (
+    ID nvarchar(50) primary key,
+    UnitName nvarchar(200), UnitYear nvarchar(10), ManageNo nvarchar(50), Legal nvarchar(50), Address nvarchar(200),
+    WorkerNum int, PayAmount nvarchar(20), Area nvarchar(50) default ''
+);
+create table JobRentBackInfo (
+    ID nvarchar(50) primary key,
+    PayerName nvarchar(200), ManageNo nvarchar(50), InDate nvarchar(30), InvoiceNo nvarchar(50), Amount nvarchar(20),
+    BackAmount nvarchar(20), Area nvarchar(50) default ''
+);
+create table OfficeThingsName (
+    Thingsid uniqueidentifier primary key,
+    TypeName nvarchar(100),
+    Enterprise_ID int
+);
+create table OfficeThingsUnit (
+    Thingsid uniqueidentifier primary key,
+    TypeName nvarchar(100),
+    Enterprise_ID int
+);
+create table OfficeThingsRole (
+    StaffID nvarchar(50),
+    Enterprise_ID int,
+    RoleType int
+);
+create table OfficeApply (
+    OfficeApplyID uniqueidentifier primary key,
+    Title nvarchar(200),
+    ApplyMan uniqueidentifier,
+    Department_ID uniqueidentifier,
+    ExamineMan uniqueidentifier,
+    Enterprise_ID int,
+    ApplyDate nvarchar(30),
+    ExamineStatus int default 0,
+    Useful int default 1
+);
+create table OfficeApplyThings (
+    ThingsID uniqueidentifier primary key,
+    OfficeApplyID uniqueidentifier,
+    ThingsName uniqueidentifier,
+    ThingsUnit uniqueidentifier,
+    ThingsNum int
+);
 
 
 -- System desk: online staff, staff types
