@@ -10,24 +10,24 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument
     {
         internal const string Now = "datetime('now','localtime')";
 
-        internal static DataTable T(string sql, params object[] p)
+        internal static DataTable Table(string sql, params object[] p)
         {
             return SQLHelper.ExecuteDataTable(sql, p);
         }
 
-        internal static void X(string sql, params object[] p)
+        internal static void Execute(string sql, params object[] p)
         {
             SQLHelper.ExecuteNonQuery(sql, p);
         }
 
         /// <summary>第一行第一列转为 int，没有时为 0</summary>
-        internal static int I(string sql, params object[] p)
+        internal static int Number(string sql, params object[] p)
         {
             object o = SQLHelper.ExecuteScalar(sql, p);
             return o == null || o is DBNull ? 0 : Convert.ToInt32(o);
         }
 
-        private static object[] P(string[] cols, object[] v)
+        private static object[] Parameters(string[] cols, object[] v)
         {
             object[] p = new object[cols.Length * 2];
             for (int i = 0; i < cols.Length; i++)
@@ -41,7 +41,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument
         /// <summary>values 与 cols（逗号分隔的列名）一一对应</summary>
         internal static void Insert(string table, string cols, params object[] v)
         {
-            X("insert into " + table + "(" + cols + ") values(@" + cols.Replace(",", ",@") + ")", P(cols.Split(','), v));
+            Execute("insert into " + table + "(" + cols + ") values(@" + cols.Replace(",", ",@") + ")", Parameters(cols.Split(','), v));
         }
 
         /// <summary>第一列是键，其余列改为 values 中的值</summary>
@@ -53,7 +53,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument
             {
                 set += (i > 1 ? "," : "") + c[i] + "=@" + c[i];
             }
-            X("update " + table + " set " + set + " where " + c[0] + "=@" + c[0], P(c, v));
+            Execute("update " + table + " set " + set + " where " + c[0] + "=@" + c[0], Parameters(c, v));
         }
 
         /// <summary>对 ids（逗号分隔的员工ID）中每个员工执行 sql，员工ID 为 @Staff_ID</summary>
@@ -65,7 +65,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument
                 p.CopyTo(q, 0);
                 q[p.Length] = "@Staff_ID";
                 q[p.Length + 1] = id.Trim();
-                X(sql, q);
+                Execute(sql, q);
             }
         }
     }

@@ -14,18 +14,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.DocumentManage
 
         public DataTable GetAllType(int Enterprise_ID)
         {
-            return T("select * from DocManageType where Enterprise_ID=@E order by CreateDate", "@E", Enterprise_ID);
+            return Table("select * from DocManageType where Enterprise_ID=@E order by CreateDate", "@E", Enterprise_ID);
         }
 
         public DataTable GetFileTypeByID(string type_id, int Enterprise_ID)
         {
-            return T("select * from DocManageType where Type_ID=@ID and Enterprise_ID=@E", "@ID", type_id, "@E", Enterprise_ID);
+            return Table("select * from DocManageType where Type_ID=@ID and Enterprise_ID=@E", "@ID", type_id, "@E", Enterprise_ID);
         }
 
         /// <summary>已用该名称的类型数</summary>
         public int CheckTypeName(string typename, int Enterprise_ID)
         {
-            return I("select count(*) from DocManageType where TypeName=@N and Enterprise_ID=@E", "@N", typename, "@E", Enterprise_ID);
+            return Number("select count(*) from DocManageType where TypeName=@N and Enterprise_ID=@E", "@N", typename, "@E", Enterprise_ID);
         }
 
         public void AddFileType(string type_id, string typename, string typedescription, string createdate, int Enterprise_ID)
@@ -35,23 +35,23 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.DocumentManage
 
         public void UpdateType(string type_id, string typename, string typedescription, int Enterprise_ID)
         {
-            X("update DocManageType set TypeName=@N,TypeDescription=@D where Type_ID=@ID and Enterprise_ID=@E", "@ID", type_id, "@N", typename, "@D", typedescription, "@E", Enterprise_ID);
+            Execute("update DocManageType set TypeName=@N,TypeDescription=@D where Type_ID=@ID and Enterprise_ID=@E", "@ID", type_id, "@N", typename, "@D", typedescription, "@E", Enterprise_ID);
         }
 
         public void DeleteType(string Del_ID, int Enterprise_ID)
         {
-            X("delete from DocManageType where Type_ID=@ID and Enterprise_ID=@E", "@ID", Del_ID, "@E", Enterprise_ID);
+            Execute("delete from DocManageType where Type_ID=@ID and Enterprise_ID=@E", "@ID", Del_ID, "@E", Enterprise_ID);
         }
 
         /// <summary>该类型的档案</summary>
         public DataTable GetDtByType(string Del_ID, int Enterprise_ID)
         {
-            return T(Files + "and f.Type_ID=@ID", "@ID", Del_ID, "@E", Enterprise_ID);
+            return Table(Files + "and f.Type_ID=@ID", "@ID", Del_ID, "@E", Enterprise_ID);
         }
 
         public DataTable GetAllComInformation(int Enterprise_ID)
         {
-            return T(Files + "order by f.PigeonholeDate desc", "@E", Enterprise_ID);
+            return Table(Files + "order by f.PigeonholeDate desc", "@E", Enterprise_ID);
         }
 
         public void AddFiles(string doc_id, string doc_num, string title, int pagecount, string pigeonholedate, string file_num, string Type_ID, string Department_ID, string principal, string keeptime, string recordby, string recorddate, string remark, string createdate, int Enterprise_ID)
@@ -66,24 +66,24 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.DocumentManage
 
         public void DeleteInformation(string doc_id, int Enterprise_ID)
         {
-            X("delete from DocManageFile where Doc_ID=@D and Enterprise_ID=@E", "@D", doc_id, "@E", Enterprise_ID);
+            Execute("delete from DocManageFile where Doc_ID=@D and Enterprise_ID=@E", "@D", doc_id, "@E", Enterprise_ID);
         }
 
         /// <summary>档案，含类型名、部门名、负责人姓名</summary>
         public DataTable GetSingeFiles(string doc_id, int Enterprise_ID)
         {
-            return T(Files + "and f.Doc_ID=@D", "@D", doc_id, "@E", Enterprise_ID);
+            return Table(Files + "and f.Doc_ID=@D", "@D", doc_id, "@E", Enterprise_ID);
         }
 
         public DataTable GetSingeFile(string doc_id, int Enterprise_ID)
         {
-            return T("select * from DocManageFile where Doc_ID=@D and Enterprise_ID=@E", "@D", doc_id, "@E", Enterprise_ID);
+            return Table("select * from DocManageFile where Doc_ID=@D and Enterprise_ID=@E", "@D", doc_id, "@E", Enterprise_ID);
         }
 
         /// <summary>空条件不限；日期比较归档日期</summary>
         public DataTable SearchFiles(string doc_num, string title, string startdate, string enddate, string Type_ID, string Department_ID, int Enterprise_ID)
         {
-            return T(Files + "and f.Doc_Num like '%'||@N||'%' and f.Title like '%'||@T||'%' and (@St='' or date(f.PigeonholeDate)>=date(@St)) and (@En='' or date(f.PigeonholeDate)<=date(@En)) and (@Ty='' or f.Type_ID=@Ty) and (@Dep='' or f.Department_ID=@Dep) order by f.PigeonholeDate desc",
+            return Table(Files + "and f.Doc_Num like '%'||@N||'%' and f.Title like '%'||@T||'%' and (@St='' or date(f.PigeonholeDate)>=date(@St)) and (@En='' or date(f.PigeonholeDate)<=date(@En)) and (@Ty='' or f.Type_ID=@Ty) and (@Dep='' or f.Department_ID=@Dep) order by f.PigeonholeDate desc",
                 "@N", doc_num, "@T", title, "@St", startdate, "@En", enddate, "@Ty", Type_ID, "@Dep", Department_ID, "@E", Enterprise_ID);
         }
 
@@ -99,40 +99,40 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.DocumentManage
 
         public DataTable GetAttach(string doc_id, int Enterprise_ID)
         {
-            return T("select * from DocManageAttach where Doc_ID=@D and Enterprise_ID=@E order by CreateDate", "@D", doc_id, "@E", Enterprise_ID);
+            return Table("select * from DocManageAttach where Doc_ID=@D and Enterprise_ID=@E order by CreateDate", "@D", doc_id, "@E", Enterprise_ID);
         }
 
         /// <summary>档案的附件，含档案标题</summary>
         public DataTable GetAllAttach(string doc_id, int Enterprise_ID)
         {
-            return T("select a.*,f.Title from DocManageAttach a left join DocManageFile f on f.Doc_ID=a.Doc_ID where a.Doc_ID=@D and a.Enterprise_ID=@E order by a.CreateDate", "@D", doc_id, "@E", Enterprise_ID);
+            return Table("select a.*,f.Title from DocManageAttach a left join DocManageFile f on f.Doc_ID=a.Doc_ID where a.Doc_ID=@D and a.Enterprise_ID=@E order by a.CreateDate", "@D", doc_id, "@E", Enterprise_ID);
         }
 
         public DataTable GetSingleAttach(string attach_id, int Enterprise_ID)
         {
-            return T("select * from DocManageAttach where Attach_ID=@A and Enterprise_ID=@E", "@A", attach_id, "@E", Enterprise_ID);
+            return Table("select * from DocManageAttach where Attach_ID=@A and Enterprise_ID=@E", "@A", attach_id, "@E", Enterprise_ID);
         }
 
         public void DeleteAttach(string attach_id, int Enterprise_ID)
         {
-            X("delete from DocManageAttach where Attach_ID=@A and Enterprise_ID=@E", "@A", attach_id, "@E", Enterprise_ID);
+            Execute("delete from DocManageAttach where Attach_ID=@A and Enterprise_ID=@E", "@A", attach_id, "@E", Enterprise_ID);
         }
 
         /// <summary>删除档案的所有附件</summary>
         public void DelAttachByID(string doc_id, int Enterprise_ID)
         {
-            X("delete from DocManageAttach where Doc_ID=@D and Enterprise_ID=@E", "@D", doc_id, "@E", Enterprise_ID);
+            Execute("delete from DocManageAttach where Doc_ID=@D and Enterprise_ID=@E", "@D", doc_id, "@E", Enterprise_ID);
         }
 
         public DataTable GetDepartmentInfo(int EnterpriseID)
         {
-            return T("select * from Department where Enterprise_ID=@E order by OrderID", "@E", EnterpriseID);
+            return Table("select * from Department where Enterprise_ID=@E order by OrderID", "@E", EnterpriseID);
         }
 
         /// <summary>部门的员工（可选作负责人）</summary>
         public DataTable GetPrincipalInfo(Guid deptid)
         {
-            return T("select * from Staff where Department_ID=@D order by OrderID", "@D", deptid);
+            return Table("select * from Staff where Department_ID=@D order by OrderID", "@D", deptid);
         }
     }
 }

@@ -31,44 +31,44 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>正文</summary>
         public void AddDocInfo(string Doc_ID, byte[] DocDesc)
         {
-            X("insert into DocFlowBody(Doc_ID,DocDesc) values(@D,@B)", "@D", Doc_ID, "@B", DocDesc);
+            Execute("insert into DocFlowBody(Doc_ID,DocDesc) values(@D,@B)", "@D", Doc_ID, "@B", DocDesc);
         }
 
         public void UpdateDocInfo(string Doc_ID, byte[] DocDesc)
         {
-            X("update DocFlowBody set DocDesc=@B where Doc_ID=@D", "@D", Doc_ID, "@B", DocDesc);
+            Execute("update DocFlowBody set DocDesc=@B where Doc_ID=@D", "@D", Doc_ID, "@B", DocDesc);
         }
 
         public DataTable GetDocument(string Doc_ID)
         {
-            return T(Docs + "where d.Doc_ID=@D", "@D", Doc_ID);
+            return Table(Docs + "where d.Doc_ID=@D", "@D", Doc_ID);
         }
 
         public DataTable GetDocInfo(string Doc_ID)
         {
-            return T("select * from DocFlowBody where Doc_ID=@D", "@D", Doc_ID);
+            return Table("select * from DocFlowBody where Doc_ID=@D", "@D", Doc_ID);
         }
 
         /// <summary>删除文档及其正文</summary>
         public void DelDoc(string Doc_ID)
         {
-            X("delete from DocFlowDocument where Doc_ID=@D; delete from DocFlowBody where Doc_ID=@D", "@D", Doc_ID);
+            Execute("delete from DocFlowDocument where Doc_ID=@D; delete from DocFlowBody where Doc_ID=@D", "@D", Doc_ID);
         }
 
         public DataTable GetMyDraft(string StaffID)
         {
-            return T(Docs + "where d.Staff_ID=@S and d.Doc_Status=0 order by d.DateTime desc", "@S", StaffID);
+            return Table(Docs + "where d.Staff_ID=@S and d.Doc_Status=0 order by d.DateTime desc", "@S", StaffID);
         }
 
         /// <summary>待我处理：当前步骤轮到我且未处理的流转中文档</summary>
         public DataTable GetMydDocument(string StaffID)
         {
-            return T(Docs + "join DocFlowReceiver r on r.Doc_ID=d.Doc_ID and r.Step_ID=d.Step_ID where r.Staff_ID=@S and r.IsRead=0 and r.IsRunning=1 and d.Doc_Status=1 order by r.ReceiveTime desc", "@S", StaffID);
+            return Table(Docs + "join DocFlowReceiver r on r.Doc_ID=d.Doc_ID and r.Step_ID=d.Step_ID where r.Staff_ID=@S and r.IsRead=0 and r.IsRunning=1 and d.Doc_Status=1 order by r.ReceiveTime desc", "@S", StaffID);
         }
 
         public DataTable GetDocByEventID(string EventID)
         {
-            return T(Docs + "where d.EventID=@E", "@E", EventID);
+            return Table(Docs + "where d.EventID=@E", "@E", EventID);
         }
 
         public string GetFlowTitle(string FlowID)
@@ -78,20 +78,20 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         public DataTable GetType(int Enterprise_ID)
         {
-            return T("select distinct d.HeadType from DocFlowDocument d join Staff s on s.Staff_ID=d.Staff_ID where s.Enterprise_ID=@E and d.HeadType<>''", "@E", Enterprise_ID);
+            return Table("select distinct d.HeadType from DocFlowDocument d join Staff s on s.Staff_ID=d.Staff_ID where s.Enterprise_ID=@E and d.HeadType<>''", "@E", Enterprise_ID);
         }
 
         /// <summary>记下步骤：发送人 Staff_ID，接收人 Staff_IDStr</summary>
         public void AddStep(int Step_ID, string Staff_ID, string Flow_ID, string StepName, string Staff_IDStr, string Doc_ID)
         {
-            X("insert into DocFlowStep(Doc_ID,Step_ID,Flow_ID,StepName,Staff_ID,Staff_IDStr,CreateTime) values(@D,@S,@F,@N,@Staff,@Str," + Now + ")",
+            Execute("insert into DocFlowStep(Doc_ID,Step_ID,Flow_ID,StepName,Staff_ID,Staff_IDStr,CreateTime) values(@D,@S,@F,@N,@Staff,@Str," + Now + ")",
                 "@D", Doc_ID, "@S", Step_ID, "@F", Flow_ID, "@N", StepName, "@Staff", Staff_ID, "@Str", Staff_IDStr);
         }
 
         /// <summary>发给 Staff_ID（第 Step_ID 步，顺序 Order_ID，IsRunning=0 时等前面的人处理完），文档转到该步</summary>
         public void SendDocument(string Doc_ID, string Staff_ID, int Step_ID, int Order_ID, int IsRunning)
         {
-            X("insert into DocFlowReceiver(Doc_ID,Step_ID,Staff_ID,OrderID,IsRunning,ReceiveTime) values(@D,@S,@Staff_ID,@O,@R," + Now + "); update DocFlowDocument set Step_ID=@S,Doc_Status=1,IsRunning=1 where Doc_ID=@D",
+            Execute("insert into DocFlowReceiver(Doc_ID,Step_ID,Staff_ID,OrderID,IsRunning,ReceiveTime) values(@D,@S,@Staff_ID,@O,@R," + Now + "); update DocFlowDocument set Step_ID=@S,Doc_Status=1,IsRunning=1 where Doc_ID=@D",
                 "@D", Doc_ID, "@S", Step_ID, "@Staff_ID", Staff_ID, "@O", Order_ID, "@R", IsRunning);
         }
 
@@ -107,7 +107,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>员工处理完本步；按顺序下一位接收人开始处理</summary>
         public void PostDocument(string StaffID, string DocID)
         {
-            X("update DocFlowReceiver set IsRead=1,ReadTime=" + Now + " where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur +
+            Execute("update DocFlowReceiver set IsRead=1,ReadTime=" + Now + " where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur +
                 "; update DocFlowReceiver set IsRunning=1 where rowid=(select rowid from DocFlowReceiver where Doc_ID=@D and Step_ID=" + Cur + " and IsRunning=0 order by OrderID limit 1)",
                 "@D", DocID, "@S", StaffID);
         }
@@ -115,49 +115,49 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>退回到第 step 步，该步接收人重新待处理</summary>
         public void BackDocument(string DocID, int step)
         {
-            X("update DocFlowDocument set Step_ID=@S,Doc_Status=1 where Doc_ID=@D; update DocFlowReceiver set IsRead=0 where Doc_ID=@D and Step_ID=@S", "@D", DocID, "@S", step);
+            Execute("update DocFlowDocument set Step_ID=@S,Doc_Status=1 where Doc_ID=@D; update DocFlowReceiver set IsRead=0 where Doc_ID=@D and Step_ID=@S", "@D", DocID, "@S", step);
         }
 
         public void FaileDocument(string DocID)
         {
-            X("update DocFlowDocument set Doc_Status=3,IsRunning=0 where Doc_ID=@D", "@D", DocID);
+            Execute("update DocFlowDocument set Doc_Status=3,IsRunning=0 where Doc_ID=@D", "@D", DocID);
         }
 
         public void FinishDocument(string DocID)
         {
-            X("update DocFlowDocument set Doc_Status=2,IsRunning=0 where Doc_ID=@D", "@D", DocID);
+            Execute("update DocFlowDocument set Doc_Status=2,IsRunning=0 where Doc_ID=@D", "@D", DocID);
         }
 
         /// <summary>员工在当前步骤的处理状态：1 已处理，0 待处理，-1 不是接收人</summary>
         public int GetDocumentStatusByStaff(string Staff_ID, string DocID)
         {
-            return I("select coalesce((select IsRead from DocFlowReceiver where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur + "),-1)", "@D", DocID, "@S", Staff_ID);
+            return Number("select coalesce((select IsRead from DocFlowReceiver where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur + "),-1)", "@D", DocID, "@S", Staff_ID);
         }
 
         public int GetStepIDByDocID(string DocID)
         {
-            return I("select " + Cur, "@D", DocID);
+            return Number("select " + Cur, "@D", DocID);
         }
 
         public DataTable GetReceiver(string DocID, int Step)
         {
-            return T(Recv + "@S order by r.OrderID", "@D", DocID, "@S", Step);
+            return Table(Recv + "@S order by r.OrderID", "@D", DocID, "@S", Step);
         }
 
         /// <summary>当前步骤的接收人</summary>
         public DataTable GetStaffInStep(string DocID)
         {
-            return T(Recv + Cur + " order by r.OrderID", "@D", DocID);
+            return Table(Recv + Cur + " order by r.OrderID", "@D", DocID);
         }
 
         public DataTable GetSignIner(string DocID)
         {
-            return T(Recv + Cur + " and r.IsSignIn=1", "@D", DocID);
+            return Table(Recv + Cur + " and r.IsSignIn=1", "@D", DocID);
         }
 
         public DataTable GetUnSignIner(string DocID)
         {
-            return T(Recv + Cur + " and r.IsSignIn=0", "@D", DocID);
+            return Table(Recv + Cur + " and r.IsSignIn=0", "@D", DocID);
         }
 
         /// <summary>签收</summary>
@@ -173,30 +173,30 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         private static void SignIn(string staff, string doc, int v)
         {
-            X("update DocFlowReceiver set IsSignIn=@V,SignInTime=" + Now + " where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur, "@D", doc, "@S", staff, "@V", v);
+            Execute("update DocFlowReceiver set IsSignIn=@V,SignInTime=" + Now + " where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur, "@D", doc, "@S", staff, "@V", v);
         }
 
         /// <summary>某步的接收时间与处理完（发出）时间</summary>
         public DataTable GetReceivTimeAndSentTime(int Step, string DocID)
         {
-            return T("select r.Staff_ID,s.RealName,r.ReceiveTime,r.ReadTime as SentTime from DocFlowReceiver r left join Staff s on s.Staff_ID=r.Staff_ID where r.Doc_ID=@D and r.Step_ID=@S order by r.OrderID", "@D", DocID, "@S", Step);
+            return Table("select r.Staff_ID,s.RealName,r.ReceiveTime,r.ReadTime as SentTime from DocFlowReceiver r left join Staff s on s.Staff_ID=r.Staff_ID where r.Doc_ID=@D and r.Step_ID=@S order by r.OrderID", "@D", DocID, "@S", Step);
         }
 
         /// <summary>收到过该文档的所有员工</summary>
         public DataTable GetStaffByDocID(string DocID)
         {
-            return T("select distinct r.Staff_ID,s.RealName from DocFlowReceiver r left join Staff s on s.Staff_ID=r.Staff_ID where r.Doc_ID=@D", "@D", DocID);
+            return Table("select distinct r.Staff_ID,s.RealName from DocFlowReceiver r left join Staff s on s.Staff_ID=r.Staff_ID where r.Doc_ID=@D", "@D", DocID);
         }
 
         /// <summary>每步的接收人数与已处理人数</summary>
         public DataTable GetSumStepStaffByDocID(string DocID)
         {
-            return T("select Step_ID,count(*) as StaffCount,sum(IsRead) as ReadCount from DocFlowReceiver where Doc_ID=@D group by Step_ID order by Step_ID", "@D", DocID);
+            return Table("select Step_ID,count(*) as StaffCount,sum(IsRead) as ReadCount from DocFlowReceiver where Doc_ID=@D group by Step_ID order by Step_ID", "@D", DocID);
         }
 
         private static DataTable Steps(string DocID, int StepID, string cond)
         {
-            return T("select t.*,s.RealName from DocFlowStep t left join Staff s on s.Staff_ID=t.Staff_ID where t.Doc_ID=@D" + cond, "@D", DocID, "@S", StepID);
+            return Table("select t.*,s.RealName from DocFlowStep t left join Staff s on s.Staff_ID=t.Staff_ID where t.Doc_ID=@D" + cond, "@D", DocID, "@S", StepID);
         }
 
         /// <summary>文档的所有步骤（含发送人姓名）</summary>
@@ -230,12 +230,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         public void DelHq(string DocID, string StaffID)
         {
-            X("delete from DocFlowHuiqian where Doc_ID=@D and Staff_ID=@S", "@D", DocID, "@S", StaffID);
+            Execute("delete from DocFlowHuiqian where Doc_ID=@D and Staff_ID=@S", "@D", DocID, "@S", StaffID);
         }
 
         public void DelAllHq(string Doc_ID)
         {
-            X("delete from DocFlowHuiqian where Doc_ID=@D", "@D", Doc_ID);
+            Execute("delete from DocFlowHuiqian where Doc_ID=@D", "@D", Doc_ID);
         }
 
         public DataTable GetHuiqian(string DocID)
@@ -251,23 +251,23 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         private static DataTable Hq(string doc, string cond)
         {
-            return T("select h.*,s.RealName from DocFlowHuiqian h left join Staff s on s.Staff_ID=h.Staff_ID where h.Doc_ID=@D" + cond + " order by h.OrderID", "@D", doc);
+            return Table("select h.*,s.RealName from DocFlowHuiqian h left join Staff s on s.Staff_ID=h.Staff_ID where h.Doc_ID=@D" + cond + " order by h.OrderID", "@D", doc);
         }
 
         /// <summary>记下签批方式，返回该文档的签批方式</summary>
         public DataTable AddSignType(string Doc_ID, string Staffstr, string StepName)
         {
-            return T("insert into DocFlowSignType(Doc_ID,Staffstr,StepName) values(@D,@S,@N); select * from DocFlowSignType where Doc_ID=@D", "@D", Doc_ID, "@S", Staffstr, "@N", StepName);
+            return Table("insert into DocFlowSignType(Doc_ID,Staffstr,StepName) values(@D,@S,@N); select * from DocFlowSignType where Doc_ID=@D", "@D", Doc_ID, "@S", Staffstr, "@N", StepName);
         }
 
         public void DelSignType(string Doc_ID)
         {
-            X("delete from DocFlowSignType where Doc_ID=@D", "@D", Doc_ID);
+            Execute("delete from DocFlowSignType where Doc_ID=@D", "@D", Doc_ID);
         }
 
         public DataTable GetSingleSignTypeByDocID(string DocID)
         {
-            return T("select * from DocFlowSignType where Doc_ID=@D order by rowid desc limit 1", "@D", DocID);
+            return Table("select * from DocFlowSignType where Doc_ID=@D order by rowid desc limit 1", "@D", DocID);
         }
 
         /// <summary>批注记在文档的当前步骤</summary>
@@ -284,25 +284,25 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         private static void Postil(string doc, string staff, string content, int type, int hq)
         {
-            X("insert into DocFlowPostil(Doc_ID,Step_ID,Staff_ID,PostilContent,PostilType,IsHuiqian,PostilTime) values(@D," + Cur + ",@S,@C,@T,@H," + Now + ")",
+            Execute("insert into DocFlowPostil(Doc_ID,Step_ID,Staff_ID,PostilContent,PostilType,IsHuiqian,PostilTime) values(@D," + Cur + ",@S,@C,@T,@H," + Now + ")",
                 "@D", doc, "@S", staff, "@C", content, "@T", type, "@H", hq);
         }
 
         /// <summary>我在流转中文档上的批注</summary>
         public DataTable GetMyPostil(string StaffID)
         {
-            return T(Postils + "p.Staff_ID=@S and d.Doc_Status=1 order by p.Postil_ID desc", "@S", StaffID);
+            return Table(Postils + "p.Staff_ID=@S and d.Doc_Status=1 order by p.Postil_ID desc", "@S", StaffID);
         }
 
         public DataTable GetMyAllPostil(string StaffID)
         {
-            return T(Postils + "p.Staff_ID=@S order by p.Postil_ID desc", "@S", StaffID);
+            return Table(Postils + "p.Staff_ID=@S order by p.Postil_ID desc", "@S", StaffID);
         }
 
         /// <summary>我批注过的文档</summary>
         public DataTable GetPostiledDocument(string StaffID)
         {
-            return T(Docs + "where d.Doc_ID in (select Doc_ID from DocFlowPostil where Staff_ID=@S)", "@S", StaffID);
+            return Table(Docs + "where d.Doc_ID in (select Doc_ID from DocFlowPostil where Staff_ID=@S)", "@S", StaffID);
         }
 
         public DataTable GetDocumentPostil(string DocID)
@@ -312,7 +312,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         private static DataTable StepPostils(string doc, int step, string cond)
         {
-            return T(Postils + "p.Doc_ID=@D" + cond, "@D", doc, "@S", step);
+            return Table(Postils + "p.Doc_ID=@D" + cond, "@D", doc, "@S", step);
         }
 
         public DataTable GetPostilByStepID(string DocID, int StepID)
@@ -346,36 +346,36 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>在该步批注过的员工</summary>
         public DataTable GetPostiler(string DocID, int StepID)
         {
-            return T("select distinct p.Staff_ID,s.RealName from DocFlowPostil p left join Staff s on s.Staff_ID=p.Staff_ID where p.Doc_ID=@D and p.Step_ID=@S", "@D", DocID, "@S", StepID);
+            return Table("select distinct p.Staff_ID,s.RealName from DocFlowPostil p left join Staff s on s.Staff_ID=p.Staff_ID where p.Doc_ID=@D and p.Step_ID=@S", "@D", DocID, "@S", StepID);
         }
 
         /// <summary>RestSTaff 请假时由 DoSTaff 代办</summary>
         public void AddWeiTuoThing(string RestSTaff, string DoSTaff)
         {
-            X("insert into DocFlowWeituo(ID,RestStaff,DoStaff,CreateTime) values(@ID,@R,@S," + Now + ")", "@ID", Guid.NewGuid(), "@R", RestSTaff, "@S", DoSTaff);
+            Execute("insert into DocFlowWeituo(ID,RestStaff,DoStaff,CreateTime) values(@ID,@R,@S," + Now + ")", "@ID", Guid.NewGuid(), "@R", RestSTaff, "@S", DoSTaff);
         }
 
         public void DelWeituo(string ID)
         {
-            X("delete from DocFlowWeituo where ID=@ID", "@ID", ID);
+            Execute("delete from DocFlowWeituo where ID=@ID", "@ID", ID);
         }
 
         /// <summary>我委托的代办人</summary>
         public DataTable GetweiTuoStaff(string StaffID)
         {
-            return T("select w.*,s.RealName from DocFlowWeituo w left join Staff s on s.Staff_ID=w.DoStaff where w.RestStaff=@S", "@S", StaffID);
+            return Table("select w.*,s.RealName from DocFlowWeituo w left join Staff s on s.Staff_ID=w.DoStaff where w.RestStaff=@S", "@S", StaffID);
         }
 
         /// <summary>委托我代办的人</summary>
         public DataTable GetWeituoRestStaff(string UserID)
         {
-            return T("select w.*,s.RealName from DocFlowWeituo w left join Staff s on s.Staff_ID=w.RestStaff where w.DoStaff=@S", "@S", UserID);
+            return Table("select w.*,s.RealName from DocFlowWeituo w left join Staff s on s.Staff_ID=w.RestStaff where w.DoStaff=@S", "@S", UserID);
         }
 
         /// <summary>分发到其他单位 DrpID</summary>
         public void SendDocToOther(string Doc_ID, int DrpID, string EventID, string title, string DocNo, int Enterprise_ID)
         {
-            X("insert into DocFlowOther(ID,Doc_ID,DrpID,EventID,Title,DocNo,Enterprise_ID,SendTime) values(@ID,@D,@P,@E,@T,@N,@En," + Now + ")",
+            Execute("insert into DocFlowOther(ID,Doc_ID,DrpID,EventID,Title,DocNo,Enterprise_ID,SendTime) values(@ID,@D,@P,@E,@T,@N,@En," + Now + ")",
                 "@ID", Guid.NewGuid(), "@D", Doc_ID, "@P", DrpID, "@E", EventID, "@T", title, "@N", DocNo, "@En", Enterprise_ID);
         }
 
@@ -392,19 +392,19 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         public DataTable GetOtherUnitByDocID(string DocID)
         {
-            return T("select * from DocFlowOther where Doc_ID=@D", "@D", DocID);
+            return Table("select * from DocFlowOther where Doc_ID=@D", "@D", DocID);
         }
 
         /// <summary>记下分发文档在对方单位的接收人与步骤，返回分发记录</summary>
         public DataTable UpdateForOther(string DocID, string StaffIDStr, int StepID)
         {
-            return T("update DocFlowOther set Staff_IDStr=@Str,StepID=@S where Doc_ID=@D; select * from DocFlowOther where Doc_ID=@D", "@D", DocID, "@Str", StaffIDStr, "@S", StepID);
+            return Table("update DocFlowOther set Staff_IDStr=@Str,StepID=@S where Doc_ID=@D; select * from DocFlowOther where Doc_ID=@D", "@D", DocID, "@Str", StaffIDStr, "@S", StepID);
         }
 
         /// <summary>对方单位已阅，返回该记录</summary>
         public DataTable UpdateIsReadOther(string ID, string EDitTime)
         {
-            return T("update DocFlowOther set IsRead=1,EditTime=@T where ID=@ID; select * from DocFlowOther where ID=@ID", "@ID", ID, "@T", EDitTime);
+            return Table("update DocFlowOther set IsRead=1,EditTime=@T where ID=@ID; select * from DocFlowOther where ID=@ID", "@ID", ID, "@T", EDitTime);
         }
 
         public void AddFiles(string File_ID, string Doc_ID, string FileName, int FileSize, string FilePath)
@@ -414,12 +414,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         public void DelFiles(string File_ID)
         {
-            X("delete from DocFlowFile where File_ID=@F", "@F", File_ID);
+            Execute("delete from DocFlowFile where File_ID=@F", "@F", File_ID);
         }
 
         public DataTable GetOneFiles(string File_ID)
         {
-            return T("select * from DocFlowFile where File_ID=@F", "@F", File_ID);
+            return Table("select * from DocFlowFile where File_ID=@F", "@F", File_ID);
         }
 
         public DataTable GetAllFiles(string DocID)
@@ -435,7 +435,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>附件加上正文（FileName 为“正文”的一行）</summary>
         public DataTable GetAllFilesAndZW(string DocID, string Enterprise_ID)
         {
-            return T("select File_ID,FileName,FileSize,FilePath from DocFlowFile where Doc_ID=@D union all select Doc_ID,'正文',length(DocDesc),'' from DocFlowBody where Doc_ID=@D", "@D", DocID);
+            return Table("select File_ID,FileName,FileSize,FilePath from DocFlowFile where Doc_ID=@D union all select Doc_ID,'正文',length(DocDesc),'' from DocFlowBody where Doc_ID=@D", "@D", DocID);
         }
 
         public void AddTemplate(string Template_ID, string Template, string Remark, DateTime CreateDate, string Staff_ID, string DocPath, string FileVirtualName)
@@ -445,17 +445,17 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         public DataTable GetOneTemplate(string TemplateID)
         {
-            return T("select * from DocFlowTemplate where Template_ID=@ID", "@ID", TemplateID);
+            return Table("select * from DocFlowTemplate where Template_ID=@ID", "@ID", TemplateID);
         }
 
         public DataTable GetAllTemplate()
         {
-            return T("select * from DocFlowTemplate order by CreateDate desc");
+            return Table("select * from DocFlowTemplate order by CreateDate desc");
         }
 
         public void DeleteTemplate(string TemplateID)
         {
-            X("delete from DocFlowTemplate where Template_ID=@ID", "@ID", TemplateID);
+            Execute("delete from DocFlowTemplate where Template_ID=@ID", "@ID", TemplateID);
         }
 
         /// <summary>签章</summary>
@@ -466,85 +466,85 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
 
         public DataTable GetSingleSecSign(string SecSignID)
         {
-            return T("select * from DocFlowSecSign where SecSignID=@ID", "@ID", SecSignID);
+            return Table("select * from DocFlowSecSign where SecSignID=@ID", "@ID", SecSignID);
         }
 
         public DataTable GetAllSecSign()
         {
-            return T("select * from DocFlowSecSign order by CreateDate desc");
+            return Table("select * from DocFlowSecSign order by CreateDate desc");
         }
 
         public void DeleteSecSign(string SecSignID)
         {
-            X("delete from DocFlowSecSign where SecSignID=@ID", "@ID", SecSignID);
+            Execute("delete from DocFlowSecSign where SecSignID=@ID", "@ID", SecSignID);
         }
 
         /// <summary>常用语</summary>
         public void Addshortcut(string Dis, DateTime createTime, string StaffID)
         {
-            X("insert into DocFlowShortcut(Dis,CreateTime,Staff_ID) values(@T,@C,@S)", "@T", Dis, "@C", createTime, "@S", StaffID);
+            Execute("insert into DocFlowShortcut(Dis,CreateTime,Staff_ID) values(@T,@C,@S)", "@T", Dis, "@C", createTime, "@S", StaffID);
         }
 
         public void Deleteshortcut(int TemplateID)
         {
-            X("delete from DocFlowShortcut where ID=@ID", "@ID", TemplateID);
+            Execute("delete from DocFlowShortcut where ID=@ID", "@ID", TemplateID);
         }
 
         public DataTable Getshortcut(string StaffID)
         {
-            return T("select * from DocFlowShortcut where Staff_ID=@S order by ID", "@S", StaffID);
+            return Table("select * from DocFlowShortcut where Staff_ID=@S order by ID", "@S", StaffID);
         }
 
         /// <summary>该员工所在部门的主管领导</summary>
         public DataTable GetFunctionary(string Staff_ID, int Enterprise_ID)
         {
-            return T("select * from Staff where IsFunctionary=1 and Enterprise_ID=@E and Department_ID=(select Department_ID from Staff where Staff_ID=@S) order by OrderID", "@S", Staff_ID, "@E", Enterprise_ID);
+            return Table("select * from Staff where IsFunctionary=1 and Enterprise_ID=@E and Department_ID=(select Department_ID from Staff where Staff_ID=@S) order by OrderID", "@S", Staff_ID, "@E", Enterprise_ID);
         }
 
         public DataTable GetStaffIsFunctionary()
         {
-            return T("select * from Staff where IsFunctionary=1 order by OrderID");
+            return Table("select * from Staff where IsFunctionary=1 order by OrderID");
         }
 
         /// <summary>发文管理：未归档的文档</summary>
         public DataTable GetAllManagerDoc()
         {
-            return T(Docs + "where d.IsGui=0 order by d.DateTime desc");
+            return Table(Docs + "where d.IsGui=0 order by d.DateTime desc");
         }
 
         public DataTable GetAllManagerDocByType(string Type)
         {
-            return T(Docs + "where d.IsGui=0 and d.HeadType=@T order by d.DateTime desc", "@T", Type);
+            return Table(Docs + "where d.IsGui=0 and d.HeadType=@T order by d.DateTime desc", "@T", Type);
         }
 
         /// <summary>已归档的文档</summary>
         public DataTable GetAllManagerDocGui()
         {
-            return T(Docs + "where d.IsGui=1 order by d.DateTime desc");
+            return Table(Docs + "where d.IsGui=1 order by d.DateTime desc");
         }
 
         /// <summary>归档</summary>
         public void SetGui(string Doc_ID)
         {
-            X("update DocFlowDocument set IsGui=1 where Doc_ID=@D", "@D", Doc_ID);
+            Execute("update DocFlowDocument set IsGui=1 where Doc_ID=@D", "@D", Doc_ID);
         }
 
         public void SetGuiToBack(string Doc_ID)
         {
-            X("update DocFlowDocument set IsGui=0 where Doc_ID=@D", "@D", Doc_ID);
+            Execute("update DocFlowDocument set IsGui=0 where Doc_ID=@D", "@D", Doc_ID);
         }
 
         /// <summary>查询已办结的文档；空条件不限</summary>
         public DataTable SearchEndDoc(string HeadType, int Enterprise_ID, string StartTime, string EndTime, string DocNo, string Department_ID)
         {
-            return T(Docs + "where d.Doc_Status=2 and s.Enterprise_ID=@E and (@H='' or d.HeadType=@H) and (@St='' or date(d.DateTime)>=date(@St)) and (@En='' or date(d.DateTime)<=date(@En)) and d.DocNo like '%'||@N||'%' and (@Dep='' or s.Department_ID=@Dep) order by d.DateTime desc",
+            return Table(Docs + "where d.Doc_Status=2 and s.Enterprise_ID=@E and (@H='' or d.HeadType=@H) and (@St='' or date(d.DateTime)>=date(@St)) and (@En='' or date(d.DateTime)<=date(@En)) and d.DocNo like '%'||@N||'%' and (@Dep='' or s.Department_ID=@Dep) order by d.DateTime desc",
                 "@H", HeadType, "@E", Enterprise_ID, "@St", StartTime, "@En", EndTime, "@N", DocNo, "@Dep", Department_ID);
         }
 
         /// <summary>单位所有流转中的文档</summary>
         public DataTable GetAllDoingDoc(int Enterprise_ID)
         {
-            return T(Docs + "where d.Doc_Status=1 and s.Enterprise_ID=@E order by d.DateTime desc", "@E", Enterprise_ID);
+            return Table(Docs + "where d.Doc_Status=1 and s.Enterprise_ID=@E order by d.DateTime desc", "@E", Enterprise_ID);
         }
     }
 }

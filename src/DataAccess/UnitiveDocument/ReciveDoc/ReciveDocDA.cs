@@ -26,18 +26,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         public void DeleteDocInfo(string ReciveID)
         {
-            X("delete from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
+            Execute("delete from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
         }
 
         /// <summary>删除收文及其流转记录</summary>
         public void DelRuningDoc(string ReciveID)
         {
-            X("delete from DocReciveInfo where ReciveID=@R; delete from DocReciveStep where ReciveID=@R", "@R", ReciveID);
+            Execute("delete from DocReciveInfo where ReciveID=@R; delete from DocReciveStep where ReciveID=@R", "@R", ReciveID);
         }
 
         private static DataTable List(string cond, params object[] p)
         {
-            return T(Info + cond + " order by i.OrderID,i.ReciveDate desc", p);
+            return Table(Info + cond + " order by i.OrderID,i.ReciveDate desc", p);
         }
 
         /// <summary>未发送的收文</summary>
@@ -88,7 +88,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
         private static void Send(string id, int step, string ids)
         {
             Each(ids, "insert or ignore into DocReciveStep(ReciveID,StepID,Staff_ID,ReceiveTime) values(@R,@S,@Staff_ID," + Now + ")", "@R", id, "@S", step);
-            X("update DocReciveInfo set ReciveStatus=1,StepID=@S where ReciveID=@R", "@R", id, "@S", step);
+            Execute("update DocReciveInfo set ReciveStatus=1,StepID=@S where ReciveID=@R", "@R", id, "@S", step);
         }
 
         /// <summary>批审：记下 Staff_ID 在第 StepID 批的意见，发给下一批 Staff_IDStr；
@@ -112,7 +112,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         private static int Postil(string staff, string id, int step, string next, string desc, int state)
         {
-            X("insert into DocReciveStep(ReciveID,StepID,Staff_ID,IsPostil,PostilDesc,PostilTime) values(@R,@S,@Staff,@P,@D," + Now + ") on conflict(ReciveID,StepID,Staff_ID) do update set IsPostil=@P,PostilDesc=@D,PostilTime=" + Now,
+            Execute("insert into DocReciveStep(ReciveID,StepID,Staff_ID,IsPostil,PostilDesc,PostilTime) values(@R,@S,@Staff,@P,@D," + Now + ") on conflict(ReciveID,StepID,Staff_ID) do update set IsPostil=@P,PostilDesc=@D,PostilTime=" + Now,
                 "@R", id, "@S", step, "@Staff", staff, "@P", state, "@D", desc);
             if ((next ?? "").Trim(',', ' ') != "")
             {
@@ -120,42 +120,42 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
             }
             else if (state == 1)
             {
-                X("update DocReciveInfo set ReciveStatus=2 where ReciveID=@R and not exists(select 1 from DocReciveStep where ReciveID=@R and IsPostil=0)", "@R", id);
+                Execute("update DocReciveInfo set ReciveStatus=2 where ReciveID=@R and not exists(select 1 from DocReciveStep where ReciveID=@R and IsPostil=0)", "@R", id);
             }
-            return I("select count(*) from DocReciveStep where ReciveID=@R and IsPostil=0", "@R", id);
+            return Number("select count(*) from DocReciveStep where ReciveID=@R and IsPostil=0", "@R", id);
         }
 
         /// <summary>已办结时为 1</summary>
         public int ReciveIDIsPass(string ReciveID)
         {
-            return I("select count(*) from DocReciveInfo where ReciveID=@R and ReciveStatus=2", "@R", ReciveID);
+            return Number("select count(*) from DocReciveInfo where ReciveID=@R and ReciveStatus=2", "@R", ReciveID);
         }
 
         /// <summary>删除该批未批的人</summary>
         public void DelNextstr(string ReciveID, int StepID)
         {
-            X("delete from DocReciveStep where ReciveID=@R and StepID=@S and IsPostil=0", "@R", ReciveID, "@S", StepID);
+            Execute("delete from DocReciveStep where ReciveID=@R and StepID=@S and IsPostil=0", "@R", ReciveID, "@S", StepID);
         }
 
         public DataTable GetAllBackStep(string ReciveID)
         {
-            return T("select distinct StepID from DocReciveStep where ReciveID=@R and IsPostil=2 order by StepID", "@R", ReciveID);
+            return Table("select distinct StepID from DocReciveStep where ReciveID=@R and IsPostil=2 order by StepID", "@R", ReciveID);
         }
 
         public int GetStepIDByDocID(string ReciveID)
         {
-            return I("select StepID from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
+            return Number("select StepID from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
         }
 
         /// <summary>当前批次加 1，返回新批次</summary>
         public int GETNowStep(string ReciveID)
         {
-            return I("update DocReciveInfo set StepID=StepID+1 where ReciveID=@R; select StepID from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
+            return Number("update DocReciveInfo set StepID=StepID+1 where ReciveID=@R; select StepID from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
         }
 
         private static DataTable AtStep(string id, int step, string cond)
         {
-            return T(Step + "t.ReciveID=@R and t.StepID=" + (step < 0 ? "i.StepID" : "@S") + cond, "@R", id, "@S", step);
+            return Table(Step + "t.ReciveID=@R and t.StepID=" + (step < 0 ? "i.StepID" : "@S") + cond, "@R", id, "@S", step);
         }
 
         /// <summary>当前批次的接收人</summary>
@@ -194,25 +194,25 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
         /// <summary>该批接收人的员工信息</summary>
         public DataTable GetStaffByStepID(string ReciveID, int Step)
         {
-            return T("select s.* from Staff s join DocReciveStep t on t.Staff_ID=s.Staff_ID where t.ReciveID=@R and t.StepID=@S", "@R", ReciveID, "@S", Step);
+            return Table("select s.* from Staff s join DocReciveStep t on t.Staff_ID=s.Staff_ID where t.ReciveID=@R and t.StepID=@S", "@R", ReciveID, "@S", Step);
         }
 
         /// <summary>经办过的所有员工</summary>
         public DataTable GetSumStepStaffByDocID(string ReciveID)
         {
-            return T("select distinct t.Staff_ID,s.RealName from DocReciveStep t left join Staff s on s.Staff_ID=t.Staff_ID where t.ReciveID=@R", "@R", ReciveID);
+            return Table("select distinct t.Staff_ID,s.RealName from DocReciveStep t left join Staff s on s.Staff_ID=t.Staff_ID where t.ReciveID=@R", "@R", ReciveID);
         }
 
         /// <summary>待办：当前批次中待我批的流转中收文</summary>
         public DataTable GetMydDocument(string StaffID)
         {
-            return T(Step + "t.Staff_ID=@S and t.IsPostil=0 and t.StepID=i.StepID and i.ReciveStatus=1 order by t.ReceiveTime desc", "@S", StaffID);
+            return Table(Step + "t.Staff_ID=@S and t.IsPostil=0 and t.StepID=i.StepID and i.ReciveStatus=1 order by t.ReceiveTime desc", "@S", StaffID);
         }
 
         /// <summary>我的批示（意见）</summary>
         public DataTable GetMyPostil(string StaffID)
         {
-            return T(Step + "t.Staff_ID=@S and t.IsPostil>0 order by t.PostilTime desc", "@S", StaffID);
+            return Table(Step + "t.Staff_ID=@S and t.IsPostil>0 order by t.PostilTime desc", "@S", StaffID);
         }
 
         /// <summary>我批过的收文</summary>
@@ -234,17 +234,17 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         public void DelFiles(string FileID)
         {
-            X("delete from DocReciveFile where FileID=@F", "@F", FileID);
+            Execute("delete from DocReciveFile where FileID=@F", "@F", FileID);
         }
 
         public DataTable GetAllFiles(string ReciveID)
         {
-            return T("select * from DocReciveFile where ReciveID=@R order by rowid", "@R", ReciveID);
+            return Table("select * from DocReciveFile where ReciveID=@R order by rowid", "@R", ReciveID);
         }
 
         public DataTable GetSingleFiles(string FileID)
         {
-            return T("select * from DocReciveFile where FileID=@F", "@F", FileID);
+            return Table("select * from DocReciveFile where FileID=@F", "@F", FileID);
         }
     }
 }
