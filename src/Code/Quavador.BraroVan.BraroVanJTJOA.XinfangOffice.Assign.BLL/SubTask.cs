@@ -19,7 +19,7 @@ namespace Quavador.BraroVan.BraroVanJTJOA.XinfangOffice.Assign.BLL
 
         public void Cancel(SubTaskInfo taskinfo)
         {
-            throw new Exception("The method or operation is not implemented.");
+            Cancel(taskinfo.ID);
         }
 
         public void Cancel(Guid taskid)

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using Quavador.BraroVan.BraroVanJTJOA.XinfangOffice.Assign.Model;
+using Quavador.BraroVan.DradeVio.DataAccess;
+
+namespace Quavador.BraroVan.BraroVanJTJOA.XinfangOffice.Assign.DAL
+{
+    /// <summary>
+    /// 子任务 数据访问类
+    /// </summary>
+    public class SubTask
+    {
+        public void Create(Guid ID, string content, DateTime AssignDate, DateTime DemandDate)
+        {
+            SQLHelper.ExecuteNonQuery("insert into AssignSubTask(ID,Content,AssignDate,DemandDate) values(@ID,@Content,@AssignDate,@DemandDate)",
+                "@ID", ID, "@Content", content, "@AssignDate", AssignDate, "@DemandDate", DemandDate);
+        }
+
+        public void Change(SubTaskInfo subTaskInfo)
+        {
+            SQLHelper.ExecuteNonQuery("update AssignSubTask set Content=@Content,AssignDate=@AssignDate,DemandDate=@DemandDate where ID=@ID",
+                "@ID", subTaskInfo.ID, "@Content", subTaskInfo.content, "@AssignDate", subTaskInfo.AssignDate, "@DemandDate", subTaskInfo.DemandDate);
+        }
+
+        /// <summary>
+        /// 撤销（删除）子任务
+        /// </summary>
+        public void Cancel(Guid taskid)
+        {
+            SQLHelper.ExecuteNonQuery("delete from AssignSubTask where ID=@ID", "@ID", taskid);
+        }
+
+        public SubTaskInfo GetSubTask(Guid TaskID)
+        {
+            IList<SubTaskInfo> tasks = List("where ID=@ID", TaskID);
+            return tasks.Count > 0 ? tasks[0] : null;
+        }
+
+        public IList<SubTaskInfo> GetSubTasks()
+        {
+            return List("order by AssignDate desc", null);
+        }
+
+        private static IList<SubTaskInfo> List(string where, object id)
+        {
+            List<SubTaskInfo> list = new List<SubTaskInfo>();
+            foreach (DataRow r in SQLHelper.ExecuteDataTable("select * from AssignSubTask " + where, "@ID", id).Rows)
+            {
+                list.Add(new SubTaskInfo { ID = (Guid)r["ID"], content = r["Content"] as string, AssignDate = (DateTime)r["AssignDate"], DemandDate = (DateTime)r["DemandDate"] });
+            }
+            return list;
+        }
+    }
+}
