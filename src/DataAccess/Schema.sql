@@ -113,6 +113,153 @@ create table Log (
 
 
 -- Letters and visits office
+create table VisitState (
+    Thingsid uniqueidentifier primary key,
+    TypeName nvarchar(50),
+    Enterprise_ID int
+);
+create table Advice (
+    ID nvarchar(50) primary key,
+    Name nvarchar(100),
+    Station nvarchar(100),
+    AdviceDate datetime,
+    StaffID nvarchar(50),
+    CreateTime datetime,
+    Dis ntext,
+    Enterprise_ID int,
+    StateID nvarchar(50)
+);
+create table AdviceAttach (
+    Attach_ID integer primary key autoincrement,
+    ID nvarchar(50),
+    TrueName nvarchar(200),
+    RandomName nvarchar(200),
+    CreateTime datetime
+);
+create table ImportantCaseType (
+    Type_ID integer primary key autoincrement,
+    TypeName nvarchar(50),
+    Remark nvarchar(500),
+    CreateTime datetime,
+    Enterprise_ID int
+);
+create table ImportantCase (
+    Case_ID nvarchar(50) primary key,
+    CaseName nvarchar(100),
+    VisitorEnterprise nvarchar(100),
+    VisitorTelephone nvarchar(50),
+    Type_ID int,
+    CaseTime datetime,
+    CaseDetail ntext,
+    State_ID nvarchar(50),
+    Staff_ID nvarchar(50),
+    RegisterTime datetime,
+    Enterprise_ID int
+);
+create table ImportantCaseAttach (
+    Attach_ID integer primary key autoincrement,
+    ID nvarchar(50),
+    TrueName nvarchar(200),
+    RandomName nvarchar(200),
+    CreateTime datetime
+);
+create table LetterType (
+    TypeID integer primary key autoincrement,
+    TypeName nvarchar(50),
+    CreateDate datetime,
+    Enterprise_ID int
+);
+create table LetterInfo (
+    LXF_ID nvarchar(50) primary key,
+    LetterName nvarchar(100),
+    LetterEnterprise nvarchar(100),
+    LetterType int,
+    LetterTime datetime,
+    CreateTime datetime,
+    Detail ntext,
+    Enterprise_ID int,
+    State nvarchar(50)
+);
+create table LetterAttach (
+    Attach_ID integer primary key autoincrement,
+    ID nvarchar(50),
+    TrueName nvarchar(200),
+    RandomName nvarchar(200),
+    CreateTime datetime
+);
+create table VisitTelephoneType (
+    TypeID integer primary key autoincrement,
+    TypeName nvarchar(50),
+    CreateDate datetime,
+    Enterprise_ID int
+);
+create table VisitTelephone (
+    ID nvarchar(50) primary key,
+    Name nvarchar(100),
+    Contect nvarchar(200),
+    TeleDate datetime,
+    TeleType int,
+    Dis ntext,
+    CreateTime datetime,
+    StaffID nvarchar(50),
+    Enterprise_ID int,
+    StateID nvarchar(50)
+);
+create table VisitTelephoneAttach (
+    Attach_ID integer primary key autoincrement,
+    ID nvarchar(50),
+    TrueName nvarchar(200),
+    RandomName nvarchar(200),
+    CreateTime datetime
+);
+create table VisitZFType (
+    TypeID integer primary key autoincrement,
+    TypeName nvarchar(50),
+    CreateDate datetime,
+    Enterprise_ID int
+);
+create table VisitZFThingType (
+    TypeID integer primary key autoincrement,
+    TypeName nvarchar(50),
+    CreateDate datetime,
+    Enterprise_ID int
+);
+create table VisitingInfo (
+    ID nvarchar(50) primary key,
+    ZFName nvarchar(100),
+    ZFpeople nvarchar(100),
+    ZFType int,
+    ZFThingType int,
+    ZFdate datetime,
+    StaffID nvarchar(50),
+    CreateTime datetime,
+    ZF_Dis ntext,
+    Enterprise_ID int,
+    State nvarchar(50)
+);
+create table VisitingAttach (
+    Attach_ID integer primary key autoincrement,
+    ID nvarchar(50),
+    TrueName nvarchar(200),
+    RandomName nvarchar(200),
+    CreateTime datetime
+);
+create table KeepSecret (
+    BMGZ_ID nvarchar(50) primary key,
+    WorkName nvarchar(100),
+    WorkContent ntext,
+    CarryOut nvarchar(500),
+    DepartmentID uniqueidentifier,
+    CreateTime datetime,
+    Enterprise_ID int
+);
+create table KeepSecretAttach (
+    Attach_ID integer primary key autoincrement,
+    ID nvarchar(50),
+    TrueName nvarchar(200),
+    RandomName nvarchar(200),
+    CreateTime datetime
+);
 
 
 -- Administration office: cars, meetings, leave, duty, supervision, memorabilia, rights list, rules
