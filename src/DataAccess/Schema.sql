@@ -110,6 +110,54 @@ create table Log (
 
 
 -- Training centre documents: sent and received documents, attachments, archives
+-- 发文：CenterDocStep.Staff_ID 是该步的发送人；CenterDocReceiver 每步每个接收人一行，IsRead 0 待批阅 1 已批阅
+create table CenterDoc (
+    Doc_ID uniqueidentifier primary key, Step_ID int, Staff_ID uniqueidentifier, Doc_Status int, IsRunning int,
+    Title nvarchar(200), DateTime datetime, DocNo nvarchar(50)
+);
+create table CenterDocStep (
+    Doc_ID uniqueidentifier, Step_ID int, Staff_ID uniqueidentifier, StepName nvarchar(100), Staff_IDStr ntext,
+    primary key (Doc_ID, Step_ID)
+);
+create table CenterDocReceiver (
+    Doc_ID uniqueidentifier, Step_ID int, Staff_ID uniqueidentifier, Order_ID int, IsRunning int,
+    SendTime datetime, IsRead bit not null default 0, ReadTime datetime,
+    primary key (Doc_ID, Step_ID, Staff_ID)
+);
+create table CenterDocPostil (
+    Postil_ID integer primary key autoincrement, Doc_ID uniqueidentifier, Step_ID int, Staff_ID uniqueidentifier,
+    PostilContent ntext, PostilType int, PostilTime datetime
+);
+create table CenterDocFile (File_ID uniqueidentifier primary key, Doc_ID uniqueidentifier, FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
+create table CenterDocShortcut (Shortcut_ID integer primary key autoincrement, Staff_ID uniqueidentifier, Dis nvarchar(500), CreateTime datetime);
+create table CenterDocWeituo (RestStaff_ID uniqueidentifier, DoStaff_ID uniqueidentifier);
+-- 收文：State 0 登记 1 流转中 2 办结；FromDoc_ID 不为空的是发文转来的外部文件
+create table CenterReciveDoc (
+    ReciveID uniqueidentifier primary key, ReciveNo nvarchar(50), ReciveStatus int, ReciveDate datetime, ComeUnits nvarchar(200),
+    FileNo nvarchar(100), TimeSpan nvarchar(50), FileTitle nvarchar(200), Confidential nvarchar(50), Remarks ntext,
+    Staff_ID uniqueidentifier, OrderID int, EventID uniqueidentifier, Enterprise_ID int,
+    State int not null default 0, FromDoc_ID uniqueidentifier, DrpID int
+);
+-- 收文流转：每步每个人员一行，IsRead 0 待批阅 1 已批阅（PostilDesc 意见，Staff_IDStr 交给下一步的人员）
+create table CenterReciveStep (
+    ReciveID uniqueidentifier, StepID int, Staff_ID uniqueidentifier, SendTime datetime,
+    IsRead bit not null default 0, ReadTime datetime, PostilDesc ntext, Staff_IDStr ntext,
+    primary key (ReciveID, StepID, Staff_ID)
+);
+create table CenterReciveFile (FileID uniqueidentifier primary key, ReciveID uniqueidentifier, FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
+create table CenterAdjunct (CenterTrainingKey uniqueidentifier primary key, AdjunctID nvarchar(50), RandomName nvarchar(200), TrueName nvarchar(200));
+create table CenterArchivesManage (
+    ID uniqueidentifier primary key, Name nvarchar(50), Telephone nvarchar(50), Business nvarchar(100), Sex nvarchar(10),
+    BusinessType nvarchar(50), Remark ntext, StaffID uniqueidentifier, EnterPrise_ID int
+);
+create table CenterArchives (
+    ID uniqueidentifier primary key, RollNo nvarchar(50), RollName nvarchar(200), Amount int, Location nvarchar(100),
+    FileDate nvarchar(30), Remark ntext, State nvarchar(20), EnterPrise_ID int
+);
+create table CenterArchivesLend (
+    ManageID uniqueidentifier primary key, ID uniqueidentifier, RollName nvarchar(200), LendPeople nvarchar(50), LendPeriod nvarchar(50),
+    Amount int, LendOperator nvarchar(50), LendDate nvarchar(30), ReturnDate nvarchar(30), State nvarchar(20), EnterPrise_ID int
+);
 
 
 -- Letters and visits office
