@@ -56,6 +56,7 @@ namespace DradeVio.Tests
             Assert.Single(sent.GetMyPostil(li).Rows);
             Assert.Equal(1, sent.GetStepIDByDocID(a));
             Assert.Equal(new[] { "李四", "王五" }, Col(sent.GetStaffByDocID(a), "RealName"));
+            Assert.Equal(DBNull.Value, sent.GetReceivTimeAndSentTime(1, a).Rows[0]["SentTime"]);
 
             sent.AddPostil(a, li, "", 1, 0);
             sent.AddPostil(a, wang, "", 1, 1);
@@ -64,6 +65,7 @@ namespace DradeVio.Tests
             Assert.Equal(new[] { "请办理" }, Col(sent.GetMyAllPostil(zhang), "PostilContent"));
             Assert.Empty(sent.GetMyPostil(li).Rows);
             Assert.Equal(2, sent.GetPostiler(a, 1).Rows.Count);
+            Assert.NotEqual(DBNull.Value, sent.GetReceivTimeAndSentTime(1, a).Rows[0]["SentTime"]);
             Assert.Single(sent.GetPostiledDocument(wang).Rows);
             DataRow sum = sent.GetSumStepStaffByDocID(a).Rows[0];
             Assert.Equal("审阅", sum["StepName"]);
