@@ -104,6 +104,138 @@ create table Log (
 );
 
 -- Personal office: schedule, contacts, internal mail, web mail
+create table ScheduleEventType (
+    TypeId integer primary key autoincrement,
+    EventTypeName nvarchar(50),
+    EventImage nvarchar(100),
+    EventColor nvarchar(20)
+);
+create table ScheduleEvent (
+    EventId integer primary key autoincrement,
+    UserId uniqueidentifier,
+    TypeId int,
+    Title nvarchar(200),
+    Comments ntext,
+    FromDateTime datetime,
+    ToDateTime datetime,
+    IsReoccurringEvents bit not null default 0,
+    ReoccurringId int
+);
+create table ScheduleParticipant (
+    EventId int,
+    UserId uniqueidentifier
+);
+create table ScheduleAuthorization (
+    UserId uniqueidentifier,
+    StaffId uniqueidentifier,
+    Enterprise_ID int
+);
+create table LinkmanTypeRelation (
+    Type int primary key,
+    TypeName nvarchar(50)
+);
+insert into LinkmanTypeRelation values (1, '内部员工'), (2, '自定义联系人');
+create table LinkmanList (
+    Type int,
+    Linkman_ID uniqueidentifier,
+    Staff_ID uniqueidentifier,
+    Enterprise_ID int
+);
+create table LinkmanCustomType (
+    ID uniqueidentifier primary key,
+    Type nvarchar(50),
+    CreateTime datetime,
+    TypeDescription nvarchar(500),
+    Staff_ID uniqueidentifier,
+    Enterprise_ID int
+);
+create table LinkmanCustom (
+    ID uniqueidentifier primary key,
+    Name nvarchar(50),
+    Sex nvarchar(10),
+    Company nvarchar(100),
+    Duty nvarchar(50),
+    OfficePhone nvarchar(50),
+    Mobile nvarchar(50),
+    Email nvarchar(100),
+    Address nvarchar(200),
+    Memo ntext,
+    TypeId nvarchar(50),
+    ClientAddmanID uniqueidentifier,
+    Enterprise_ID int
+);
+create table CommonLinkman (
+    Linkman_ID uniqueidentifier primary key,
+    Name nvarchar(50),
+    Gender int,
+    Age nvarchar(10),
+    FamilyAddress nvarchar(200),
+    FamilyTelephone nvarchar(50),
+    Family_Zip nvarchar(10),
+    UnitAddress nvarchar(200),
+    UnitTelephone nvarchar(50),
+    Unit_Zip nvarchar(10),
+    Mobile nvarchar(50),
+    Email nvarchar(100),
+    Memo ntext,
+    Staff_ID uniqueidentifier,
+    Enterprise_ID int,
+    Type_ID int
+);
+create table PersonMail (
+    MailID uniqueidentifier primary key,
+    UserId uniqueidentifier,
+    FolderType int,
+    SenderId uniqueidentifier,
+    Subject nvarchar(200),
+    Body ntext,
+    SendDate datetime,
+    IsRead bit not null default 0
+);
+create table PersonMailAttach (
+    AttachID uniqueidentifier primary key,
+    MailID uniqueidentifier,
+    FileName nvarchar(200),
+    FilePath nvarchar(500),
+    FileSize int
+);
+create table WebMailSetting (
+    ID integer primary key autoincrement,
+    MailAddress nvarchar(100),
+    PopSever nvarchar(100),
+    PopPort int,
+    SmtpSever nvarchar(100),
+    SmtpPort int,
+    UserName nvarchar(100),
+    PassWord nvarchar(100),
+    CreateDate datetime,
+    User_id uniqueidentifier,
+    Enterprise_ID int
+);
+create table WebMailInfo (
+    MailID integer primary key autoincrement,
+    MailSubject nvarchar(500),
+    MailBody ntext,
+    MailHTMLBody ntext,
+    MailSender nvarchar(200),
+    MailSendLevel int,
+    MailSendDate datetime,
+    MailFolderType int,
+    User_id uniqueidentifier,
+    MailImportance nvarchar(10),
+    MailReadFlag int default 0,
+    MailIntactSize int,
+    WebMailID nvarchar(200)
+);
+create table WebMailAttach (
+    AttachID integer primary key autoincrement,
+    MailID int,
+    WebMailID nvarchar(200),
+    FileName nvarchar(200),
+    IntactSize int,
+    FileRandomName nvarchar(200),
+    FileVisualPath nvarchar(500)
+);
 
 
 -- Unitive documents: document flow, received documents, document archive

@@ -16,7 +16,7 @@ namespace DradeVio.Tests
             AppDomain.CurrentDomain.SetData(".appPath", folder.TrimEnd('/') + "/");
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
             AppDomain.CurrentDomain.SetData(".appId", "test");
-            HttpContext context = new HttpContext(new SimpleWorkerRequest("/", folder, "default.aspx", "", new StringWriter()));
+            HttpContext context = new HttpContext(new SimpleWorkerRequest("default.aspx", "", new StringWriter()));
             HttpSessionStateContainer session = new HttpSessionStateContainer(Guid.NewGuid().ToString("N"), new SessionStateItemCollection(),
                 new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false);
             SessionStateUtility.AddHttpSessionStateToContext(context, session);

@@ -254,7 +254,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                 {                   
                     if (MailPopserver == "" || MailUserName == "")
                         return;
-                    POP3.Connect(MailUserName, MailPassWord, MailPopserver, 110);
+                    POP3.Connect(MailUserName, MailPassWord, MailPopserver, Convert.ToInt32(MailConnect.Rows[0]["PopPort"]));
                     for (int i = 1; i <= POP3.Count; i++)
                     {//邮件i个数
                         Msg = POP3.Messages[i];

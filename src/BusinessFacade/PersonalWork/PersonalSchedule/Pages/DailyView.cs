@@ -151,10 +151,10 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
 
                 if (SingleEventDT.Rows[0]["UserId"].ToString() != UserID.ToString())
                 {
-                    stb.Append("<td width=\"5%\" algin=\"right\" nowrap>");
+                    stb.Append("<td width=\"5%\" align=\"right\" nowrap>");
                     stb.Append("<input id=\"RejectButton\" type=\"button\" value=\"拒绝\" Class=\"redButtonCss\" style=\"height:18px;\" size=\"50px\" onclick=\"PopupChangeState('1','" + eventId + "','" + theDate + "','" + fromTime + "','" + toTime + "','" + UserID + "')\" />");
                     stb.Append("&nbsp;&nbsp;</td>");
-                    stb.Append("<td width=\"5%\" algin=\"right\" nowrap>");
+                    stb.Append("<td width=\"5%\" align=\"right\" nowrap>");
                     stb.Append("<input id=\"AssignButton\" type=\"button\" value=\"转交\" Class=\"redButtonCss\" style=\"height:18px;\" size=\"50px\" onclick=\"PopupChangeState('2','" + eventId + "','" + theDate + "','" + fromTime + "','" + toTime + "','" + UserID + "')\" />");
                     stb.Append("&nbsp;&nbsp;</td>");
                 }
