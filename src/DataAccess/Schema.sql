@@ -116,6 +116,218 @@ create table Log (
 
 
 -- Administration office: cars, meetings, leave, duty, supervision, memorabilia, rights list, rules
+create table CarUseInfo (
+    ID integer primary key autoincrement,
+    Car_ID uniqueidentifier,
+    CarNum nvarchar(50),
+    CarName nvarchar(100),
+    StartTime nvarchar(50),
+    EndTime nvarchar(50),
+    CarState int,
+    Remark nvarchar(500),
+    Enterprise_ID int
+);
+create table CarInfor (
+    CarID uniqueidentifier primary key,
+    FromFactory nvarchar(100),
+    EngineNumber nvarchar(50),
+    CarType nvarchar(50),
+    BeginTime datetime,
+    YearCheck bit,
+    CarStatus bit,
+    CarNumber nvarchar(50),
+    Driver nvarchar(50),
+    CarColor nvarchar(50),
+    SendDate datetime,
+    CarFrameNumber nvarchar(50),
+    YearCheckDate nvarchar(50),
+    Enterprise_ID int
+);
+create table CarType (
+    CarTypeId uniqueidentifier primary key,
+    CarType nvarchar(100),
+    CarTypeDescription nvarchar(500),
+    Enterprise_ID int
+);
+create table CarStyle (
+    CarStyleId uniqueidentifier primary key,
+    CarStyle nvarchar(100),
+    CarStyleDescription nvarchar(500),
+    Enterprise_ID int
+);
+create table CarLicenceType (
+    LicenceTypeID integer primary key autoincrement,
+    LicenceType nvarchar(50),
+    Enterprise_ID int
+);
+create table CarDriverInfor (
+    DriverID uniqueidentifier primary key,
+    DriverName nvarchar(50),
+    AddressOrUnit nvarchar(200),
+    IfChecked bit,
+    Gender bit,
+    DriveNumber nvarchar(50),
+    DocumentNumber nvarchar(50),
+    ReceiverCardDate datetime,
+    DriveCarStyple nvarchar(50),
+    AvailableStartDate datetime,
+    AvailableEndDate datetime,
+    Checkeddate nvarchar(50),
+    Enterprise_ID int
+);
+create table CarDirector (
+    Staff_ID uniqueidentifier,
+    Enterprise_ID int
+);
+create table CarOutCheck (
+    OutId uniqueidentifier primary key,
+    OutPerson nvarchar(200),
+    OutCarId nvarchar(50),
+    OutStartTime datetime,
+    OutEndTime datetime,
+    OutAddress nvarchar(200),
+    OutPlanKil nvarchar(50),
+    OutCreatePerson nvarchar(50),
+    CreateDate datetime,
+    OutOneLeader nvarchar(50),
+    OutState int,
+    Enterprise_ID int
+);
+create table MeetingRoom (
+    RoomID integer primary key autoincrement,
+    RoomName nvarchar(100),
+    RoomAddr nvarchar(200),
+    RoomContent int,
+    Equipment nvarchar(500),
+    Remark nvarchar(500),
+    Enterprise_ID int
+);
+create table Meeting (
+    MeetingID uniqueidentifier primary key,
+    MeetingName nvarchar(200),
+    StartTime nvarchar(50),
+    EndTime nvarchar(50),
+    Compere nvarchar(50),
+    MeetingNarrate ntext,
+    MeetingSum ntext,
+    MeetingPerson ntext,
+    MeetingAddr nvarchar(200),
+    UserNameID nvarchar(50),
+    BookTime nvarchar(50),
+    Enterprise_ID int,
+    TaskID nvarchar(50),
+    TypeID int,
+    Apparatus nvarchar(500),
+    IsDel bit default 0,
+    IsView bit default 0
+);
+create table MeetingFile (
+    FileID integer primary key autoincrement,
+    FileName nvarchar(200),
+    FileSize int,
+    FileVisualPath nvarchar(500),
+    FileAuthor nvarchar(50),
+    FileAddedDate nvarchar(50),
+    FileVirtualName nvarchar(200),
+    MeetingID nvarchar(50),
+    Enterprise_ID int
+);
+create table LeaveCheck (
+    LeaveId uniqueidentifier primary key,
+    LeaveName nvarchar(50),
+    LeaveDepartment nvarchar(100),
+    LeaveReason nvarchar(500),
+    LeaveStartTime datetime,
+    LeaveEndTime datetime,
+    LeaveTotal nvarchar(50),
+    LeaveTel nvarchar(50),
+    LeaveType nvarchar(50),
+    LeaveCreateDate datetime,
+    LeaveState int,
+    NowLeaveState int,
+    LeaveNowLearder nvarchar(50),
+    CheckNowTime datetime,
+    Enterprise_ID int
+);
+create table DutyInfo (
+    DutyID uniqueidentifier primary key,
+    DutyDate nvarchar(50),
+    Phone nvarchar(50),
+    Fax nvarchar(50),
+    Note nvarchar(500),
+    DutyName nvarchar(50),
+    Enterprise_ID int
+);
+create table DutyUploadFile (
+    FileID integer primary key autoincrement,
+    FilePath nvarchar(500),
+    FileName nvarchar(200),
+    BeginTime nvarchar(50),
+    EndTime nvarchar(50),
+    Enterprise_ID int
+);
+create table Dbgz (
+    Db_ID nvarchar(50) primary key,
+    Duban_Name nvarchar(200),
+    Duban_Dep nvarchar(100),
+    CreateTime datetime,
+    FinishTime nvarchar(50),
+    Remark nvarchar(500),
+    Enterprise_ID int
+);
+create table Memorabilia (
+    MemorabiliaID uniqueidentifier primary key,
+    Title nvarchar(200),
+    Matter ntext,
+    Date datetime,
+    Enterprise_ID int
+);
+create table MemorabiliaFiles (
+    DatumFilesID uniqueidentifier primary key,
+    Title nvarchar(200),
+    Details ntext,
+    Date datetime,
+    Enterprise_ID int
+);
+create table MemorabiliaAttach (
+    AttachID nvarchar(50) primary key,
+    DatumFilesID nvarchar(50),
+    RandomName nvarchar(200),
+    TrueName nvarchar(200),
+    Enterprise_ID int
+);
+create table RightChief (
+    ChiefID nvarchar(50) primary key,
+    Matters nvarchar(500),
+    Type nvarchar(50),
+    According ntext,
+    Openly nvarchar(50),
+    OpenTime nvarchar(50),
+    Ranye nvarchar(500),
+    Based ntext,
+    Contractors nvarchar(200),
+    CreateDate datetime,
+    Enterprise_ID int
+);
+create table RightChiefType (
+    mainid nvarchar(50) primary key,
+    name nvarchar(100),
+    Enterprise_ID int
+);
+create table Rules (
+    RulesID integer primary key autoincrement,
+    Title nvarchar(200),
+    CreateBy nvarchar(50),
+    Detail ntext,
+    CreateTime datetime,
+    Enterprise_ID int
+);
+create table RulesAttach (
+    AttachID integer primary key autoincrement,
+    RulesID int,
+    RandomName nvarchar(200),
+    TrueName nvarchar(200)
+);
 
 
 -- Office information: department work, messages, common items, assets, short messages, notices, videos

@@ -396,7 +396,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.CarManage
 
         public void UpdateDriverYearCheck(string DriverId, Boolean IfChecked, string Checkeddate)
         {
-            CarDA.UpdateCarYearCheck(DriverId, IfChecked, Checkeddate);
+            CarDA.UpdateDriverYearCheck(DriverId, IfChecked, Checkeddate);
         }
         #endregion
 
