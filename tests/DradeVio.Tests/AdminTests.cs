@@ -1,0 +1,205 @@
+using System;
+using System.Data;
+using System.Linq;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.CarManage;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Dbgz;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.DutyManage;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Event;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.LeaveCheck;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.MeetingManage;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.RightChief;
+using Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Rules;
+using Quavador.BraroVan.DradeVio.BusinessFacade.Right;
+using Quavador.BraroVan.DradeVio.DataAccess;
+using Xunit;
+
+namespace DradeVio.Tests
+{
+    public class AdminTests : TestDatabase
+    {
+        private readonly CarManageBF car = new CarManageBF();
+        private readonly MeetingBF meeting = new MeetingBF();
+        private readonly LeaveCheckBF leave = new LeaveCheckBF();
+        private static readonly DateTime Day = new DateTime(2024, 3, 1);
+
+        private static string[] Col(DataTable t, string column)
+        {
+            return t.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[column])).ToArray();
+        }
+
+        private static string Find(DataTable t, string column, string value, string key)
+        {
+            return t.Rows.Cast<DataRow>().First(r => Convert.ToString(r[column]) == value)[key].ToString();
+        }
+
+        private Guid AddStaff(string login, string realName, Guid department)
+        {
+            StaffBF staff = new StaffBF();
+            staff.StaffAdd(login, "pw", realName, 1, "", "", "", "", "", Day, department, 1, 0, 1);
+            return new Guid(staff.GetUserIDByRealName(realName, 1));
+        }
+
+        private Guid AddDepartment(string name)
+        {
+            new DepartmentBF().DepartmentAdd(1, name, "", 1);
+            return (Guid)new DepartmentBF().GetDepartmentByEnterpriseID(1).Rows[0]["Department_ID"];
+        }
+
+        private string AddCar(string number, string engine, string type = "", string style = "", string driver = "")
+        {
+            car.InsertCarInfor(style, engine, type, Day, false, true, number, driver, "白", Day, "F-" + number, 1, "");
+            return Find(car.GetCarInfor(1), "CarNumber", number, "CarID");
+        }
+
+        private string AddDriver(string name, string number)
+        {
+            car.AddDriverInfor(name, "车队", false, true, number, "证" + number, Day, "C1", Day, Day.AddYears(6), "", 1);
+            return Find(car.GetDriverInfor(1), "DriverName", name, "DriverID");
+        }
+
+        [Fact]
+        public void OlderCarRegisterIsKeptSearchedAndDeleted()
+        {
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+            car.InsertCarInfo("苏A001", "轿车", "2024-01-05", "2024-01-06", a, 1, "出差", 1);
+            car.InsertCarInfo("苏A002", "客车", "2024-02-01", "2024-02-03", b, 0, "", 1);
+            car.InsertCarInfo("浙B003", "货车", "2024-01-01", "2024-01-02", Guid.NewGuid(), 0, "", 2);
+
+            Assert.Equal(new[] { "苏A001", "苏A002" }, Col(car.GetCarInfo(1), "CarNum"));
+            Assert.Equal(2, car.GetCarNum(1).Rows.Count);
+            Assert.Equal(3, car.GetCarUseInfo().Rows.Count);
+            Assert.Equal(1, car.GetJustCarInfo("苏A001"));
+            Assert.Equal(0, car.GetJustCarInfo("苏A009"));
+
+            car.UpdateCarInfo("苏A001", "轿车", "2024-01-05", "2024-01-07", a, 2, "改", 1);
+            Assert.Equal("改", car.GetOneCarInfo(a, 1).Rows[0]["Remark"]);
+            Assert.Equal(2, car.SearchCarInfobynum("苏A001").Rows[0]["CarState"]);
+
+            Assert.Equal(new[] { "苏A001", "苏A002" }, Col(car.SearchCarInfo("苏A", "", "", "", Guid.Empty, "", "", 1), "CarNum"));
+            Assert.Equal(new[] { "苏A002" }, Col(car.SearchCarInfo("", "", "2024-01-20", "", Guid.Empty, "", "", 1), "CarNum"));
+            Assert.Equal(new[] { "苏A001" }, Col(car.SearchCarInfo("", "", "", "2024-01-31", Guid.Empty, "", "", 1), "CarNum"));
+            Assert.Equal(new[] { "苏A001" }, Col(car.SearchCarInfo("", "", "", "", Guid.Empty, "2", "", 1), "CarNum"));
+            Assert.Equal(new[] { "苏A002" }, Col(car.SearchCarInfo("", "客", "", "", b, "", "", 1), "CarNum"));
+            Assert.Empty(car.SearchCarInfo("", "", "", "", b, "", "改", 1).Rows);
+
+            car.DeleteCarUseInfo(Convert.ToInt32(car.SearchCarInfobynum("苏A001").Rows[0]["ID"]));
+            car.DeleteCarInfo(b, 1);
+            Assert.Equal(new[] { "浙B003" }, Col(car.SearchCarInfoAll(), "CarNum"));
+        }
+
+        [Fact]
+        public void CarsAreRegisteredWithTypeStyleDriverAndInspection()
+        {
+            car.AddCarType("轿车", "", 1);
+            car.AddCarStyle("桑塔纳", "", 1);
+            string type = car.GetCarType(1).Rows[0]["CarTypeId"].ToString(), style = car.GetCarStyple(1).Rows[0]["CarStyleId"].ToString();
+            string id = AddCar("苏A001", "E1", type, style, AddDriver("王师傅", "D1"));
+            AddCar("苏A002", "E2");
+
+            DataRow row = car.GetOneCarInfor(id).Rows[0];
+            Assert.Equal(new object[] { "轿车", "桑塔纳", "王师傅" }, new[] { row["CarTypeName"], row["CarStyle"], row["DriverName"] });
+            Assert.Equal(2, car.GetManageCarNum(1).Rows.Count);
+            car.UpdateCarInfor(id, style, "E9", type, Day, false, false, "苏A009", "", "黑", Day, "F", "");
+            Assert.Equal("苏A009", car.GetOneCarInfor(id).Rows[0]["CarNumber"]);
+            Assert.Equal(false, car.GetOneCarInfor(id).Rows[0]["CarStatus"]);
+
+            Assert.Empty(car.GetCarYearCheckInfor(1).Rows);
+            car.UpdateCarYearCheck(id, true, "2024-05-01");
+            Assert.Equal("2024-05-01", car.GetCarYearCheckInfor(1).Rows[0]["YearCheckDate"]);
+
+            car.DeleteCarInfor(id);
+            Assert.Equal(new[] { "苏A002" }, Col(car.GetCarInfor(1), "CarNumber"));
+        }
+
+        [Fact]
+        public void PlateEngineAndLicenceNumbersAreChecked()
+        {
+            AddCar("苏A001", "E1");
+            AddDriver("王师傅", "D1");
+
+            Assert.Equal(1, car.PaizhaoNumber("苏A001", 1));
+            Assert.Equal(0, car.PaizhaoNumber("苏A001", 2));
+            Assert.Equal(1, car.FDJNumber("E1", 1));
+            Assert.Equal(0, car.FDJNumber("E2", 1));
+            Assert.Equal(1, car.DriveNumber("D1", 1));
+            Assert.Single(car.CheckCarInfor(0, "苏A001", "", 1, "").Rows);
+            Assert.Single(car.CheckCarInfor(1, "", "E1", 1, "").Rows);
+            Assert.Empty(car.CheckCarInfor(1, "苏A001", "E2", 1, "D1").Rows);
+            Assert.Single(car.CheckCarInfor(2, "苏A001", "E1", 1, "D1").Rows);
+            Assert.Empty(car.CheckCarInfor(0, "苏A001", "", 2, "").Rows);
+        }
+
+        [Fact]
+        public void CarTypesStylesAndLicenceTypesAreKept()
+        {
+            car.AddCarType("轿车", "小", 1);
+            car.AddCarType("客车", "大", 1);
+            car.AddCarStyle("桑塔纳", "", 1);
+            car.AddCarStyle("金杯", "", 1);
+            string type = Find(car.GetCarType(1), "CarType", "轿车", "CarTypeId"), style = Find(car.GetCarStyple(1), "CarStyle", "金杯", "CarStyleId");
+
+            car.UpdateCarType("小轿车", "五座", type);
+            car.UpdateCarStyle("金杯海狮", "面包", style);
+            Assert.Equal("五座", car.GetOneCarType(type).Rows[0]["CarTypeDescription"]);
+            Assert.Equal("金杯海狮", car.GetOneCarStyle(style).Rows[0]["CarStyle"]);
+            car.DeleteCarType(type);
+            car.DeleteCarStyle(style);
+            Assert.Equal(new[] { "客车" }, Col(car.GetCarType(1), "CarType"));
+            Assert.Equal(new[] { "桑塔纳" }, Col(car.GetCarStyple(1), "CarStyle"));
+            Assert.Empty(car.GetCarType(2).Rows);
+
+            SQLHelper.ExecuteNonQuery("insert into CarLicenceType(LicenceType,Enterprise_ID) values('C1',1),('B2',1),('A1',2)");
+            Assert.Equal(new[] { "B2", "C1" }, Col(car.GetCarDriver(1), "LicenceType"));
+        }
+
+        [Fact]
+        public void DriversAndTheirInspectionAreKeptApartFromCars()
+        {
+            string wang = AddDriver("王师傅", "D1");
+            AddDriver("李师傅", "D2");
+            string carId = AddCar("苏A001", "E1");
+            Assert.Equal(2, car.GetDriverInfor(1).Rows.Count);
+
+            car.UpdateDriverInfor("王大明", "车队", true, "D9", "证", Day, "B2", Day, Day.AddYears(6), wang, false, "");
+            Assert.Equal("D9", car.GetOneDriverInfor(wang).Rows[0]["DriveNumber"]);
+
+            Assert.Empty(car.GetYearCheckedDriverInfor(1).Rows);
+            car.UpdateDriverYearCheck(wang, true, "2024-04-01");
+            Assert.Equal(new[] { "王大明" }, Col(car.GetYearCheckedDriverInfor(1), "DriverName"));
+            Assert.Equal("2024-04-01", car.GetOneDriverInfor(wang).Rows[0]["Checkeddate"]);
+            Assert.Equal(false, car.GetOneCarInfor(carId).Rows[0]["YearCheck"]);
+
+            car.DeleteDriverInfor(wang);
+            Assert.Equal(new[] { "李师傅" }, Col(car.GetDriverInfor(1), "DriverName"));
+        }
+
+        [Fact]
+        public void TripsOutAreRegisteredAndApprovedByADirector()
+        {
+            Guid office = AddDepartment("办公室");
+            string director = AddStaff("zhao", "赵主任", office).ToString(), me = AddStaff("li", "李四", office).ToString();
+            car.AddDirector(director, 1);
+            Assert.Equal("赵主任", car.GetAllDirector(1).Rows[0]["RealName"]);
+
+            string carId = AddCar("苏A001", "E1");
+            car.InsertOutCarCheck("李四", carId, Day, Day.AddDays(1), "南京", "100", me, Day, director, 0, 1);
+            car.InsertOutCarCheck("李四", carId, Day.AddDays(3), Day.AddDays(4), "上海", "300", me, Day.AddDays(1), director, 0, 1);
+            DataTable mine = car.GetOutCarCheck(me, 1);
+            Assert.Equal(new[] { "苏A001", "苏A001" }, Col(mine, "CarNumber"));
+            string nanjing = Find(mine, "OutAddress", "南京", "OutId"), shanghai = Find(mine, "OutAddress", "上海", "OutId");
+
+            car.UpdateOutCarCheck("李四,王五", carId, Day, Day.AddDays(2), "南京", "150", nanjing);
+            Assert.Equal("150", car.GetOneOutCarCheck(nanjing).Rows[0]["OutPlanKil"]);
+            Assert.Equal(2, car.GetOutCarCheckByOutNowLearder(director).Rows.Count);
+            Assert.Empty(car.GetOutCarCheckByOutNowLearder(me).Rows);
+
+            car.AgreeOutCarCheck(nanjing, 1);
+            car.AgreeOutCarCheck(shanghai, 2);
+            Assert.Empty(car.GetOutCarCheckByOutNowLearder(director).Rows);
+            Assert.Equal(new[] { "南京" }, Col(car.GetAlreadyOutCarCheck(director), "OutAddress"));
+
+            car.DeleteOutCarCheck(shanghai);
+            Assert.Single(car.GetOutCarCheck(me, 1).Rows);
+        }
+    }
+}
