@@ -201,5 +201,74 @@ namespace DradeVio.Tests
             car.DeleteOutCarCheck(shanghai);
             Assert.Single(car.GetOutCarCheck(me, 1).Rows);
         }
+
+        private string AddMeeting(string name, string start, string addr, string people, string booker = "u0", int type = 1)
+        {
+            meeting.addMeeting(name, start, start, "主持", "", "", people, addr, booker, "", 1, "", type, "");
+            return Find(meeting.GetTheMeeting(1), "MeetingName", name, "MeetingID");
+        }
+
+        [Fact]
+        public void MeetingRoomsMeetingsAndAttachmentsAreKept()
+        {
+            int big = meeting.addMeetingRoom("大会议室", "三楼", 50, "投影", "", 1);
+            int small = meeting.addMeetingRoom("小会议室", "二楼", 10, "", "", 1);
+            Assert.NotEqual(big, small);
+            meeting.updatemeetingset(small.ToString(), "小会议室", "四楼", 12, "白板", "");
+            Assert.Equal("四楼", meeting.GetTheMeetingSetByID(small.ToString()).Rows[0]["RoomAddr"]);
+            Assert.True(meeting.RoomDelete(big.ToString()));
+            Assert.Equal(new[] { "小会议室" }, Col(meeting.GetTheMeetingSetInfo(1), "RoomName"));
+
+            string a = AddMeeting("周例会", "2024-03-01 09:00", "三楼", "u1"), b = AddMeeting("年会", "2024-03-02 09:00", "四楼", "u2");
+            string c = AddMeeting("培训", "2024-03-03 09:00", "四楼", "u3");
+            Assert.Equal(3, meeting.GetTheMeeting(1).Rows.Count);
+            meeting.UpdatetheMeeting("周例会", a, "2024-03-01 10:00", "2024-03-01 11:00", "张三", "", "", "u1,u2", "三楼", "", "话筒");
+            meeting.UpdatetheMeetingSummary(a, "纪要");
+            meeting.UpdatetheMeetingSum(a, "总结");
+            meeting.SetMeetingIsView(new Guid(a));
+            DataRow row = meeting.GetMeetingByMettingbyID(1, a).Rows[0];
+            Assert.Equal(new object[] { "张三", "纪要", "总结", "话筒", true }, new[] { row["Compere"], row["MeetingNarrate"], row["MeetingSum"], row["Apparatus"], row["IsView"] });
+            Assert.Empty(meeting.GetMeetingByMettingbyID(2, a).Rows);
+
+            meeting.AddAttach("议程.doc", 100, "/up/1.doc", "张三", "2024-03-01", "1.doc", a, 1);
+            meeting.AddAttach("名单.xls", 200, "/up/2.xls", "张三", "2024-03-01", "2.xls", b, 1);
+            Assert.Equal(2, meeting.GetTheMeetingFile(1).Rows.Count);
+            Assert.True(meeting.DeleteMeetingfile(meeting.GetMeetingFileByID(a).Rows[0]["FileID"].ToString()));
+            Assert.Equal(new[] { "名单.xls" }, Col(meeting.GetTheMeetingFile(1), "FileName"));
+
+            Assert.True(meeting.SetmeetingAsdel(c));
+            Assert.Equal(true, meeting.GetMeetingByID(c).Rows[0]["IsDel"]);
+            Assert.True(meeting.delmeeting(a + ", " + b.ToUpper()));
+            Assert.Equal(new[] { "培训" }, Col(meeting.GetTheMeeting(1), "MeetingName"));
+            Assert.False(meeting.delmeeting(a));
+        }
+
+        [Fact]
+        public void MeetingsAreCountedByTimeAndAddressForAllAndForOne()
+        {
+            AddMeeting("一", "2024-03-01 09:00", "三楼", "u1,u2", "u9", 2);
+            AddMeeting("二", "2024-03-15 09:00", "三楼", "u2");
+            AddMeeting("三", "2024-03-31 17:00", "四楼", "u3", "u1");
+            AddMeeting("四", "2024-04-02 09:00", "四楼", "u1");
+            meeting.SetmeetingAsdel(AddMeeting("作废", "2024-03-10 09:00", "四楼", "u1"));
+            DateTime start = new DateTime(2024, 3, 1), end = new DateTime(2024, 3, 31);
+
+            DataTable byTime = meeting.GetMeetingByTime(start, end, 1);
+            Assert.Equal(new[] { "三楼", "四楼" }, Col(byTime, "MeetingAddr"));
+            Assert.Equal(new[] { "2", "1" }, Col(byTime, "MeetingCount"));
+            Assert.Equal(new[] { "一", "二", "三" }, Col(meeting.GetMeetingRecordByTime(start, end, 1), "MeetingName"));
+            Assert.Empty(meeting.GetMeetingRecordByTime(start, end, 2).Rows);
+            Assert.Equal(new[] { "2" }, Col(meeting.GetMeetingByAddress("四楼", 1), "MeetingCount"));
+            Assert.Equal(new[] { "2", "2" }, Col(meeting.GetMeetingByAddress("", 1), "MeetingCount"));
+            Assert.Equal(new[] { "三", "四" }, Col(meeting.GetRecordMeetingByAddress("四", 1), "MeetingName"));
+
+            Assert.Equal(new[] { "四", "三", "一" }, Col(meeting.GetMyMeeting(1, "u1"), "MeetingName"));
+            Assert.Equal(new[] { "一", "三" }, Col(meeting.GetMyMeetingRecordByTime(start, end, 1, "u1"), "MeetingName"));
+            Assert.Equal(new[] { "三", "四" }, Col(meeting.GetRecordMyMeetingByAddress("四楼", 1, "u1"), "MeetingName"));
+            Assert.Empty(meeting.GetRecordMyMeetingByAddress("四楼", 1, "u2").Rows);
+
+            Assert.Equal(new[] { "2024-04", "2024-03" }, Col(meeting.GetPeriodInfo(), "Period"));
+            Assert.Single(meeting.GetMeetingByMettingID("2").Rows);
+        }
     }
 }
