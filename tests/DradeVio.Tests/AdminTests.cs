@@ -270,5 +270,58 @@ namespace DradeVio.Tests
             Assert.Equal(new[] { "2024-04", "2024-03" }, Col(meeting.GetPeriodInfo(), "Period"));
             Assert.Single(meeting.GetMeetingByMettingID("2").Rows);
         }
+
+        private string AddLeave(string name, string reason, DateTime start, int days = 1)
+        {
+            leave.InsertLeaveCheck(name, "办公室", reason, start, start.AddDays(days), days + "天", "", "事假", start, 0, 1);
+            return Find(leave.GetLeaveCheck(name, 1), "LeaveReason", reason, "LeaveId");
+        }
+
+        [Fact]
+        public void StaffKeepTheirOwnLeaveRequests()
+        {
+            Assert.Equal("办公室", leave.GetDepartment(AddStaff("li", "李四", AddDepartment("办公室")).ToString()));
+            string a = AddLeave("李四", "看病", Day);
+            AddLeave("李四", "探亲", Day.AddDays(5));
+            AddLeave("王五", "搬家", Day);
+            Assert.Equal(2, leave.GetLeaveCheck("李四", 1).Rows.Count);
+            Assert.Equal(3, leave.GetLeaveApply(1).Rows.Count);
+
+            leave.UpdateLeaveCheck("复查", Day, Day.AddDays(2), "2天", "123", "病假", a);
+            DataRow row = leave.GetOneLeaveCheck(a).Rows[0];
+            Assert.Equal(new object[] { "复查", "2天", "病假", Day.AddDays(2) }, new[] { row["LeaveReason"], row["LeaveTotal"], row["LeaveType"], row["LeaveEndTime"] });
+            leave.DeleteLeaveCheck(a);
+            Assert.Equal(new[] { "探亲" }, Col(leave.GetLeaveCheck("李四", 1), "LeaveReason"));
+            Assert.Empty(leave.GetLeaveApply(2).Rows);
+        }
+
+        [Fact]
+        public void LeaveIsPassedOnAgreedOrRefusedAndSearched()
+        {
+            string a = AddLeave("李四", "看病", Day), b = AddLeave("李四", "探亲", Day.AddDays(10), 3), c = AddLeave("王五", "搬家", Day.AddDays(20));
+            leave.AgreeLeaveCheck(a, "科长", 0, Day);
+            leave.AgreeLeaveCheck(b, "科长", 0, Day);
+            leave.AgreeLeaveCheck(c, "科长", 0, Day);
+            Assert.Equal(3, leave.GetLeaveCheckByLeaveNowLearder("科长").Rows.Count);
+
+            leave.AgreeLeaveCheck(a, "处长", 0, Day);
+            leave.AgreeLeaveCheck(b, "科长", 1, Day);
+            leave.UpdateRefuseLeaveCheck(c, 2, 2, Day);
+            Assert.Equal(new[] { "看病" }, Col(leave.GetLeaveCheckByLeaveNowLearder("处长"), "LeaveReason"));
+            Assert.Empty(leave.GetLeaveCheckByLeaveNowLearder("科长").Rows);
+            Assert.Equal(new[] { "搬家", "探亲" }, Col(leave.GetAlreadyLeaveCheck("科长"), "LeaveReason"));
+            Assert.Equal(new[] { "探亲" }, Col(leave.GetAllAlreadyLeaveCheck(1), "LeaveReason"));
+            Assert.Equal(2, leave.GetOneLeaveCheck(c).Rows[0]["LeaveState"]);
+
+            Assert.Equal(new[] { "探亲" }, Col(leave.SearchAllAlreadyLeaveCheck("李", "", "", "", 1), "LeaveReason"));
+            Assert.Empty(leave.SearchAllAlreadyLeaveCheck("王", "", "", "", 1).Rows);
+            Assert.Equal(3, leave.SearchLeaveCheck("", "", "", "", "", 1).Rows.Count);
+            Assert.Equal(new[] { "探亲", "看病" }, Col(leave.SearchLeaveCheck("", "", Day.AddDays(15).ToString("yyyy-MM-dd"), "", "李四", 1), "LeaveReason"));
+            Assert.Equal(new[] { "搬家", "探亲" }, Col(leave.SearchLeaveCheck("", Day.AddDays(5).ToString("yyyy-MM-dd"), "", "", "", 1), "LeaveReason"));
+            Assert.Equal(new[] { "看病" }, Col(leave.SearchLeaveCheck("处长", "", "", "", "", 1), "LeaveReason"));
+            Assert.Equal(new[] { "搬家" }, Col(leave.SearchMyCheck("", "", "", "搬", 1, "科长"), "LeaveReason"));
+            Assert.Equal(new[] { "看病" }, Col(leave.SearchLeaveCheckByLeaveNowLearder("李四", "", "", "", 1, "处长"), "LeaveReason"));
+            Assert.Empty(leave.SearchLeaveCheckByLeaveNowLearder("", "", "", "", 1, "科长").Rows);
+        }
     }
 }
