@@ -323,5 +323,128 @@ namespace DradeVio.Tests
             Assert.Equal(new[] { "看病" }, Col(leave.SearchLeaveCheckByLeaveNowLearder("李四", "", "", "", 1, "处长"), "LeaveReason"));
             Assert.Empty(leave.SearchLeaveCheckByLeaveNowLearder("", "", "", "", 1, "科长").Rows);
         }
+
+        [Fact]
+        public void DutyEntriesRosterFilesAndPositionsAreKept()
+        {
+            DutyBF duty = new DutyBF();
+            duty.Insertdate("2024-03-02", "110", "119", "", "赵主任", 1);
+            duty.Insertdate("2024-03-01", "120", "", "节假日", "钱主任", 1);
+            Assert.Equal(new[] { "钱主任", "赵主任" }, Col(duty.GetDutyInfo(1), "DutyName"));
+            string id = Find(duty.GetDutyInfo(1), "DutyName", "钱主任", "DutyID");
+            Assert.Equal("节假日", duty.GetOneDutyInfo(id).Rows[0]["Note"]);
+            duty.DeleteDutyInfo(id);
+            Assert.Equal(new[] { "赵主任" }, Col(duty.GetDutyInfo(1), "DutyName"));
+
+            duty.InsertUploadFile("/up/3.xls", "三月.xls", "2024-03-01", "2024-03-31", 1);
+            duty.InsertUploadFile("/up/4.xls", "四月.xls", "2024-04-01", "2024-04-30", 1);
+            Assert.Equal(new[] { "四月.xls", "三月.xls" }, Col(duty.GetDutyUploadFile(1), "FileName"));
+
+            Guid office = AddDepartment("办公室"), zhao = AddStaff("zhao", "赵主任", office);
+            AddStaff("li", "李四", office);
+            PositionBF positions = new PositionBF();
+            positions.PositionAdd(1, "副厅长", "", office);
+            positions.AddPositionToStaff(zhao, positions.GetPositionByEnterpriseID(1).Rows[0]["Position_ID"].ToString());
+            DataRow row = duty.GetDutyPosition(1).Rows.Cast<DataRow>().Single();
+            Assert.Equal(new object[] { "赵主任", "副厅长" }, new[] { row["RealName"], row["Position_Name"] });
+        }
+
+        [Fact]
+        public void SupervisionItemsAreKept()
+        {
+            DbgzBF dbgz = new DbgzBF();
+            dbgz.DBGZ_Add("d1", "防汛", "办公室", Day, "2024-06-01", "", 1);
+            dbgz.DBGZ_Add("d2", "招生", "教务科", Day.AddDays(1), "2024-07-01", "", 1);
+            dbgz.DBGZ_Add("d3", "别处", "办公室", Day, "", "", 2);
+            Assert.Equal(new[] { "招生", "防汛" }, Col(dbgz.GetSingleDbgz(1), "Duban_Name"));
+            dbgz.DBGZ_Edit("d1", "防汛抗旱", "办公室", "2024-06-30", "加急");
+            DataRow row = dbgz.GetAllDbgz("d1").Rows[0];
+            Assert.Equal(new object[] { "防汛抗旱", "2024-06-30", "加急" }, new[] { row["Duban_Name"], row["FinishTime"], row["Remark"] });
+            dbgz.Delete("d2");
+            Assert.Equal(new[] { "防汛抗旱" }, Col(dbgz.GetSingleDbgz(1), "Duban_Name"));
+        }
+
+        [Fact]
+        public void MemorabiliaTheirFilesAndAttachmentsAreKeptAndSearched()
+        {
+            EventBF events = new EventBF();
+            Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+            events.EventAdd(a, "建校", "建校大会", Day, 1);
+            events.EventAdd(b, "校庆", "十年校庆", Day.AddMonths(2), 1);
+            events.UpdateEvent(a, "建校典礼", "大会", Day.AddDays(1), 1);
+            Assert.Equal("建校典礼", events.GetEventByID(a).Rows[0]["Title"]);
+            Assert.Equal(2, events.SearchEvent("", "", "").Rows.Count);
+            Assert.Equal(new[] { "校庆" }, Col(events.SearchEvent("2024-03-05", "", ""), "Title"));
+            Assert.Equal(new[] { "建校典礼" }, Col(events.SearchEvent("", "2024-03-02", "校"), "Title"));
+            Assert.Empty(events.SearchEvent("", "", "运动会").Rows);
+            events.EventDele(b);
+            Assert.Single(events.SearchEvent("", "", "").Rows);
+
+            Guid files = Guid.NewGuid();
+            events.AddFiles(files, "照片", "合影", Day, 1);
+            events.UpdateFiles(files.ToString(), "照片集", "合影", Day, 1);
+            Assert.Equal("照片集", events.GetSingeFiles(files.ToString(), 1).Rows[0]["Title"]);
+            events.AddAttach("t1", files.ToString(), "r1.jpg", "一.jpg", 1);
+            events.AddAttach("t2", files.ToString(), "r2.jpg", "二.jpg", 1);
+            Assert.Equal("r1.jpg", events.GetSingleAttach("t1", 1).Rows[0]["RandomName"]);
+            events.DeleteAttach("t1", 1);
+            Assert.Equal(new[] { "二.jpg" }, Col(events.GetAttach(files.ToString(), 1), "TrueName"));
+
+            AddStaff("li", "李四", AddDepartment("办公室"));
+            Assert.Equal("办公室", events.GetStaffInfo(1).Rows[0]["Department_Name"]);
+            Assert.Empty(events.GetStaffInfo(2).Rows);
+        }
+
+        [Fact]
+        public void RightsListItemsAndTypesAreKept()
+        {
+            RightChiefBF rights = new RightChiefBF();
+            rights.AddRightChiefType("行政许可", "t1", 1);
+            rights.AddRightChiefType("行政处罚", "t2", 1);
+            rights.AddRightChiefType("其他", "t3", 2);
+            Assert.Equal(1, rights.CheckRightTypeName("行政许可", 1));
+            Assert.Equal(0, rights.CheckRightTypeName("行政许可", 2));
+            rights.EditRightChiefType("t2", "行政检查");
+            Assert.Equal("行政检查", rights.GetRightChiefType("t2").Rows[0]["name"]);
+            Assert.Equal(3, rights.GetAllType().Rows.Count);
+
+            rights.AddRightChief("办证", "t1", "法", "是", "即时", "全省", "条例", "科室", Day, "c1", 1);
+            rights.AddRightChief("罚款", "t2", "法", "是", "即时", "全省", "条例", "科室", Day.AddDays(1), "c2", 1);
+            rights.EditRightChief("办证审核", "t1", "法", "否", "", "", "", "窗口", "c1");
+            Assert.Equal("窗口", rights.GetRightChief("c1").Rows[0]["Contractors"]);
+            Assert.Equal(new[] { "行政检查", "行政许可" }, Col(rights.GetAllRightChief(1), "TypeName"));
+            Assert.Equal(new[] { "办证审核" }, Col(rights.GetSingeFiles("t1"), "Matters"));
+            Assert.Equal("行政许可", rights.GetDtRightType(rights.GetRightChief("c1").Rows[0]["Type"].ToString()).Rows[0]["name"]);
+
+            rights.DeleteRightChief("c2");
+            rights.DeleteRightChiefType("t2");
+            Assert.Equal(new[] { "办证审核" }, Col(rights.GetAllRightChief(1), "Matters"));
+            Assert.Equal(new[] { "行政许可" }, Col(rights.GetAllRightChiefType(1), "name"));
+        }
+
+        [Fact]
+        public void RulesAndTheirAttachmentsAreKept()
+        {
+            RulesBF rules = new RulesBF();
+            int a = rules.AddRules("考勤制度", "张三", "按时上班", Day, 1), b = rules.AddRules("财务制度", "张三", "报销", Day.AddDays(1), 1);
+            Assert.NotEqual(a, b);
+            Assert.Equal(new[] { "财务制度", "考勤制度" }, Col(rules.GetAllRules(1), "Title"));
+            rules.UpdateRules(a, "考勤办法", "弹性");
+            Assert.Equal("弹性", rules.GetSingeRule(a).Rows[0]["Detail"]);
+
+            rules.AddAttach("r1.doc", a, "一.doc");
+            rules.AddAttach("r2.doc", a, "二.doc");
+            rules.AddAttach("r3.doc", b, "三.doc");
+            int first = Convert.ToInt32(rules.GetAttach(a).Rows[0]["AttachID"]);
+            Assert.Equal("一.doc", rules.GetSingleAttach(first).Rows[0]["TrueName"]);
+            rules.DeleteAttach(first);
+            Assert.Equal(new[] { "二.doc" }, Col(rules.GetAttach(a), "TrueName"));
+            rules.DelAttachByID(a);
+            Assert.Empty(rules.GetAttach(a).Rows);
+            Assert.Single(rules.GetAttach(b).Rows);
+
+            rules.DeleteRules(a);
+            Assert.Equal(new[] { "财务制度" }, Col(rules.GetAllRules(1), "Title"));
+        }
     }
 }
