@@ -378,7 +378,7 @@ create table ImportantCaseType (
     Type_ID integer primary key autoincrement,
     TypeName nvarchar(50),
     Remark nvarchar(500),
-    CreateTime datetime,
+    CreateTime nvarchar(30),
     Enterprise_ID int
 );
 create table ImportantCase (
@@ -387,11 +387,11 @@ create table ImportantCase (
     VisitorEnterprise nvarchar(100),
     VisitorTelephone nvarchar(50),
     Type_ID int,
-    CaseTime datetime,
+    CaseTime nvarchar(30),
     CaseDetail ntext,
     State_ID nvarchar(50),
     Staff_ID nvarchar(50),
-    RegisterTime datetime,
+    RegisterTime nvarchar(30),
     Enterprise_ID int
 );
 create table ImportantCaseAttach (
@@ -515,8 +515,8 @@ create table Infor (InforId nvarchar(50) primary key, Title nvarchar(200), InfoC
 create table InforPeople (InforReturnId uniqueidentifier primary key, InforId nvarchar(50), UserId nvarchar(50), IsRead bit, LeaderReturn ntext, ReturnTime datetime);
 create table InforAttach (AttachID uniqueidentifier primary key, AddID nvarchar(50), RandomName nvarchar(200), TrueName nvarchar(200));
 create table CommonThingsType (OfficeTypeID uniqueidentifier primary key, OfficeTypeName nvarchar(100), OfficeTypeNameDescription nvarchar(500), Enterprise_ID int);
-create table CommonThingsInfo (OfficeID uniqueidentifier primary key, OfficeName nvarchar(100), OfficeTypeID uniqueidentifier, OfficeSpec nvarchar(100), OfficeProductCount int, OfficeRegisterDate datetime, Enterprise_ID int);
-create table AssetInfo (ID uniqueidentifier primary key, CommodityName nvarchar(100), Supplier nvarchar(100), Amount int, Price float, InDepotDate datetime, CreateDate datetime, DepartmtName nvarchar(100), Enterprise_ID int, Staff_ID uniqueidentifier);
+create table CommonThingsInfo (OfficeID uniqueidentifier primary key, OfficeName nvarchar(100), OfficeTypeID uniqueidentifier, OfficeSpec nvarchar(100), OfficeProductCount int, OfficeRegisterDate nvarchar(30), Enterprise_ID int);
+create table AssetInfo (ID uniqueidentifier primary key, CommodityName nvarchar(100), Supplier nvarchar(100), Amount int, Price float, InDepotDate nvarchar(30), CreateDate nvarchar(30), DepartmtName nvarchar(100), Enterprise_ID int, Staff_ID uniqueidentifier);
 create table MobileSmsType (InfoTypeID uniqueidentifier primary key, InfoType nvarchar(100), Description nvarchar(500), Enterprise_ID int);
 create table MobileSmsLinkMan (LinkManID uniqueidentifier primary key, Name nvarchar(50), Type nvarchar(50), Tel nvarchar(50), Description nvarchar(500), Enterprise_ID int);
 create table MobileSmsRegister (Enterprise_ID int primary key, sn nvarchar(50), pwd nvarchar(50));
@@ -531,12 +531,12 @@ create table XinfangItem (
     DocID nvarchar(50) primary key,
     Author nvarchar(100),
     Detail ntext,
-    Staff_ID uniqueidentifier,
+    Staff_ID nvarchar(50),
     Comment ntext,
     IStatus int,
     IsTemp int default 0,
     RegDate datetime,
-    DeliverStaff_ID uniqueidentifier,
+    DeliverStaff_ID nvarchar(50),
     DeliverDate datetime,
     DeliverSug ntext,
     RequestTime datetime,
@@ -694,7 +694,7 @@ create table TaskOther (
     OtherTaskID uniqueidentifier primary key,
     Title nvarchar(200),
     TaskContent ntext,
-    SenderID uniqueidentifier,
+    SenderID nvarchar(50),
     CreateDate datetime
 );
 create table TaskOtherPerson (

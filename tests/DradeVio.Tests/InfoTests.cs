@@ -291,6 +291,8 @@ namespace DradeVio.Tests
             Assert.Equal(20, things.GetDetailOfficeBaseInfo(penId).Rows[0]["OfficeProductCount"]);
             things.DeleteOfficeBaseInfo(penId, 1);
             Assert.Single(things.GetOfficeBaseInfo(1).Rows);
+            things.AddOfficeBaseInfo("墨", pens, null, 1, "2026-12-1", 1);
+            Assert.Equal(2, N(things.SearchOfficeBaseInfo(null, Guid.Empty, "", "", "", 1)));
         }
 
         [Fact]
@@ -311,6 +313,8 @@ namespace DradeVio.Tests
             Assert.Equal(3, assets.GetAssetsByID(id.ToString(), 1).Rows[0]["Amount"]);
             assets.AssWork_DeleteAssetsByID(id, 1);
             Assert.Single(assets.GetAssetsByEnterprise_ID(1).Rows);
+            assets.AddAssetsInfo("桌", null, 1, 1f, "2026-12-1", "", null, 1, li);
+            Assert.Equal(2, N(assets.SearchGetMyInfor("", "", "", "", "", 1)));
         }
 
         [Fact]

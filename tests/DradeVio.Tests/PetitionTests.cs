@@ -53,6 +53,8 @@ namespace DradeVio.Tests
             Assert.False(File.Exists(Folder + "/a"));
             Assert.True(File.Exists(Folder + "/b"));
             Assert.Empty(letters.GetAttachByDocID("L1").Rows);
+            letters.AddItem("L3", null, "", "", "", 0);
+            Assert.Equal(2, letters.GetAllitems().Rows.Count);
         }
 
         [Fact]

@@ -135,6 +135,8 @@ namespace DradeVio.Tests
             cases.DeleteType(visit, 1);
             Assert.Single(cases.GetAllCaseInfo(1).Rows);
             Assert.Single(cases.GetAllType(1).Rows);
+            cases.AddCaseInfo(A, "欠薪", null, "", complaint, "2026-12-1", null, "", "", "2026-12-1", 1);
+            Assert.Equal(2, cases.SearchCaseInfo("", null, "", "", 0, null, 1).Rows.Count);
         }
 
         [Fact]

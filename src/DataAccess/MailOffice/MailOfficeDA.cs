@@ -80,8 +80,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.MailOffice
         /// </summary>
         public DataTable Search(DateTime begindate, DateTime enddate, string sfrname)
         {
-            return SQLHelper.ExecuteDataTable("select * from MailOfficeItem where date(Receive) between date(@Begin) and date(@End) and Mailfrom like '%'||@Name||'%' order by Receive desc",
-                "@Begin", begindate, "@End", enddate, "@Name", sfrname);
+            return SQLHelper.ExecuteDataTable("select * from MailOfficeItem where date(Receive) between date(@Begin) and date(@End) and ifnull(Mailfrom,'') like '%'||@Name||'%' order by Receive desc",
+                "@Begin", begindate, "@End", enddate, "@Name", sfrname ?? "");
         }
 
         /// <summary>

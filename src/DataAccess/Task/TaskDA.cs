@@ -68,7 +68,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Task
         {
             return SQLHelper.ExecuteDataTable(Tasks + "where t.Enterprise_ID=@Enterprise_ID and t.IsDelete=0 "
                 + "and (@My<>'1' and t.TargetID=@User or @My<>'0' and t.TaskID in (select TaskID from TaskPerson where Staff_ID=@User)) "
-                + "and t.TaskName like '%'||@Name||'%' and (@State='' or t.State=@State) "
+                + "and ifnull(t.TaskName,'') like '%'||@Name||'%' and (@State='' or t.State=@State) "
                 + "and (@Start is null or date(t.CreateDate) between date(@Start) and date(@End)) order by t.CreateDate desc",
                 "@User", user, "@Enterprise_ID", enterpriseID, "@My", my ?? "", "@Name", name ?? "", "@State", state ?? "", "@Start", start, "@End", end);
         }

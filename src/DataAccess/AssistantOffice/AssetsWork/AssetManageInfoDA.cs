@@ -42,9 +42,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.AssetsWork
         /// </summary>
         public DataTable SearchGetMyInfor(string CommodityName, string Supplier, string DepartmtName, string SDate, string EDate, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(Assets + "where a.Enterprise_ID=@E and a.CommodityName like '%'||@Name||'%' and a.Supplier like '%'||@Supplier||'%' and a.DepartmtName like '%'||@Dept||'%'"
+            return SQLHelper.ExecuteDataTable(Assets + "where a.Enterprise_ID=@E and ifnull(a.CommodityName,'') like '%'||@Name||'%' and ifnull(a.Supplier,'') like '%'||@Supplier||'%' and ifnull(a.DepartmtName,'') like '%'||@Dept||'%'"
                 + OfficeInfoSql.Between("a.InDepotDate") + " order by a.InDepotDate desc",
-                "@E", Enterprise_ID, "@Name", CommodityName, "@Supplier", Supplier, "@Dept", DepartmtName, "@Start", SDate, "@End", EDate);
+                "@E", Enterprise_ID, "@Name", CommodityName ?? "", "@Supplier", Supplier ?? "", "@Dept", DepartmtName ?? "", "@Start", SDate ?? "", "@End", EDate ?? "");
         }
     }
 }

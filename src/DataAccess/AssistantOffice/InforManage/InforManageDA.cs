@@ -80,19 +80,19 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.InforManage
 
         public DataTable SearchInfor(string InfoTitle, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and i.Title like '%'||@Title||'%' order by i.StartDate desc", "@E", Enterprise_ID, "@Title", InfoTitle);
+            return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and ifnull(i.Title,'') like '%'||@Title||'%' order by i.StartDate desc", "@E", Enterprise_ID, "@Title", InfoTitle ?? "");
         }
 
         public DataTable SearchMyInfor(string InfoTitle, int Enterprise_ID, string InfoPeopleID)
         {
-            return SQLHelper.ExecuteDataTable(Mine + "where i.Enterprise_ID=@E and i.Title like '%'||@Title||'%' order by i.StartDate desc",
-                "@E", Enterprise_ID, "@Title", InfoTitle, "@P", InfoPeopleID);
+            return SQLHelper.ExecuteDataTable(Mine + "where i.Enterprise_ID=@E and ifnull(i.Title,'') like '%'||@Title||'%' order by i.StartDate desc",
+                "@E", Enterprise_ID, "@Title", InfoTitle ?? "", "@P", InfoPeopleID);
         }
 
         public DataTable SearchReturnInfor(string InfoTitle, bool IsAdmit, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and i.Title like '%'||@Title||'%' and i.IsShowAll=@Admit order by i.StartDate desc",
-                "@E", Enterprise_ID, "@Title", InfoTitle, "@Admit", IsAdmit);
+            return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and ifnull(i.Title,'') like '%'||@Title||'%' and i.IsShowAll=@Admit order by i.StartDate desc",
+                "@E", Enterprise_ID, "@Title", InfoTitle ?? "", "@Admit", IsAdmit);
         }
 
         /// <summary>
@@ -101,18 +101,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.InforManage
         public DataTable SearchInforByInfoType(string InfoType, int Enterprise_ID, string InfoPeopleID)
         {
             return SQLHelper.ExecuteDataTable(Mine + "where i.Enterprise_ID=@E and (@Type='' or i.InforType=@Type) order by i.StartDate desc",
-                "@E", Enterprise_ID, "@Type", InfoType, "@P", InfoPeopleID);
+                "@E", Enterprise_ID, "@Type", InfoType ?? "", "@P", InfoPeopleID);
         }
 
         public DataTable SearchAllInforByInfoType(string InfoType, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and (@Type='' or i.InforType=@Type) order by i.StartDate desc", "@E", Enterprise_ID, "@Type", InfoType);
+            return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and (@Type='' or i.InforType=@Type) order by i.StartDate desc", "@E", Enterprise_ID, "@Type", InfoType ?? "");
         }
 
         public DataTable SearchReturnInforByInfoType(string InfoType, bool IsAdmit, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable(All + "where i.Enterprise_ID=@E and (@Type='' or i.InforType=@Type) and i.IsShowAll=@Admit order by i.StartDate desc",
-                "@E", Enterprise_ID, "@Type", InfoType, "@Admit", IsAdmit);
+                "@E", Enterprise_ID, "@Type", InfoType ?? "", "@Admit", IsAdmit);
         }
 
         public DataTable GetOneInfor(string InforId)

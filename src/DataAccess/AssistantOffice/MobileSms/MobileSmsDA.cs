@@ -10,7 +10,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MobileSms
     public class MobileSmsDA
     {
         private const string LinkMen = "select l.*,t.InfoType from MobileSmsLinkMan l left join MobileSmsType t on t.InfoTypeID=l.Type ";
-        private const string Search = " where m.Enterprise_ID=@E and m.Dis like '%'||@Title||'%' and (@List='' or instr(','||@List||',',','||{0}||',')>0)";
+        private const string Search = " where m.Enterprise_ID=@E and ifnull(m.Dis,'') like '%'||@Title||'%' and (@List='' or instr(','||@List||',',','||{0}||',')>0)";
 
         public void AddInforType(string InfoType, string Description, int Enterprise_ID)
         {
@@ -125,7 +125,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MobileSms
         {
             return SQLHelper.ExecuteDataTable("select m.*,l.Name as LinkManName,l.Tel from MobileSms m join MobileSmsLinkMan l on l.LinkManID=m.Name"
                 + string.Format(Search, "l.Type") + OfficeInfoSql.Between("m.SendTime") + " order by m.SendTime desc",
-                "@E", Enterprise_ID, "@Title", title, "@List", TypeIDList, "@Start", STime, "@End", ETime);
+                "@E", Enterprise_ID, "@Title", title ?? "", "@List", TypeIDList ?? "", "@Start", STime ?? "", "@End", ETime ?? "");
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MobileSms
         public DataTable SearchGetSms(string title, string STime, string ETime, string TypeIDList, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable("select m.* from MobileSms m" + string.Format(Search, "m.Name") + OfficeInfoSql.Between("m.SendTime") + " order by m.SendTime desc",
-                "@E", Enterprise_ID, "@Title", title, "@List", TypeIDList, "@Start", STime, "@End", ETime);
+                "@E", Enterprise_ID, "@Title", title ?? "", "@List", TypeIDList ?? "", "@Start", STime ?? "", "@End", ETime ?? "");
         }
 
         /// <summary>

@@ -17,9 +17,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         /// </summary>
         public DataTable SearchAllLetterInfo(string Tile, string startdate, string enddate, int Type, string people, int Enterprise_ID, string state)
         {
-            return SQLHelper.ExecuteDataTable(Select + "where l.Enterprise_ID=@Enterprise_ID and l.Detail like '%'||@Tile||'%' and l.LetterName like '%'||@People||'%' and (@Type<=0 or l.LetterType=@Type) and (@State='' or l.State=@State)"
+            return SQLHelper.ExecuteDataTable(Select + "where l.Enterprise_ID=@Enterprise_ID and ifnull(l.Detail,'') like '%'||@Tile||'%' and ifnull(l.LetterName,'') like '%'||@People||'%' and (@Type<=0 or l.LetterType=@Type) and (@State='' or l.State=@State)"
                 + VisitTable.Dates("l.LetterTime") + " order by l.LetterTime desc",
-                "@Tile", Tile, "@Start", startdate, "@End", enddate, "@Type", Type, "@People", people, "@Enterprise_ID", Enterprise_ID, "@State", state);
+                "@Tile", Tile ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Type", Type, "@People", people ?? "", "@Enterprise_ID", Enterprise_ID, "@State", state ?? "");
         }
 
         public DataTable GetAllLetterType(int Enterprise_ID)

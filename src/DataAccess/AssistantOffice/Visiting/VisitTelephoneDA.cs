@@ -118,9 +118,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         /// </summary>
         public DataTable SearchInformation(string Tile, string startdate, string enddate, int Type, int Enterprise_ID, string StateID)
         {
-            return SQLHelper.ExecuteDataTable(Select + "where v.Enterprise_ID=@Enterprise_ID and v.Name like '%'||@Tile||'%' and (@Type<=0 or v.TeleType=@Type) and (@StateID='' or v.StateID=@StateID)"
+            return SQLHelper.ExecuteDataTable(Select + "where v.Enterprise_ID=@Enterprise_ID and ifnull(v.Name,'') like '%'||@Tile||'%' and (@Type<=0 or v.TeleType=@Type) and (@StateID='' or v.StateID=@StateID)"
                 + VisitTable.Dates("v.TeleDate") + " order by v.TeleDate desc",
-                "@Tile", Tile, "@Start", startdate, "@End", enddate, "@Type", Type, "@Enterprise_ID", Enterprise_ID, "@StateID", StateID);
+                "@Tile", Tile ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Type", Type, "@Enterprise_ID", Enterprise_ID, "@StateID", StateID ?? "");
         }
     }
 }
