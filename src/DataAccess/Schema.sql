@@ -126,8 +126,8 @@ create table ScheduleParticipant (
     UserId uniqueidentifier
 );
 create table ScheduleAuthorization (
-    UserId uniqueidentifier,
-    StaffId uniqueidentifier,
+    UserId nvarchar(50),
+    StaffId nvarchar(50),
     Enterprise_ID int
 );
 create table LinkmanTypeRelation (
@@ -142,11 +142,11 @@ create table LinkmanList (
     Enterprise_ID int
 );
 create table LinkmanCustomType (
-    ID uniqueidentifier primary key,
+    ID nvarchar(50) primary key,
     Type nvarchar(50),
-    CreateTime datetime,
+    CreateTime nvarchar(30),
     TypeDescription nvarchar(500),
-    Staff_ID uniqueidentifier,
+    Staff_ID nvarchar(50),
     Enterprise_ID int
 );
 create table LinkmanCustom (
@@ -165,7 +165,7 @@ create table LinkmanCustom (
     Enterprise_ID int
 );
 create table CommonLinkman (
-    Linkman_ID uniqueidentifier primary key,
+    Linkman_ID nvarchar(50) primary key,
     Name nvarchar(50),
     Gender int,
     Age nvarchar(10),
@@ -178,7 +178,7 @@ create table CommonLinkman (
     Mobile nvarchar(50),
     Email nvarchar(100),
     Memo ntext,
-    Staff_ID uniqueidentifier,
+    Staff_ID nvarchar(50),
     Enterprise_ID int,
     Type_ID int
 );
@@ -209,7 +209,7 @@ create table WebMailSetting (
     UserName nvarchar(100),
     PassWord nvarchar(100),
     CreateDate datetime,
-    User_id uniqueidentifier,
+    User_id nvarchar(50),
     Enterprise_ID int
 );
 create table WebMailInfo (
@@ -221,7 +221,7 @@ create table WebMailInfo (
     MailSendLevel int,
     MailSendDate datetime,
     MailFolderType int,
-    User_id uniqueidentifier,
+    User_id nvarchar(50),
     MailImportance nvarchar(10),
     MailReadFlag int default 0,
     MailIntactSize int,
@@ -265,7 +265,7 @@ create table DocFlowSignType (Doc_ID nvarchar(50), Staffstr ntext, StepName nvar
 create table DocFlowWeituo (ID uniqueidentifier primary key, RestStaff nvarchar(50), DoStaff nvarchar(50), CreateTime datetime);
 create table DocFlowOther (
     ID uniqueidentifier primary key, Doc_ID nvarchar(50), DrpID int, EventID nvarchar(50), Title nvarchar(200), DocNo nvarchar(100),
-    Enterprise_ID int, Staff_IDStr ntext, StepID int, IsRead bit default 0, SendTime datetime, EditTime datetime
+    Enterprise_ID int, Staff_IDStr ntext, StepID int, IsRead bit default 0, SendTime datetime, EditTime nvarchar(30)
 );
 create table DocFlowFile (File_ID nvarchar(50) primary key, Doc_ID nvarchar(50), FileName nvarchar(200), FileSize int, FilePath nvarchar(500));
 create table DocFlowTemplate (
@@ -288,64 +288,64 @@ create table DocReciveStep (
 );
 create table DocReciveFile (FileID nvarchar(50) primary key, ReciveID nvarchar(50), FileName nvarchar(200), FileSize int, FilePath nvarchar(500));
 -- 档案
-create table DocManageType (Type_ID nvarchar(50) primary key, TypeName nvarchar(100), TypeDescription nvarchar(500), CreateDate datetime, Enterprise_ID int);
+create table DocManageType (Type_ID nvarchar(50) primary key, TypeName nvarchar(100), TypeDescription nvarchar(500), CreateDate nvarchar(30), Enterprise_ID int);
 create table DocManageFile (
-    Doc_ID nvarchar(50) primary key, Doc_Num nvarchar(100), Title nvarchar(200), PageCount int, PigeonholeDate datetime, File_Num nvarchar(100),
-    Type_ID nvarchar(50), Department_ID nvarchar(50), Principal nvarchar(50), KeepTime nvarchar(50), RecordBy nvarchar(50), RecordDate datetime,
-    Remark ntext, CreateDate datetime, Enterprise_ID int
+    Doc_ID nvarchar(50) primary key, Doc_Num nvarchar(100), Title nvarchar(200), PageCount int, PigeonholeDate nvarchar(30), File_Num nvarchar(100),
+    Type_ID nvarchar(50), Department_ID nvarchar(50), Principal nvarchar(50), KeepTime nvarchar(50), RecordBy nvarchar(50), RecordDate nvarchar(30),
+    Remark ntext, CreateDate nvarchar(30), Enterprise_ID int
 );
 create table DocManageAttach (
-    Attach_ID nvarchar(50) primary key, AttachName nvarchar(200), FilePath nvarchar(500), Doc_ID nvarchar(50), CreateDate datetime, Enterprise_ID int
+    Attach_ID nvarchar(50) primary key, AttachName nvarchar(200), FilePath nvarchar(500), Doc_ID nvarchar(50), CreateDate nvarchar(30), Enterprise_ID int
 );
 
 
 -- Training centre documents: sent and received documents, attachments, archives
 -- 发文：CenterDocStep.Staff_ID 是该步的发送人；CenterDocReceiver 每步每个接收人一行，IsRead 0 待批阅 1 已批阅
 create table CenterDoc (
-    Doc_ID uniqueidentifier primary key, Step_ID int, Staff_ID uniqueidentifier, Doc_Status int, IsRunning int,
+    Doc_ID nvarchar(50) primary key, Step_ID int, Staff_ID nvarchar(50), Doc_Status int, IsRunning int,
     Title nvarchar(200), DateTime datetime, DocNo nvarchar(50)
 );
 create table CenterDocStep (
-    Doc_ID uniqueidentifier, Step_ID int, Staff_ID uniqueidentifier, StepName nvarchar(100), Staff_IDStr ntext,
+    Doc_ID nvarchar(50), Step_ID int, Staff_ID nvarchar(50), StepName nvarchar(100), Staff_IDStr ntext,
     primary key (Doc_ID, Step_ID)
 );
 create table CenterDocReceiver (
-    Doc_ID uniqueidentifier, Step_ID int, Staff_ID uniqueidentifier, Order_ID int, IsRunning int,
+    Doc_ID nvarchar(50), Step_ID int, Staff_ID nvarchar(50), Order_ID int, IsRunning int,
     SendTime datetime, IsRead bit not null default 0, ReadTime datetime,
     primary key (Doc_ID, Step_ID, Staff_ID)
 );
 create table CenterDocPostil (
-    Postil_ID integer primary key autoincrement, Doc_ID uniqueidentifier, Step_ID int, Staff_ID uniqueidentifier,
+    Postil_ID integer primary key autoincrement, Doc_ID nvarchar(50), Step_ID int, Staff_ID nvarchar(50),
     PostilContent ntext, PostilType int, PostilTime datetime
 );
-create table CenterDocFile (File_ID uniqueidentifier primary key, Doc_ID uniqueidentifier, FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
+create table CenterDocFile (File_ID nvarchar(50) primary key, Doc_ID nvarchar(50), FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
 create table CenterDocShortcut (Shortcut_ID integer primary key autoincrement, Staff_ID uniqueidentifier, Dis nvarchar(500), CreateTime datetime);
 create table CenterDocWeituo (RestStaff_ID uniqueidentifier, DoStaff_ID uniqueidentifier);
 -- 收文：State 0 登记 1 流转中 2 办结；FromDoc_ID 不为空的是发文转来的外部文件
 create table CenterReciveDoc (
-    ReciveID uniqueidentifier primary key, ReciveNo nvarchar(50), ReciveStatus int, ReciveDate datetime, ComeUnits nvarchar(200),
+    ReciveID nvarchar(50) primary key, ReciveNo nvarchar(50), ReciveStatus int, ReciveDate datetime, ComeUnits nvarchar(200),
     FileNo nvarchar(100), TimeSpan nvarchar(50), FileTitle nvarchar(200), Confidential nvarchar(50), Remarks ntext,
-    Staff_ID uniqueidentifier, OrderID int, EventID uniqueidentifier, Enterprise_ID int,
-    State int not null default 0, FromDoc_ID uniqueidentifier, DrpID int
+    Staff_ID nvarchar(50), OrderID int, EventID nvarchar(50), Enterprise_ID int,
+    State int not null default 0, FromDoc_ID nvarchar(50), DrpID int
 );
 -- 收文流转：每步每个人员一行，IsRead 0 待批阅 1 已批阅（PostilDesc 意见，Staff_IDStr 交给下一步的人员）
 create table CenterReciveStep (
-    ReciveID uniqueidentifier, StepID int, Staff_ID uniqueidentifier, SendTime datetime,
+    ReciveID nvarchar(50), StepID int, Staff_ID nvarchar(50), SendTime datetime,
     IsRead bit not null default 0, ReadTime datetime, PostilDesc ntext, Staff_IDStr ntext,
     primary key (ReciveID, StepID, Staff_ID)
 );
-create table CenterReciveFile (FileID uniqueidentifier primary key, ReciveID uniqueidentifier, FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
+create table CenterReciveFile (FileID nvarchar(50) primary key, ReciveID nvarchar(50), FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
 create table CenterAdjunct (CenterTrainingKey uniqueidentifier primary key, AdjunctID nvarchar(50), RandomName nvarchar(200), TrueName nvarchar(200));
 create table CenterArchivesManage (
-    ID uniqueidentifier primary key, Name nvarchar(50), Telephone nvarchar(50), Business nvarchar(100), Sex nvarchar(10),
-    BusinessType nvarchar(50), Remark ntext, StaffID uniqueidentifier, EnterPrise_ID int
+    ID nvarchar(50) primary key, Name nvarchar(50), Telephone nvarchar(50), Business nvarchar(100), Sex nvarchar(10),
+    BusinessType nvarchar(50), Remark ntext, StaffID nvarchar(50), EnterPrise_ID int
 );
 create table CenterArchives (
-    ID uniqueidentifier primary key, RollNo nvarchar(50), RollName nvarchar(200), Amount int, Location nvarchar(100),
+    ID nvarchar(50) primary key, RollNo nvarchar(50), RollName nvarchar(200), Amount int, Location nvarchar(100),
     FileDate nvarchar(30), Remark ntext, State nvarchar(20), EnterPrise_ID int
 );
 create table CenterArchivesLend (
-    ManageID uniqueidentifier primary key, ID uniqueidentifier, RollName nvarchar(200), LendPeople nvarchar(50), LendPeriod nvarchar(50),
+    ManageID nvarchar(50) primary key, ID nvarchar(50), RollName nvarchar(200), LendPeople nvarchar(50), LendPeriod nvarchar(50),
     Amount int, LendOperator nvarchar(50), LendDate nvarchar(30), ReturnDate nvarchar(30), State nvarchar(20), EnterPrise_ID int
 );
 

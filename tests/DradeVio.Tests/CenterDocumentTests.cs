@@ -124,7 +124,7 @@ namespace DradeVio.Tests
             sent.SendDocToOther(a, 7, "", "通知", "培发1号", 1);
             DataRow other = recive.GetAllDocOutSide().Rows[0];
             Assert.Equal("通知", other["FileTitle"]);
-            Assert.Equal(new Guid(a), other["FromDoc_ID"]);
+            Assert.Equal(a, other["FromDoc_ID"]);
             Assert.Single(recive.GetAllDocByEventID("").Rows);
         }
 
@@ -228,7 +228,7 @@ namespace DradeVio.Tests
             ArchivesManageBF manage = new ArchivesManageBF();
             string a = Guid.NewGuid().ToString();
             manage.AddArchivesManage(a, "张三", "123", "培训", "男", "往来", "", Guid.NewGuid().ToString(), 1);
-            manage.AddArchivesManage(Guid.NewGuid().ToString(), "李四", "456", "会议", "女", "往来", "", Guid.NewGuid().ToString(), 1);
+            manage.AddArchivesManage(Guid.NewGuid().ToString(), "李四", "456", "会议", "女", "往来", "", "", 1);
             Assert.Equal(2, manage.GetAllArchivesManage(1).Rows.Count);
             Assert.Empty(manage.GetAllArchivesManage(2).Rows);
             Assert.Equal("张三", manage.GetSingleArchivesManage(a).Rows[0]["Name"]);

@@ -206,7 +206,7 @@ namespace DradeVio.Tests
             string id = sent.GetOtherUnitByDocID(b).Rows[0]["ID"].ToString();
             DataRow read = sent.UpdateIsReadOther(id, "2026-03-02").Rows[0];
             Assert.True((bool)read["IsRead"]);
-            Assert.Equal(new DateTime(2026, 3, 2), read["EditTime"]);
+            Assert.Equal("2026-03-02", read["EditTime"]);
         }
 
         [Fact]
@@ -382,10 +382,11 @@ namespace DradeVio.Tests
         public void TypesAreAddedCheckedEditedAndDeleted()
         {
             manage.AddFileType("t1", "文书", "文书档案", "2026-01-01", 1);
-            manage.AddFileType("t2", "会计", "", "2026-01-02", 1);
+            manage.AddFileType("t2", "会计", "", "2026-1-2", 1);
             Assert.Equal(1, manage.CheckTypeName("文书", 1));
             Assert.Equal(0, manage.CheckTypeName("文书", 2));
             Assert.Equal(2, manage.GetAllType(1).Rows.Count);
+            Assert.Equal("2026-1-2", manage.GetFileTypeByID("t2", 1).Rows[0]["CreateDate"]);
 
             manage.UpdateType("t1", "文书类", "改", 1);
             Assert.Equal("文书类", manage.GetFileTypeByID("t1", 1).Rows[0]["TypeName"]);

@@ -87,9 +87,10 @@ namespace DradeVio.Tests
             LinkmanBF bf = new LinkmanBF();
             string me = zhang.ToString(), friends = Guid.NewGuid().ToString(), mates = Guid.NewGuid().ToString();
             bf.InsertCustomLinkmanType(friends, "朋友", "2026-12-01 10:00:00", "", me, 1);
-            bf.InsertCustomLinkmanType(mates, "同学", "2026-12-02 10:00:00", "", me, 1);
+            bf.InsertCustomLinkmanType(mates, "同学", "2026-12-2", "", me, 1);
             Assert.Equal(2, bf.GetCustomLinkmanType(me, 1).Rows.Count);
             Assert.Equal(1, bf.CheckCustomLinkmanType("朋友", me, 1));
+            Assert.Equal("2026-12-2", bf.GetSingleCustomLinkmanType(mates, me, 1).Rows[0]["CreateTime"]);
             bf.UpCustomLinkmanType(friends, "好友", "常联系", me, 1);
             Assert.Equal("好友", bf.GetSingleCustomLinkmanType(friends, me, 1).Rows[0]["Type"]);
 

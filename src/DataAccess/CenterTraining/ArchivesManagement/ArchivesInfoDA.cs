@@ -40,12 +40,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
         public DataTable SearchArchivalInfo(string RollName, string State, int EnterPrise_ID)
         {
             return SQLHelper.ExecuteDataTable("select * from CenterArchives where EnterPrise_ID=@E and ifnull(RollName,'') like '%'||@RollName||'%' and (@State='' or State=@State) order by RollNo",
-                "@E", EnterPrise_ID, "@RollName", RollName, "@State", State);
+                "@E", EnterPrise_ID, "@RollName", RollName ?? "", "@State", State ?? "");
         }
 
         public DataTable GetArchivalInfoByState(string ID, string State, int EnterPrise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CenterArchives where EnterPrise_ID=@E and ID=@ID and (@State='' or State=@State)", "@E", EnterPrise_ID, "@ID", ID, "@State", State);
+            return SQLHelper.ExecuteDataTable("select * from CenterArchives where EnterPrise_ID=@E and ID=@ID and (@State='' or State=@State)", "@E", EnterPrise_ID, "@ID", ID, "@State", State ?? "");
         }
 
         public DataTable GetArchivalInfoById(string ID, int EnterPrise_ID)
@@ -59,7 +59,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
         public DataTable GetLendManagement(string RollName, string LendPeople, string LendDate, int EnterPrise_ID)
         {
             return SQLHelper.ExecuteDataTable(Lend + "ifnull(RollName,'') like '%'||@RollName||'%' and ifnull(LendPeople,'') like '%'||@People||'%' and (@Date='' or date(LendDate)=date(@Date)) order by LendDate desc",
-                "@E", EnterPrise_ID, "@RollName", RollName, "@People", LendPeople, "@Date", LendDate);
+                "@E", EnterPrise_ID, "@RollName", RollName ?? "", "@People", LendPeople ?? "", "@Date", LendDate ?? "");
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
         /// </summary>
         public DataTable GetLendManagementById(string ID, string State, int EnterPrise_ID)
         {
-            return SQLHelper.ExecuteDataTable(Lend + "ID=@ID and (@State='' or State=@State) order by LendDate desc", "@E", EnterPrise_ID, "@ID", ID, "@State", State);
+            return SQLHelper.ExecuteDataTable(Lend + "ID=@ID and (@State='' or State=@State) order by LendDate desc", "@E", EnterPrise_ID, "@ID", ID, "@State", State ?? "");
         }
 
         /// <summary>

@@ -18,7 +18,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
 
         public DataTable GetAllLinkmanInformation(string Staff_ID, int Enterprise_ID, int Type_ID)
         {
-            return SQLHelper.ExecuteDataTable(List + " order by Name", "@S", Staff_ID, "@E", Enterprise_ID, "@T", Type_ID);
+            return SQLHelper.ExecuteDataTable(List + " order by Name", "@S", Staff_ID ?? "", "@E", Enterprise_ID, "@T", Type_ID);
         }
 
         public void DeleteLinkman(string Linkman_ID)
@@ -28,7 +28,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
 
         public DataTable GetLinkmanInfoByLinkmanID(string Linkman_ID, string Staff_ID, int Enterprise_ID, int Type_ID)
         {
-            return SQLHelper.ExecuteDataTable(List + " and Linkman_ID=@ID", "@ID", Linkman_ID, "@S", Staff_ID, "@E", Enterprise_ID, "@T", Type_ID);
+            return SQLHelper.ExecuteDataTable(List + " and Linkman_ID=@ID", "@ID", Linkman_ID, "@S", Staff_ID ?? "", "@E", Enterprise_ID, "@T", Type_ID);
         }
 
         public void AddLinkman(string Linkman_ID, string Name, int Gender, string Age, string FamilyAddress, string FamilyTelephone, string Family_Zip, string UnitAddress, string UnitTelephone, string Unit_Zip, string Mobile, string Email, string Memo, string Staff_ID, int Enterprise_ID, int Type_ID)
@@ -49,8 +49,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
         /// </summary>
         public DataTable SearchLinkmanInfo(string Name, int Gender, string Staff_ID, int Enterprise_ID, int Type_ID)
         {
-            return SQLHelper.ExecuteDataTable(List + " and Name like '%'||@N||'%' and (@G<0 or Gender=@G) order by Name",
-                "@N", Name, "@G", Gender, "@S", Staff_ID, "@E", Enterprise_ID, "@T", Type_ID);
+            return SQLHelper.ExecuteDataTable(List + " and ifnull(Name,'') like '%'||@N||'%' and (@G<0 or Gender=@G) order by Name",
+                "@N", Name ?? "", "@G", Gender, "@S", Staff_ID ?? "", "@E", Enterprise_ID, "@T", Type_ID);
         }
     }
 }

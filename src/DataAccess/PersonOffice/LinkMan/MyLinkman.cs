@@ -185,7 +185,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
         {
             return SQLHelper.ExecuteDataTable("select s.Staff_ID,s.RealName,s.OfficePhone,s.Mobile,s.Email,d.Department_Name from Staff s left join Department d on d.Department_ID=s.Department_ID"
                 + " where s.Enterprise_ID=@E and (@P='' or s.Staff_ID in (select Staff_ID from StaffPosition where Position_ID=@P)) order by s.OrderID",
-                "@P", positionid, "@E", Enterprise_ID);
+                "@P", positionid ?? "", "@E", Enterprise_ID);
         }
     }
 }

@@ -25,7 +25,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonalWork.PersonalSchedule
         public DataSet GetStaffFromPosition(string userName)
         {
             return SQLHelper.ExecuteDataSet("select distinct s.Staff_ID,s.RealName,s.Department_ID from Staff s left join StaffPosition sp on sp.Staff_ID=s.Staff_ID left join Position p on p.Position_ID=sp.Position_ID"
-                + " where s.RealName like '%'||@N||'%' or p.Position_Name like '%'||@N||'%' order by s.OrderID", "@N", userName);
+                + " where ifnull(s.RealName,'') like '%'||@N||'%' or p.Position_Name like '%'||@N||'%' order by s.OrderID", "@N", userName ?? "");
         }
 
         /// <summary>
