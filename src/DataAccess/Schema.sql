@@ -52,8 +52,8 @@ create table Position (
     Department_ID uniqueidentifier
 );
 create table StaffPosition (
-    Staff_ID uniqueidentifier,
-    Position_ID uniqueidentifier
+    Staff_ID nvarchar(50),
+    Position_ID nvarchar(50)
 );
 create table Module (
     Module_ID uniqueidentifier primary key,
@@ -66,7 +66,7 @@ create table Module (
 );
 create table Power (
     Power_ID uniqueidentifier primary key,
-    Module_ID uniqueidentifier,
+    Module_ID nvarchar(50),
     Power_Name nvarchar(100),
     Power_Desc nvarchar(500),
     Power_Type int,
@@ -74,8 +74,8 @@ create table Power (
     UserType_ID int
 );
 create table PositionPower (
-    Position_ID uniqueidentifier,
-    Power_ID uniqueidentifier
+    Position_ID nvarchar(50),
+    Power_ID nvarchar(50)
 );
 create table DesktopImage (
     Image_ID nvarchar(50),
@@ -773,7 +773,7 @@ create table CLProject (
     EnterPrise_ID int
 );
 create table CLTestDetail (
-    TestDetail_ID uniqueidentifier primary key,
+    TestDetail_ID nvarchar(50) primary key,
     Project_ID nvarchar(50),
     TestContent ntext,
     Basis ntext,

@@ -184,6 +184,8 @@ namespace DradeVio.Tests
             powers.PowerAdd(module, "查看", "", director, 1, "P1");
             powers.PowerAdd(module, "删除", "", "", 1, "P2");
             Assert.Equal(2, powers.PowerGetInfoByModuleID(module).Rows.Count);
+            powers.PowerAdd("", "登录", "", "", 1, "P0");
+            Assert.Single(powers.PowerGetInfoByModuleID("").Rows);
             Assert.Single(powers.PowerGetInfoByPositionID(director).Rows);
             string p2 = powers.PowerGetInfoByModuleID(module).Rows[1]["Power_ID"].ToString();
             Assert.Equal("P2", powers.PowerGetSingle(module, p2).Rows[0]["Power_No"]);

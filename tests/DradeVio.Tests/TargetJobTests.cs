@@ -75,6 +75,8 @@ namespace DradeVio.Tests
             targets.UpdateProject(check, target, "检查评比", "2026-03-02");
             targets.DelProject(Id(targets.SerchProject("", "", "培训", 1, target), "Project_ID"));
             Assert.Equal("检查评比", Id(targets.GetAllProjects(1, target), "Project_Name"));
+            targets.UpdateDetail("d2", check, null, "", 1, "", "2026-12-1", "", 1);
+            Assert.Equal(2, targets.GetAllDetail(1, check).Rows.Count);
         }
 
         [Fact]

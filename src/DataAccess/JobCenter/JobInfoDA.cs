@@ -12,8 +12,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
         private const string UnitColumns = "UnitID,UnitName,ManageNo,UnitAddress,RegistType,ChargeOffice,Legal,LegalPhone,Linkman,LinkmanPhone,UnitYear,UnitMonth,"
             + "Inclerk,ShouldNum,AlreadyNum,LackNum,Fines,PayAmount,ActualPayment,Notes,InputName,EnterPrise_ID";
         private const string Page = " limit @EndIndex-@StartIndex+1 offset @StartIndex-1";
-        private const string UnitSearch = "select * from JobUnitInfo where EnterPrise_ID=@EnterPrise_ID and UnitName like '%'||@UnitName||'%' and (@UnitYear='' or UnitYear=@UnitYear) "
-            + "and ManageNo like '%'||@ManageNo||'%' and Legal like '%'||@Legal||'%' and ActualPayment like '%'||@ActualPayment||'%' and (@Area='' or Area=@Area) order by UnitYear desc,ManageNo";
+        private const string UnitSearch = "select * from JobUnitInfo where EnterPrise_ID=@EnterPrise_ID and ifnull(UnitName,'') like '%'||@UnitName||'%' and (@UnitYear='' or UnitYear=@UnitYear) "
+            + "and ifnull(ManageNo,'') like '%'||@ManageNo||'%' and ifnull(Legal,'') like '%'||@Legal||'%' and ifnull(ActualPayment,'') like '%'||@ActualPayment||'%' and (@Area='' or Area=@Area) order by UnitYear desc,ManageNo";
 
         public void AddUnitInfo(string UnitID, string UnitName, string ManageNo, string UnitAddress, string RegistType, string ChargeOffice, string Legal, string LegalPhone,
             string Linkman, string LinkmanPhone, string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum, string LackNum, string Fines,
@@ -95,8 +95,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
         /// </summary>
         public DataSet SearchRentInfoPage(string UnitName, string UnitYear, string ManageNo, string Legal, string Address, int startindex, int endindex, string Area)
         {
-            return SQLHelper.ExecuteDataSet("select * from JobRentInfo where UnitName like '%'||@UnitName||'%' and (@UnitYear='' or UnitYear=@UnitYear) and ManageNo like '%'||@ManageNo||'%' "
-                + "and Legal like '%'||@Legal||'%' and Address like '%'||@Address||'%' and (@Area='' or Area=@Area) order by UnitYear desc,ManageNo" + Page,
+            return SQLHelper.ExecuteDataSet("select * from JobRentInfo where ifnull(UnitName,'') like '%'||@UnitName||'%' and (@UnitYear='' or UnitYear=@UnitYear) and ifnull(ManageNo,'') like '%'||@ManageNo||'%' "
+                + "and ifnull(Legal,'') like '%'||@Legal||'%' and ifnull(Address,'') like '%'||@Address||'%' and (@Area='' or Area=@Area) order by UnitYear desc,ManageNo" + Page,
                 "@UnitName", UnitName ?? "", "@UnitYear", UnitYear ?? "", "@ManageNo", ManageNo ?? "", "@Legal", Legal ?? "", "@Address", Address ?? "",
                 "@Area", Area ?? "", "@StartIndex", (long)startindex, "@EndIndex", (long)endindex);
         }
@@ -201,7 +201,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
         /// </summary>
         public DataSet SearchRentBackInfo_Page(string PayerName, string ManageNo, string InDate, int startindex, int endindex, string Area)
         {
-            return SQLHelper.ExecuteDataSet("select * from JobRentBackInfo where PayerName like '%'||@PayerName||'%' and ManageNo like '%'||@ManageNo||'%' "
+            return SQLHelper.ExecuteDataSet("select * from JobRentBackInfo where ifnull(PayerName,'') like '%'||@PayerName||'%' and ifnull(ManageNo,'') like '%'||@ManageNo||'%' "
                 + "and (@InDate='' or date(InDate)=date(@InDate)) and (@Area='' or Area=@Area) order by InDate desc" + Page,
                 "@PayerName", PayerName ?? "", "@ManageNo", ManageNo ?? "", "@InDate", InDate ?? "", "@Area", Area ?? "",
                 "@StartIndex", (long)startindex, "@EndIndex", (long)endindex);

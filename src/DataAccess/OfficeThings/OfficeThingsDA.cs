@@ -13,7 +13,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
         private const string Applies = "select a.*,s.RealName as ApplyManName,e.RealName as ExamineManName,d.Department_Name from OfficeApply a "
             + "left join Staff s on a.ApplyMan=s.Staff_ID left join Staff e on a.ExamineMan=e.Staff_ID left join Department d on a.Department_ID=d.Department_ID ";
         private const string Search = " and (@ExamineMan=@Empty or a.ExamineMan=@ExamineMan) and (@STime='' or date(a.ApplyDate)>=date(@STime)) "
-            + "and (@ETime='' or date(a.ApplyDate)<=date(@ETime)) and a.Title like '%'||@Title||'%' order by a.ApplyDate desc";
+            + "and (@ETime='' or date(a.ApplyDate)<=date(@ETime)) and ifnull(a.Title,'') like '%'||@Title||'%' order by a.ApplyDate desc";
 
         /// <summary>
         /// 个人的申请
@@ -34,7 +34,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
 
         public DataTable GetDepartment(string name)
         {
-            return SQLHelper.ExecuteDataTable("select * from Department where Department_Name like '%'||@Name||'%' order by OrderID", "@Name", name ?? "");
+            return SQLHelper.ExecuteDataTable("select * from Department where ifnull(Department_Name,'') like '%'||@Name||'%' order by OrderID", "@Name", name ?? "");
         }
 
         /// <summary>

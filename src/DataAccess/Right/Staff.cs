@@ -217,7 +217,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public DataTable SearchStaff(string realName, string departmentID, int EnterPrise_ID)
         {
-            return SQLHelper.ExecuteDataTable(StaffWithDepartment + "where s.Enterprise_ID=@Enterprise_ID and s.RealName like '%'||@RealName||'%' "
+            return SQLHelper.ExecuteDataTable(StaffWithDepartment + "where s.Enterprise_ID=@Enterprise_ID and ifnull(s.RealName,'') like '%'||@RealName||'%' "
                 + "and (@Department_ID='' or s.Department_ID=@Department_ID) order by s.OrderID",
                 "@Enterprise_ID", EnterPrise_ID, "@RealName", realName ?? "", "@Department_ID", departmentID ?? "");
         }
