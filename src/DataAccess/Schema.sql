@@ -161,6 +161,48 @@ create table StockRefund (ID uniqueidentifier primary key, Title nvarchar(200), 
 
 
 -- Training centre services
+create table GroundApply (ID uniqueidentifier primary key, Enterprise_ID int, Staff_ID nvarchar(50), CampaignName nvarchar(200), GroundName nvarchar(100), State nvarchar(20),
+    Proposer nvarchar(50), ApplyTime nvarchar(30), ApplyReason ntext, ApplyPeoNum int, FactPeoNum int, Captain nvarchar(50), OneLeader nvarchar(50), OneTime nvarchar(30),
+    TwoLeader nvarchar(50), TwoTime nvarchar(30), NowLeader nvarchar(50), StartDate nvarchar(30), EndDate nvarchar(30));
+create table GroundType (Thingsid uniqueidentifier primary key, TypeName nvarchar(100), Enterprise_ID int);
+create table LogisticsEquipment (ID nvarchar(50) primary key, FacilityName nvarchar(100), Putlocated nvarchar(100), Users nvarchar(50), OutDate nvarchar(30), PutDate nvarchar(30), EnterPrise_ID int);
+create table LogisticsRoom (ID nvarchar(50) primary key, RoomNumber nvarchar(50), Regional nvarchar(100), Users nvarchar(50), ApplicationType nvarchar(50), Notes ntext,
+    Occupancy nvarchar(50), Usage nvarchar(100), Maintenance nvarchar(200), Safeguard nvarchar(200), Type nvarchar(20), EnterPrise_ID int);
+create table RoomInfo (RoomID uniqueidentifier primary key, RoomNum nvarchar(50), Principal nvarchar(50), Waiter nvarchar(50), BedNum int, WindowNum int, Aspect nvarchar(20),
+    CanUse nvarchar(20), Fitment nvarchar(100), Area nvarchar(20), UseState nvarchar(20), RoomGenus nvarchar(50), Remark ntext, Sex nvarchar(10), Enterprise_ID int,
+    StaffID nvarchar(50), CheckIn nvarchar(30), CheckOut nvarchar(30));
+create table RoomBed (BedID uniqueidentifier primary key, BedNum nvarchar(50), RoomID uniqueidentifier, BedLocation nvarchar(100), SunShine nvarchar(20), Expense decimal,
+    BedState nvarchar(20), BedRemark ntext, CreatDate nvarchar(30), CheckIn nvarchar(30), CheckOut nvarchar(30));
+create table RoomPaymentInfo (PayID nvarchar(50) primary key, PayName nvarchar(50), PaySex int, PayAge nvarchar(10), PayParentName nvarchar(50), PayParentPhone nvarchar(50),
+    PayParentMobile nvarchar(50), PayParentAddress nvarchar(200), PayBeginDate nvarchar(30), PayState int, EnterPrise_ID int);
+create table RoomPaymentRecord (RecordID nvarchar(50) primary key, SerialNo nvarchar(50), RecordLayout int, RecordRent nvarchar(20), RecordRoomNo nvarchar(50), RecordPaymentRent nvarchar(20),
+    RecordPaymentDate nvarchar(30), RecordPaymentEndDate nvarchar(30), RecordState int, PayID nvarchar(50), EnterPrise_ID int);
+create table RoomPaymentFee (ID integer primary key autoincrement, DayHost decimal, DayEat decimal, DaySum decimal, WeekHost decimal, WeekEat decimal, WeekSum decimal,
+    MonthHost decimal, MonthEat decimal, MonthSum decimal, CDayHost decimal, CDayEat decimal, CDaySum decimal, CWeekHost decimal, CWeekEat decimal, CWeekSum decimal);
+create table StudentRegister (ID uniqueidentifier primary key, Name nvarchar(50), Sex nvarchar(10), Birthday nvarchar(30), Degree nvarchar(50), CardNumber nvarchar(50),
+    DeformityKind nvarchar(50), DeformityCardNumber nvarchar(50), FamilyAddress nvarchar(200), Family_Name1 nvarchar(50), Family_Name2 nvarchar(50), RelationShip1 nvarchar(20),
+    RelationShip2 nvarchar(20), Phone_Name1 nvarchar(50), Phone_Name2 nvarchar(50), Health_Name1 nvarchar(100), Health_Name2 nvarchar(100), Study_Behave ntext, Study_Grade ntext,
+    Daily_Behave ntext, PhotoPath nvarchar(200), EnterPrise_ID int, StaffID nvarchar(50), Speciality nvarchar(100), RegisterDate nvarchar(30), Telephone nvarchar(50),
+    Work_Unit1 nvarchar(100), Work_Unit2 nvarchar(100));
+create table TeachLog (TeachLogId uniqueidentifier primary key, CreateDate nvarchar(30), Week nvarchar(20), CourseNumber nvarchar(50), CourseName nvarchar(100), ClassName nvarchar(100),
+    Address nvarchar(100), Teacher nvarchar(50), Assistant nvarchar(50), Student ntext, LogContent ntext, Remark ntext, Recorder nvarchar(50), Enterprise_ID int, StaffID uniqueidentifier);
+create table TeacherInfo (teach_ID nvarchar(50) primary key, teach_name nvarchar(50), teach_sex nvarchar(10), teach_birthday nvarchar(30), teach_hobby nvarchar(200), teach_Trad nvarchar(100),
+    teach_speciality nvarchar(200), teach_introduction ntext, image_path nvarchar(200), createDate nvarchar(30), EnterPrise_ID int, Type nvarchar(20));
+create table TeamInfo (TeamID nvarchar(50) primary key, TeamName nvarchar(100), TeamKind nvarchar(50), TeamSize nvarchar(20), Leader nvarchar(50), Phone nvarchar(50), Note ntext, EnterPrise_ID int);
+create table TeamStaffInfo (StaffID nvarchar(50) primary key, StaffName nvarchar(50), StaffSex int, StaffAge int, Nation nvarchar(20), Birthday nvarchar(30), IDNumber nvarchar(50),
+    Literacy int, MaritalStatus int, Administrative nvarchar(100), Residence int, FamilyAddress nvarchar(200), DisabilityNo nvarchar(50), DisabilityLevel int, DisabilityType int,
+    Causes nvarchar(200), Site nvarchar(100), Guardian nvarchar(50), Phone nvarchar(50), MedicalKind nvarchar(50), Features ntext, UnitAndDuty nvarchar(200), AssnAndDuty nvarchar(200),
+    TeamID nvarchar(50), EnterPrise_ID int);
+create table TicketMeal (ID uniqueidentifier primary key, StaffID nvarchar(50), Enterprise_ID int, TicketName nvarchar(100), Number int, DateTime datetime, Type nvarchar(20));
+create table TrainCourse (CourseID nvarchar(50) primary key, MonFirstCourse nvarchar(100), MonSecondCourse nvarchar(100), MonThirdCourse nvarchar(100), MonFourthCourse nvarchar(100),
+    TuesdayFirstCourse nvarchar(100), TuesdaySecondCourse nvarchar(100), TuesdayThirdCourse nvarchar(100), TuesdayFourthCourse nvarchar(100), WedFirstCourse nvarchar(100),
+    WedSecondCourse nvarchar(100), WedThirdCourse nvarchar(100), WedFourthCourse nvarchar(100), ThurFirstCourse nvarchar(100), ThurSecondCourse nvarchar(100),
+    ThurThirdCourse nvarchar(100), ThurFourthCourse nvarchar(100), FriFirstCourse nvarchar(100), FriSecondCourse nvarchar(100), FriThirdCourse nvarchar(100),
+    FriFourthCourse nvarchar(100), Class nvarchar(100), Enterprise_ID int);
+create table TrainingCheck (CheckID integer primary key autoincrement, CheckPerson nvarchar(50), CheckDate nvarchar(30), CheckFashion nvarchar(100), CheckRemark ntext, StaffID nvarchar(50), EnterPrise_ID int);
+create table TrainingPlan (TrainingID nvarchar(50) primary key, TrainingLession nvarchar(200), TrainingTeacher nvarchar(50), DutyDepartment nvarchar(100), TrainingSatDate nvarchar(30),
+    TrainingEndDate nvarchar(30), FacilityDemand ntext, PlanJoinPeaple ntext, TrainingContent ntext, Remark ntext, TrainingCrePerson nvarchar(50), Pigeonhole nvarchar(20),
+    Number nvarchar(20), Enterprise_ID int, StaffID nvarchar(50));
 
 
 -- Training centre records and province data
