@@ -1162,4 +1162,15 @@ create table OfficeApplyThings (
 
 
 -- System desk: online staff, staff types
+create table SysOnline (
+    StaffID nvarchar(50) primary key,
+    HostAddr nvarchar(50),
+    SessionID nvarchar(100),
+    UpdateTime datetime,
+    IsReadSm nvarchar(10)
+);
+create table SysStaffType (
+    StaffTypeID int,
+    StaffID nvarchar(50)
+);
 
