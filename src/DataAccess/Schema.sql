@@ -561,7 +561,7 @@ create table CarDriverInfor (
     Enterprise_ID int
 );
 create table CarDirector (
-    Staff_ID uniqueidentifier,
+    Staff_ID nvarchar(50),
     Enterprise_ID int
 );
 create table CarOutCheck (
@@ -966,32 +966,32 @@ create table StockRefund (ID uniqueidentifier primary key, Title nvarchar(200), 
 
 
 -- Training centre records and province data
-create table WashManage (ID uniqueidentifier primary key, WashName nvarchar(100), Charge nvarchar(50), StaffID uniqueidentifier, EnterPrise_ID int);
-create table RestaurantWash (ID uniqueidentifier primary key, RestaurantName nvarchar(100), WashDate nvarchar(30), WashContent ntext, Charge nvarchar(50), Remark ntext, StaffID uniqueidentifier, EnterPrise_ID int);
+create table WashManage (ID nvarchar(50) primary key, WashName nvarchar(100), Charge nvarchar(50), StaffID nvarchar(50), EnterPrise_ID int);
+create table RestaurantWash (ID uniqueidentifier primary key, RestaurantName nvarchar(100), WashDate nvarchar(30), WashContent ntext, Charge nvarchar(50), Remark ntext, StaffID nvarchar(50), EnterPrise_ID int);
 -- 图书：BookID 书号；State、OutName、OutTime、BackTime 为借阅情况
 create table BookManage (gID uniqueidentifier primary key, BookID nvarchar(50), BookName nvarchar(200), BookSort nvarchar(50), BookAuthor nvarchar(100), Nationality nvarchar(50),
-    Remark ntext, Enterprise_ID int, Staff_ID uniqueidentifier, State nvarchar(20), OutName nvarchar(50), OutTime nvarchar(30), BackTime nvarchar(30));
-create table CdCatalogMaster (ID uniqueidentifier primary key, CD_Content nvarchar(200), Remark ntext, Enterprise_ID int, StaffID uniqueidentifier);
-create table CdCatalogSlave (SID integer primary key autoincrement, CD_Name nvarchar(200), CD_Number nvarchar(50), ID_Slave uniqueidentifier);
+    Remark ntext, Enterprise_ID int, Staff_ID nvarchar(50), State nvarchar(20), OutName nvarchar(50), OutTime nvarchar(30), BackTime nvarchar(30));
+create table CdCatalogMaster (ID uniqueidentifier primary key, CD_Content nvarchar(200), Remark ntext, Enterprise_ID int, StaffID nvarchar(50));
+create table CdCatalogSlave (SID integer primary key autoincrement, CD_Name nvarchar(200), CD_Number nvarchar(50), ID_Slave nvarchar(50));
 create table DailyManageLog (LogId uniqueidentifier primary key, CreateDate nvarchar(30), Recorder nvarchar(50), Turnout int, Absent int, Sum int, Ratio nvarchar(20),
-    Remark ntext, AffairLog ntext, Enterprise_ID int, Staff_ID uniqueidentifier);
+    Remark ntext, AffairLog ntext, Enterprise_ID int, Staff_ID nvarchar(50));
 create table JJEquipment (EquipmentID uniqueidentifier primary key, GoodsName nvarchar(100), Specification nvarchar(100), Amount int, Unit nvarchar(20), Remark ntext, EnterPrise_ID int);
 -- 排课：一天六节，每节课程名、班级、地点
 create table GetClaTable (ID uniqueidentifier primary key, CreateDate nvarchar(30), Enterprise_ID int, Teacher nvarchar(50),
     OneName nvarchar(50), OneClass nvarchar(50), OnePlace nvarchar(50), TwoName nvarchar(50), TwoClass nvarchar(50), TwoPlace nvarchar(50), ThreeName nvarchar(50), ThreeClass nvarchar(50), ThreePlace nvarchar(50), FourName nvarchar(50), FourClass nvarchar(50), FourPlace nvarchar(50), FiveName nvarchar(50), FiveClass nvarchar(50), FivePlace nvarchar(50), SixName nvarchar(50), SixClass nvarchar(50), SixPlace nvarchar(50),
-    ArrangePeo nvarchar(50), StaffID uniqueidentifier, ClassDate nvarchar(30));
-create table GetClaStat (ID uniqueidentifier primary key, Enterprise_ID int, StaffID uniqueidentifier, CreateDate nvarchar(30), Name nvarchar(50), Type nvarchar(20),
+    ArrangePeo nvarchar(50), StaffID nvarchar(50), ClassDate nvarchar(30));
+create table GetClaStat (ID uniqueidentifier primary key, Enterprise_ID int, StaffID nvarchar(50), CreateDate nvarchar(30), Name nvarchar(50), Type nvarchar(20),
     Aone nvarchar(50), Atwo nvarchar(50), Athree nvarchar(50), Afour nvarchar(50), Afive nvarchar(50), Asix nvarchar(50), Aseven nvarchar(50), Aeight nvarchar(50), Anine nvarchar(50), Aten nvarchar(50), Bone nvarchar(50), Btwo nvarchar(50), Bthree nvarchar(50), Bfour nvarchar(50), Bfive nvarchar(50), Bsix nvarchar(50), Bseven nvarchar(50), Beight nvarchar(50), Bnine nvarchar(50), Bten nvarchar(50), Cone nvarchar(50), Ctwo nvarchar(50), Cthree nvarchar(50), Cfour nvarchar(50), Cfive nvarchar(50), Csix nvarchar(50), Cseven nvarchar(50), Ceight nvarchar(50), Cnine nvarchar(50), Cten nvarchar(50), Celeven nvarchar(50),
     Month nvarchar(10), Remark ntext, Year nvarchar(10));
 create table SealManage (Id integer primary key autoincrement, SealName nvarchar(100), SealKind nvarchar(50), SealPurpose nvarchar(200), SealBorrowDate nvarchar(30),
-    SealBackDate nvarchar(30), SealRemark ntext, SealDepartment nvarchar(100), StaffID uniqueidentifier, Enterprise_ID int);
+    SealBackDate nvarchar(30), SealRemark ntext, SealDepartment nvarchar(100), StaffID nvarchar(50), Enterprise_ID int);
 -- 出入库：StorageType 入库/出库
 create table JJStorage (StorageID uniqueidentifier primary key, GoodsName nvarchar(100), StorageType nvarchar(20), Amount int, StorageDate nvarchar(30), Handler nvarchar(50), Remark ntext, EnterPrise_ID int);
-create table HandicappedUnit (FormId uniqueidentifier primary key, ID nvarchar(50), CreateDate nvarchar(30), UnitName nvarchar(200), Trade nvarchar(100), FictitiousPerson nvarchar(50),
+create table HandicappedUnit (FormId nvarchar(50) primary key, ID nvarchar(50), CreateDate nvarchar(30), UnitName nvarchar(200), Trade nvarchar(100), FictitiousPerson nvarchar(50),
     UnitKind nvarchar(50), Address nvarchar(200), LinkMan nvarchar(50), LinkNum nvarchar(50), HandicappedKind nvarchar(50), HandicappeLevel nvarchar(50), EngageArea nvarchar(100),
     JobKink nvarchar(100), JobTerm nvarchar(100), StopTime nvarchar(30), Remark_A ntext, UnitSynopsis ntext, Remark_B ntext, DisposalEnd ntext, Booker nvarchar(50),
-    MakeOutMan nvarchar(50), Enterprise_ID int, Staff_ID uniqueidentifier);
-create table HandicappedUnitJob (JobID uniqueidentifier primary key, FormId uniqueidentifier, JobKind nvarchar(100), Num nvarchar(20), Sex nvarchar(10), AgeBound nvarchar(50),
+    MakeOutMan nvarchar(50), Enterprise_ID int, Staff_ID nvarchar(50));
+create table HandicappedUnitJob (JobID uniqueidentifier primary key, FormId nvarchar(50), JobKind nvarchar(100), Num nvarchar(20), Sex nvarchar(10), AgeBound nvarchar(50),
     BottomEmolument nvarchar(50), StudyDegree nvarchar(50), Technology nvarchar(100), Others ntext);
 -- 省残疾人人口基础数据（导入）
 create table CdemlCitizenInfo (CitizenInfoID nvarchar(50) primary key, OldId nvarchar(50), IdCardNo nvarchar(50), Name nvarchar(50), Gender nvarchar(10), Nationality nvarchar(50),

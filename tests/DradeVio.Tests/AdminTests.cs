@@ -171,6 +171,8 @@ namespace DradeVio.Tests
             string boss = AddStaff("Zhao", office).ToString(), me = AddStaff("Li", office).ToString();
             car.AddDirector(boss, 1);
             Assert.Equal("Zhao", At(car.GetAllDirector(1), "RealName"));
+            car.AddDirector("", 1);
+            Assert.Equal(2, car.GetAllDirector(1).Rows.Count);
 
             string carId = AddCar("A1", "E1");
             car.InsertOutCarCheck("Li", carId, Day, Day, "Nanjing", "100", me, Day, boss, 0, 1);

@@ -14,7 +14,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.ProvinceData
 
         private const string Search = " from CdemlCitizenInfo c left join CdemlEvaluationDisabilityInfo e on e.CitizenInfoID=c.CitizenInfoID"
             + " left join CdemlAuthenticationInfo a on a.EvaluationDisabilityInfoID=e.EvaluationDisabilityInfoID"
-            + " where ifnull(e.DisabilityNo,'') like '%'||@DisabilityNo||'%' and c.IdCardNo like '%'||@IdCardNo||'%' and c.Name like '%'||@Name||'%'"
+            + " where ifnull(e.DisabilityNo,'') like '%'||@DisabilityNo||'%' and ifnull(c.IdCardNo,'') like '%'||@IdCardNo||'%' and ifnull(c.Name,'') like '%'||@Name||'%'"
             + " and (@Gender='' or c.Gender=@Gender) and (@DisabilityType='' or a.DisabilityType=@DisabilityType) and (@DisabilityLevel='' or a.DisabilityLevel=@DisabilityLevel)";
 
         /// <summary>
@@ -132,8 +132,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.ProvinceData
         {
             return SQLHelper.ExecuteDataSet("select c.*,e.DisabilityNo,a.DisabilityType,a.DisabilityLevel" + Search + " order by c.Name,c.CitizenInfoID limit @Size offset @Skip;"
                 + "select count(*) as RecordCount" + Search,
-                "@Skip", startindex - 1, "@Size", endindex - startindex + 1, "@DisabilityNo", DisabilityNo, "@IdCardNo", IdCardNo, "@Name", Name, "@Gender", Gender,
-                "@DisabilityType", DisabilityType, "@DisabilityLevel", DisabilityLevel);
+                "@Skip", startindex - 1, "@Size", endindex - startindex + 1, "@DisabilityNo", DisabilityNo ?? "", "@IdCardNo", IdCardNo ?? "", "@Name", Name ?? "", "@Gender", Gender ?? "",
+                "@DisabilityType", DisabilityType ?? "", "@DisabilityLevel", DisabilityLevel ?? "");
         }
 
         public DataTable CitizeninfoGetSingle(string CitizenInfoID) { return ByCitizen("CitizenInfo", CitizenInfoID); }

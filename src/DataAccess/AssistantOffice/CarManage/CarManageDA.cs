@@ -59,7 +59,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.CarManage
         /// </summary>
         public DataTable SearchCarInfo(string str1, string str2, string str3, string str4, Guid str5, string str6, string str7, int Enterprise_ID)
         {
-            return Table(CarUse + "where Enterprise_ID=@E and CarNum like '%'||@s1||'%' and ifnull(CarName,'') like '%'||@s2||'%' and (@s3='' or date(StartTime)>=date(@s3))" +
+            return Table(CarUse + "where Enterprise_ID=@E and ifnull(CarNum,'') like '%'||@s1||'%' and ifnull(CarName,'') like '%'||@s2||'%' and (@s3='' or date(StartTime)>=date(@s3))" +
                 " and (@s4='' or date(EndTime)<=date(@s4)) and (@s5=@Empty or Car_ID=@s5) and (@s6='' or CarState=@s6) and ifnull(Remark,'') like '%'||@s7||'%' order by ID",
                 "@s1", str1 ?? "", "@s2", str2 ?? "", "@s3", str3 ?? "", "@s4", str4 ?? "", "@s5", str5.ToString(), "@Empty", Guid.Empty.ToString(), "@s6", str6 ?? "", "@s7", str7 ?? "", "@E", Enterprise_ID);
         }

@@ -41,7 +41,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Event
         /// </summary>
         public DataTable SearchEvent(string StartDate, string EndDate, string EventName)
         {
-            return SQLHelper.ExecuteDataTable("select * from Memorabilia where (@S='' or date(Date)>=date(@S)) and (@T='' or date(Date)<=date(@T)) and Title like '%'||@N||'%' order by Date desc",
+            return SQLHelper.ExecuteDataTable("select * from Memorabilia where (@S='' or date(Date)>=date(@S)) and (@T='' or date(Date)<=date(@T)) and ifnull(Title,'') like '%'||@N||'%' order by Date desc",
                 "@S", StartDate ?? "", "@T", EndDate ?? "", "@N", EventName ?? "");
         }
 

@@ -18,7 +18,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.LeaveCheck
         /// </summary>
         private static DataTable Search(string state, string LeaveName, string LeaveStartTime, string LeaveEndTime, string LeaveReason, int Enterprise_ID, string LeaveNowLearder)
         {
-            return Table(Leave + "Enterprise_ID=@E and LeaveName like '%'||@N||'%' and (@S='' or date(LeaveStartTime)>=date(@S)) and (@T='' or date(LeaveEndTime)<=date(@T))" +
+            return Table(Leave + "Enterprise_ID=@E and ifnull(LeaveName,'') like '%'||@N||'%' and (@S='' or date(LeaveStartTime)>=date(@S)) and (@T='' or date(LeaveEndTime)<=date(@T))" +
                 " and ifnull(LeaveReason,'') like '%'||@R||'%' and (@L='' or LeaveNowLearder=@L)" + state + Order,
                 "@E", Enterprise_ID, "@N", LeaveName ?? "", "@S", LeaveStartTime ?? "", "@T", LeaveEndTime ?? "", "@R", LeaveReason ?? "", "@L", LeaveNowLearder ?? "");
         }

@@ -11,7 +11,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         private const string Live = "select * from Meeting where IsDel=0 and Enterprise_ID=@E ";
         private const string Mine = "and (UserNameID=@Staff or MeetingPerson like '%'||@Staff||'%') ";
         private const string InTime = "and date(StartTime) between date(@Start) and date(@End) ";
-        private const string AtAddr = "and MeetingAddr like '%'||@Addr||'%' ";
+        private const string AtAddr = "and ifnull(MeetingAddr,'') like '%'||@Addr||'%' ";
         private const string Stat = "select MeetingAddr,count(*) MeetingCount from Meeting where IsDel=0 and Enterprise_ID=@E ";
         private const string InIds = " where ','||replace(lower(@ids),' ','')||',' like '%,'||MeetingID||',%'";
 

@@ -51,18 +51,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CdCatalogManage
         /// </summary>
         public DataTable CD_Search(string Content, string Remark, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where Enterprise_ID=@Enterprise_ID and CD_Content like '%'||@Content||'%' and ifnull(Remark,'') like '%'||@Remark||'%' order by CD_Content",
-                "@Content", Content, "@Remark", Remark, "@Enterprise_ID", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where Enterprise_ID=@Enterprise_ID and ifnull(CD_Content,'') like '%'||@Content||'%' and ifnull(Remark,'') like '%'||@Remark||'%' order by CD_Content",
+                "@Content", Content ?? "", "@Remark", Remark ?? "", "@Enterprise_ID", Enterprise_ID);
         }
 
         public DataTable GetSingleByCDContent(string CDContent)
         {
-            return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where CD_Content like '%'||@CDContent||'%' order by CD_Content", "@CDContent", CDContent);
+            return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where ifnull(CD_Content,'') like '%'||@CDContent||'%' order by CD_Content", "@CDContent", CDContent ?? "");
         }
 
         public DataTable GetSingleByRemark(string Remark)
         {
-            return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where Remark like '%'||@Remark||'%' order by CD_Content", "@Remark", Remark);
+            return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where ifnull(Remark,'') like '%'||@Remark||'%' order by CD_Content", "@Remark", Remark ?? "");
         }
     }
 }

@@ -24,8 +24,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.Equipment
         /// </summary>
         public DataTable SearchEquipment(string goodsName, int EnterPrise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from JJEquipment where EnterPrise_ID=@EnterPrise_ID and GoodsName like '%'||@GoodsName||'%' order by GoodsName",
-                "@GoodsName", goodsName, "@EnterPrise_ID", EnterPrise_ID);
+            return SQLHelper.ExecuteDataTable("select * from JJEquipment where EnterPrise_ID=@EnterPrise_ID and ifnull(GoodsName,'') like '%'||@GoodsName||'%' order by GoodsName",
+                "@GoodsName", goodsName ?? "", "@EnterPrise_ID", EnterPrise_ID);
         }
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.Equipment
         /// </summary>
         public int getEquipmentCount(string goodsName)
         {
-            return Convert.ToInt32(SQLHelper.ExecuteScalar("select ifnull(sum(Amount),0) from JJEquipment where GoodsName like '%'||@GoodsName||'%'", "@GoodsName", goodsName));
+            return Convert.ToInt32(SQLHelper.ExecuteScalar("select ifnull(sum(Amount),0) from JJEquipment where ifnull(GoodsName,'') like '%'||@GoodsName||'%'", "@GoodsName", goodsName ?? ""));
         }
     }
 }

@@ -79,8 +79,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.GetClass
         /// </summary>
         public DataTable GetStatByPro(string Name, string Month, string Year, string Type)
         {
-            return SQLHelper.ExecuteDataTable("select * from GetClaStat where Name like '%'||@Name||'%' and (@Month='' or Month=@Month) and (@Year='' or Year=@Year) and (@Type='' or Type=@Type) order by Name",
-                "@Name", Name, "@Month", Month, "@Year", Year, "@Type", Type);
+            return SQLHelper.ExecuteDataTable("select * from GetClaStat where ifnull(Name,'') like '%'||@Name||'%' and (@Month='' or Month=@Month) and (@Year='' or Year=@Year) and (@Type='' or Type=@Type) order by Name",
+                "@Name", Name ?? "", "@Month", Month ?? "", "@Year", Year ?? "", "@Type", Type ?? "");
         }
         #endregion
     }
