@@ -973,7 +973,7 @@ create table LogisticsRoom (ID nvarchar(50) primary key, RoomNumber nvarchar(50)
 create table RoomInfo (RoomID uniqueidentifier primary key, RoomNum nvarchar(50), Principal nvarchar(50), Waiter nvarchar(50), BedNum int, WindowNum int, Aspect nvarchar(20),
     CanUse nvarchar(20), Fitment nvarchar(100), Area nvarchar(20), UseState nvarchar(20), RoomGenus nvarchar(50), Remark ntext, Sex nvarchar(10), Enterprise_ID int,
     StaffID nvarchar(50), CheckIn nvarchar(30), CheckOut nvarchar(30));
-create table RoomBed (BedID uniqueidentifier primary key, BedNum nvarchar(50), RoomID uniqueidentifier, BedLocation nvarchar(100), SunShine nvarchar(20), Expense decimal,
+create table RoomBed (BedID uniqueidentifier primary key, BedNum nvarchar(50), RoomID nvarchar(50), BedLocation nvarchar(100), SunShine nvarchar(20), Expense nvarchar(20),
     BedState nvarchar(20), BedRemark ntext, CreatDate nvarchar(30), CheckIn nvarchar(30), CheckOut nvarchar(30));
 create table RoomPaymentInfo (PayID nvarchar(50) primary key, PayName nvarchar(50), PaySex int, PayAge nvarchar(10), PayParentName nvarchar(50), PayParentPhone nvarchar(50),
     PayParentMobile nvarchar(50), PayParentAddress nvarchar(200), PayBeginDate nvarchar(30), PayState int, EnterPrise_ID int);

@@ -112,7 +112,7 @@ namespace DradeVio.Tests
             Assert.Equal("y", row["Fitment"]);
             Assert.Equal("used", row["UseState"]);
             bf.AddBed("1", room, "", "", "15.5", "free", "", "");
-            bf.AddBed("2", room, "", "", "10", "free", "", "");
+            bf.AddBed("2", room, "", "", "10元", "free", "", "");
             var bed = One(bf.GetBedByBedNum("1", room))["BedID"].ToString();
             bf.UpdateBed(bed, "1", "", "", 20m, "free", "");
             bf.UpdateBedSdate(bed, "taken", "2008-03-01", "");
@@ -120,7 +120,9 @@ namespace DradeVio.Tests
             Assert.Equal(20m, Convert.ToDecimal(row["Expense"]));
             Assert.Equal("taken", row["BedState"]);
             bf.DeleteBed(bed);
-            Assert.Equal("2", One(bf.GetBedByRoomID(room))["BedNum"]);
+            row = One(bf.GetBedByRoomID(room));
+            Assert.Equal("2", row["BedNum"]);
+            Assert.Equal("10元", row["Expense"]);
             bf.DeleteRoom(room);
             Assert.Empty(bf.GetRoomByRoomNum("101").Rows);
         }

@@ -69,7 +69,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.GroundApply
         {
             return SQLHelper.ExecuteDataTable(Select + "g.Enterprise_ID=@Enterprise_ID and ifnull(g.Captain,'') like '%'||@Captain||'%' and ifnull(g.GroundName,'') like '%'||@GroundName||'%' "
                 + "and (@StartDate='' or date(g.StartDate)>=date(@StartDate)) and (@StopDate='' or date(g.EndDate)<=date(@StopDate)) order by g.StartDate desc",
-                "@Enterprise_ID", Enterprise_ID, "@Captain", Captain, "@GroundName", GroundName, "@StartDate", StartDate, "@StopDate", StopDate);
+                "@Enterprise_ID", Enterprise_ID, "@Captain", Captain ?? "", "@GroundName", GroundName ?? "", "@StartDate", StartDate ?? "", "@StopDate", StopDate ?? "");
         }
 
         public DataTable bindThingsName(int Enterprise_ID)

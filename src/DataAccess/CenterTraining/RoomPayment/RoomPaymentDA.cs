@@ -89,13 +89,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomPayment
         /// <summary>姓名包含 PayName 的缴费人</summary>
         public DataTable SearchRoomPaymentName(string PayName)
         {
-            return Get("select * from RoomPaymentInfo where PayName like '%'||@PayName||'%' order by PayName", "@PayName", PayName);
+            return Get("select * from RoomPaymentInfo where ifnull(PayName,'') like '%'||@PayName||'%' order by PayName", "@PayName", PayName ?? "");
         }
 
         /// <summary>姓名包含 PayName 的缴费人的缴费记录</summary>
         public DataTable SearchRoomPayment(string PayName)
         {
-            return Get(Records + "ifnull(i.PayName,'') like '%'||@PayName||'%' order by r.RecordPaymentDate desc", "@PayName", PayName);
+            return Get(Records + "ifnull(i.PayName,'') like '%'||@PayName||'%' order by r.RecordPaymentDate desc", "@PayName", PayName ?? "");
         }
 
         /// <summary>缴费记录查询：姓名包含，状态相等（-1 不限），缴费日期那一天（空不限）</summary>
@@ -103,7 +103,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomPayment
         {
             return Get(Records + "r.EnterPrise_ID=@EnterPrise_ID and ifnull(i.PayName,'') like '%'||@PayName||'%' and (@RecordState=-1 or r.RecordState=@RecordState) "
                 + "and (@Date='' or date(r.RecordPaymentDate)=date(@Date)) order by r.RecordPaymentDate desc",
-                "@EnterPrise_ID", EnterPrise_ID, "@PayName", PayName, "@RecordState", RecordState, "@Date", RecordPaymentDate);
+                "@EnterPrise_ID", EnterPrise_ID, "@PayName", PayName ?? "", "@RecordState", RecordState, "@Date", RecordPaymentDate ?? "");
         }
 
         /// <summary>收费标准：改编号为 ID 的一行，没有时新增</summary>

@@ -40,7 +40,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeachLog
         {
             return SQLHelper.ExecuteDataTable("select * from TeachLog where Enterprise_ID=@Enterprise_ID and ifnull(Recorder,'') like '%'||@Recorder||'%' "
                 + "and (@StartDate='' or date(CreateDate)>=date(@StartDate)) and (@StopDate='' or date(CreateDate)<=date(@StopDate)) order by CreateDate desc",
-                "@Enterprise_ID", Enterprise_ID, "@Recorder", Recorder, "@StartDate", StartDate, "@StopDate", StopDate);
+                "@Enterprise_ID", Enterprise_ID, "@Recorder", Recorder ?? "", "@StartDate", StartDate ?? "", "@StopDate", StopDate ?? "");
         }
     }
 }

@@ -74,7 +74,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeamManage
         private static DataTable Members(string StaffName, string TeamID, int Enterprise_ID, string StaffID)
         {
             return SQLHelper.ExecuteDataTable(Staffs + "s.EnterPrise_ID=@Enterprise_ID and ifnull(s.StaffName,'') like '%'||@StaffName||'%' and (@TeamID='' or s.TeamID=@TeamID) "
-                + "and (@StaffID='' or s.StaffID=@StaffID) order by s.StaffName", "@Enterprise_ID", Enterprise_ID, "@StaffName", StaffName, "@TeamID", TeamID, "@StaffID", StaffID ?? "");
+                + "and (@StaffID='' or s.StaffID=@StaffID) order by s.StaffName", "@Enterprise_ID", Enterprise_ID, "@StaffName", StaffName ?? "", "@TeamID", TeamID ?? "", "@StaffID", StaffID ?? "");
         }
     }
 }

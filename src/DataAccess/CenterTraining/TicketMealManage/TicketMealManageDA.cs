@@ -37,7 +37,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TicketMealManage
         {
             return SQLHelper.ExecuteDataTable("select TicketName,Type,sum(Number) Number,count(*) Times from TicketMeal where Enterprise_ID=@Enterprise_ID and (@Type='' or Type=@Type) "
                 + "and (@Str='' or date(DateTime)>=date(@Str)) and (@End='' or date(DateTime)<=date(@End)) group by TicketName,Type order by TicketName,Type",
-                "@Enterprise_ID", Enterprise_ID, "@Type", Type, "@Str", StrDateTime, "@End", EndDateTime);
+                "@Enterprise_ID", Enterprise_ID, "@Type", Type ?? "", "@Str", StrDateTime ?? "", "@End", EndDateTime ?? "");
         }
     }
 }
