@@ -125,7 +125,7 @@ namespace DradeVio.Tests
             DataRow other = recive.GetAllDocOutSide().Rows[0];
             Assert.Equal("通知", other["FileTitle"]);
             Assert.Equal(a, other["FromDoc_ID"]);
-            Assert.Single(recive.GetAllDocByEventID("").Rows);
+            Assert.Empty(recive.GetAllDocByEventID("").Rows);
         }
 
         private string Register(string staff, string title, string no, string eventId = "")
@@ -159,7 +159,7 @@ namespace DradeVio.Tests
             string ev = Guid.NewGuid().ToString();
             Register(zhang, "事件", "收3", ev);
             Assert.Single(recive.GetAllDocByEventID(ev).Rows);
-            Assert.Single(recive.GetAllDocByEventID(null).Rows);
+            Assert.Empty(recive.GetAllDocByEventID(null).Rows);
         }
 
         [Fact]

@@ -191,13 +191,13 @@ namespace DradeVio.Tests
             Assert.Single(bf.GetAllWebMailList(2, me).Rows);
             bf.SetMailIsRead(sent);
             Assert.Equal(1, bf.GetSigleWebMailInfo(sent).Rows[0]["MailReadFlag"]);
-            Assert.True(bf.MailRemove(2, sent + "," + draft));
-            Assert.Equal(2, bf.GetAllWebMailList(2, me).Rows.Count);
             Assert.True(bf.DeleteWebMail(sent, 2));
             Assert.True(bf.MailDelete(sent.ToString(), 4));
             bf.DelWebMailInfo(draft);
             Assert.Equal("d", bf.GetAllWebMailList(4, me).Rows.Cast<DataRow>().Single()["MailSubject"]);
-            Assert.Single(bf.GetAllWebMailInfo().Rows);
+            Assert.False(bf.MailRemove(2, draft.ToString()));
+            Assert.True(bf.MailRemove(4, sent + "," + draft));
+            Assert.Empty(bf.GetAllWebMailInfo().Rows);
         }
 
         [Fact]

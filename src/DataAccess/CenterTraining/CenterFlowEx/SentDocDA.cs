@@ -253,7 +253,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
         /// </summary>
         public void SendDocToOther(string Doc_ID, int DrpID, string EventID, string title, string DocNo, int Enterprise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into CenterReciveDoc(ReciveID,FromDoc_ID,DrpID,EventID,FileTitle,FileNo,Enterprise_ID,ReciveDate) values(@ID,@Doc_ID,@DrpID," + ReciveDoc.ReciveDocDA.Event + ",@Title,@DocNo,@E,@Now)",
+            SQLHelper.ExecuteNonQuery("insert into CenterReciveDoc(ReciveID,FromDoc_ID,DrpID,EventID,FileTitle,FileNo,Enterprise_ID,ReciveDate) values(@ID,@Doc_ID,@DrpID,@EventID,@Title,@DocNo,@E,@Now)",
                 "@ID", Guid.NewGuid(), "@Doc_ID", Doc_ID, "@DrpID", DrpID, "@EventID", EventID, "@Title", title, "@DocNo", DocNo, "@E", Enterprise_ID, "@Now", DateTime.Now);
         }
     }

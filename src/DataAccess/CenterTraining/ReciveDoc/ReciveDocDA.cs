@@ -10,16 +10,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ReciveDoc
     /// </summary>
     public class ReciveDocDA
     {
-        /// <summary>
-        /// @EventID，空时为空 Guid
-        /// </summary>
-        internal const string Event = "ifnull(nullif(@EventID,''),'00000000-0000-0000-0000-000000000000')";
         private const string Doc = "select d.*,s.RealName from CenterReciveDoc d left join Staff s on s.Staff_ID=d.Staff_ID where ";
         private const string Step = "select r.*,s.RealName from CenterReciveStep r left join Staff s on s.Staff_ID=r.Staff_ID where r.ReciveID=@ID and r.StepID=@Step";
 
         public void AddDocInfo(string ReciveID, string ReciveNo, int ReciveStatus, DateTime ReciveDate, string ComeUnits, string FileNo, string TimeSpan, string FileTitle, string Confidential, string Remarks, string Staff_ID, int OrderID, string EventID, int Enterprise_ID)
         {
-            Save("insert into CenterReciveDoc(ReciveID,ReciveNo,ReciveStatus,ReciveDate,ComeUnits,FileNo,TimeSpan,FileTitle,Confidential,Remarks,Staff_ID,OrderID,EventID,Enterprise_ID) values(@ReciveID,@ReciveNo,@ReciveStatus,@ReciveDate,@ComeUnits,@FileNo,@TimeSpan,@FileTitle,@Confidential,@Remarks,@Staff_ID,@OrderID," + Event + ",@Enterprise_ID)",
+            Save("insert into CenterReciveDoc(ReciveID,ReciveNo,ReciveStatus,ReciveDate,ComeUnits,FileNo,TimeSpan,FileTitle,Confidential,Remarks,Staff_ID,OrderID,EventID,Enterprise_ID) values(@ReciveID,@ReciveNo,@ReciveStatus,@ReciveDate,@ComeUnits,@FileNo,@TimeSpan,@FileTitle,@Confidential,@Remarks,@Staff_ID,@OrderID,@EventID,@Enterprise_ID)",
                 ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, EventID, Enterprise_ID);
         }
 

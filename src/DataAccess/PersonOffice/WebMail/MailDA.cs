@@ -35,11 +35,11 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.WebMail
         }
 
         /// <summary>
-        /// 把邮件（MailIDStr 以逗号分隔）移到 MailFolderType 文件夹
+        /// 将选中的邮件（MailIDStr 以逗号分隔）从 MailFolderType 文件夹删除
         /// </summary>
         public bool MailRemove(int MailFolderType, string MailIDStr)
         {
-            return SQLHelper.ExecuteNonQuery("update WebMailInfo set MailFolderType=@F where instr(','||@IDs||',',','||MailID||',')>0", "@F", MailFolderType, "@IDs", MailIDStr) > 0;
+            return SQLHelper.ExecuteNonQuery("delete from WebMailInfo where MailFolderType=@F and instr(','||@IDs||',',','||MailID||',')>0", "@F", MailFolderType, "@IDs", MailIDStr) > 0;
         }
 
         /// <summary>
