@@ -69,6 +69,7 @@ namespace DradeVio.Tests
             books.AddBookinfo("B01", "红楼梦", "小说", "曹雪芹", "中国", "精装", "1", Staff);
             books.AddBookinfo("B02", "论语", "经典", "孔子", "中国", "", "1", Staff);
             Assert.Equal(2, books.GetAllBook("1").Rows.Count);
+            Assert.Equal("精装", Cell(books.GetBookById("B01", "1"), "Remark"));
 
             books.EditBookInfoByID("B01", "红楼梦（上）", "小说", "曹雪芹", "中国", "1", Staff, "平装");
             DataTable b01 = books.GetBookById("B01", "1");
