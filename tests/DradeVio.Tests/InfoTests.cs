@@ -300,7 +300,7 @@ namespace DradeVio.Tests
         {
             AssetManageInfoBF assets = new AssetManageInfoBF();
             assets.AddAssetsInfo("电脑", "联想", 2, 4999.5f, "2009-01-05", "2009-01-05", "办公室", 1, zhang);
-            assets.AddAssetsInfo("打印", "惠普", 1, 1200f, "2009-03-05", "2009-03-05", "财务科", 1, li);
+            assets.AddAssetsInfo("打印", "惠普", 1, 1200.3f, "2009-03-05", "2009-03-05", "财务科", 1, li);
             Assert.Equal(2, N(assets.GetAssetsByEnterprise_ID(1)));
 
             Assert.Single(assets.SearchGetMyInfor("电", "", "", "", "", 1).Rows);
@@ -309,10 +309,11 @@ namespace DradeVio.Tests
             Assert.Equal("张三", pc["RealName"]);
 
             Guid id = (Guid)pc["ID"];
-            assets.EditAssetsInfo("本", "联想", 3, 5000f, new DateTime(2009, 1, 6), new DateTime(2009, 1, 6), "办公室", 1, id);
-            Assert.Equal(3, assets.GetAssetsByID(id.ToString(), 1).Rows[0]["Amount"]);
+            assets.EditAssetsInfo("本", "联想", 3, 5000.3f, new DateTime(2009, 1, 6), new DateTime(2009, 1, 6), "办公室", 1, id);
+            DataRow row = assets.GetAssetsByID(id.ToString(), 1).Rows[0];
+            Assert.Equal(new object[] { 3, 5000.3 }, new[] { row["Amount"], row["Price"] });
             assets.AssWork_DeleteAssetsByID(id, 1);
-            Assert.Single(assets.GetAssetsByEnterprise_ID(1).Rows);
+            Assert.Equal(1200.3, assets.GetAssetsByEnterprise_ID(1).Rows.Cast<DataRow>().Single()["Price"]);
             assets.AddAssetsInfo("桌", null, 1, 1f, "2026-12-1", "", null, 1, li);
             Assert.Equal(2, N(assets.SearchGetMyInfor("", "", "", "", "", 1)));
         }

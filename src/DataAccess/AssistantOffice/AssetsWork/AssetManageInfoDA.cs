@@ -18,13 +18,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.AssetsWork
         public void AddAssetsInfo(string CommodityName, string Supplier, int Amount, float Price, string InDepotDate, string CreateDate, string DepartmtName, int Enterprise_ID, Guid gStaff_ID)
         {
             SQLHelper.ExecuteNonQuery("insert into AssetInfo(ID,CommodityName,Supplier,Amount,Price,InDepotDate,CreateDate,DepartmtName,Enterprise_ID,Staff_ID) values(@ID,@Name,@Supplier,@Amount,@Price,@In,@Create,@Dept,@E,@Staff)",
-                "@ID", Guid.NewGuid(), "@Name", CommodityName, "@Supplier", Supplier, "@Amount", Amount, "@Price", Price, "@In", InDepotDate, "@Create", CreateDate, "@Dept", DepartmtName, "@E", Enterprise_ID, "@Staff", gStaff_ID);
+                "@ID", Guid.NewGuid(), "@Name", CommodityName, "@Supplier", Supplier, "@Amount", Amount, "@Price", (double)(decimal)Price, "@In", InDepotDate, "@Create", CreateDate, "@Dept", DepartmtName, "@E", Enterprise_ID, "@Staff", gStaff_ID);
         }
 
         public void EditAssetsInfo(string CommodityName, string Supplier, int Amount, float Price, DateTime InDepotDate, DateTime CreateDate, string DepartmtName, int Enterprise_ID, Guid guidID)
         {
             SQLHelper.ExecuteNonQuery("update AssetInfo set CommodityName=@Name,Supplier=@Supplier,Amount=@Amount,Price=@Price,InDepotDate=@In,CreateDate=@Create,DepartmtName=@Dept where ID=@ID and Enterprise_ID=@E",
-                "@ID", guidID, "@Name", CommodityName, "@Supplier", Supplier, "@Amount", Amount, "@Price", Price, "@In", InDepotDate, "@Create", CreateDate, "@Dept", DepartmtName, "@E", Enterprise_ID);
+                "@ID", guidID, "@Name", CommodityName, "@Supplier", Supplier, "@Amount", Amount, "@Price", (double)(decimal)Price, "@In", InDepotDate, "@Create", CreateDate, "@Dept", DepartmtName, "@E", Enterprise_ID);
         }
 
         public void AssWork_DeleteAssetsByID(Guid ID, int Enterprise_ID)
