@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment;
 using Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove;
 using Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide;
 using Quavador.BraroVan.DradeVio.BusinessFacade.Right;
@@ -217,6 +218,8 @@ namespace DradeVio.Tests
             Assert.Equal(60m, Convert.ToDecimal(bf.GetByRID(other, 1).Rows[0]["RefundmentMoney"]));
             Assert.Equal(2, bf.GetAllRefundByID(1, zhang.ToString()).Rows.Count);
             Assert.Single(bf.GetByChargeID("C1", 1).Rows);
+            new RoomPaymentBF().AddRoomPaymentRecord("C1", "001", 1, "300", "101", "300", "2008-01-01", "2008-01-31", 1, "P1", 1);
+            Assert.Equal("101", One(bf.GetAllRoomPaymentRecord1("C1", 1))["RecordRoomNo"]);
             bf.DeleteRefundRecord(other, 1);
             Assert.Single(bf.GetAllRefundByID(1, zhang.ToString()).Rows);
         }

@@ -279,7 +279,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
             return SQLHelper.ExecuteDataTable("select * from StockRefund where ChargeID=@ChargeID and Enterprise_ID=@Enterprise_ID order by RefundmentTime", "@ChargeID", ChargeID, "@Enterprise_ID", Enterprise_ID);
         }
 
-        public DataTable GetAllRoomPaymentRecord1(string ChargeID, int EnterPrise_ID) { return GetByChargeID(ChargeID, EnterPrise_ID); }
+        /// <summary>退费所对的住宿缴费记录（RecordID 即 ChargeID）</summary>
+        public DataTable GetAllRoomPaymentRecord1(string ChargeID, int EnterPrise_ID) { return new RoomPayment.RoomPaymentDA().GetSingleRoomPaymentRecord(ChargeID, EnterPrise_ID); }
 
         /// <summary>StaffID 填写的退费记录</summary>
         public DataTable GetAllRefundByID(int Enterprise_ID, string StaffID)
