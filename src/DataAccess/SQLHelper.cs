@@ -20,7 +20,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess
         /// <summary>
         /// 打开连接；数据库中还没有表时先建表（Schema.sql）
         /// </summary>
-        public static SqliteConnection Open()
+        private static SqliteConnection Open()
         {
             SqliteConnection conn = new SqliteConnection(ConnectionString);
             conn.Open();
@@ -98,6 +98,40 @@ namespace Quavador.BraroVan.DradeVio.DataAccess
                 }
                 return ds;
             }
+        }
+
+        /// <summary>
+        /// 按列名写一行：参数名即 @列名，values 与 columns 一一对应；add 时新增，否则按 key 列修改
+        /// </summary>
+        public static int Save(string table, string key, bool add, string[] columns, params object[] values)
+        {
+            return add ? Write("insert into ", table, columns, values)
+                : ExecuteNonQuery("update " + table + " set " + string.Join(",", Array.ConvertAll(columns, c => c + "=@" + c)) + " where " + key + "=@" + key,
+                    ColumnParameters(columns, values));
+        }
+
+        /// <summary>
+        /// 按列名写一行，键已有时整行替换
+        /// </summary>
+        public static int Replace(string table, string[] columns, params object[] values)
+        {
+            return Write("insert or replace into ", table, columns, values);
+        }
+
+        private static int Write(string verb, string table, string[] columns, object[] values)
+        {
+            return ExecuteNonQuery(verb + table + "(" + string.Join(",", columns) + ") values(@" + string.Join(",@", columns) + ")", ColumnParameters(columns, values));
+        }
+
+        private static object[] ColumnParameters(string[] columns, object[] values)
+        {
+            object[] parameters = new object[columns.Length * 2];
+            for (int i = 0; i < columns.Length; i++)
+            {
+                parameters[2 * i] = "@" + columns[i];
+                parameters[2 * i + 1] = values[i];
+            }
+            return parameters;
         }
     }
 }

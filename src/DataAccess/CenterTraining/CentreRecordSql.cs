@@ -17,7 +17,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
             {
                 ps[0].SetValue(model, Guid.NewGuid(), null);
             }
-            GuideStockSql.Save(table, ps[0].Name, add, ps.Select(p => p.Name).ToArray(), ps.Select(p => p.GetValue(model, null)).ToArray());
+            SQLHelper.Save(table, ps[0].Name, add, ps.Select(p => p.Name).ToArray(), ps.Select(p => p.GetValue(model, null)).ToArray());
         }
 
         public static void Del(string table, string key, object id)

@@ -22,7 +22,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
 
         public void AddTeachInfo(string teach_name, string teach_sex, string teach_birthday, string teach_hobby, string teach_Trad, string teach_speciality, string teach_introduction, string image_path, string createDate, int EnterPrise_ID, string id, string Type)
         {
-            GuideStockSql.Save("TeacherInfo", null, true, Cols, id, teach_name, teach_sex, teach_birthday, teach_hobby, teach_Trad, teach_speciality, teach_introduction, image_path, createDate, EnterPrise_ID, Type);
+            SQLHelper.Save("TeacherInfo", null, true, Cols, id, teach_name, teach_sex, teach_birthday, teach_hobby, teach_Trad, teach_speciality, teach_introduction, image_path, createDate, EnterPrise_ID, Type);
         }
 
         public void DelTeachInfo(string teach_ID)
@@ -32,7 +32,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
 
         public void UpdateTeachInfo(string teach_ID, string teach_name, string teach_sex, string teach_birthday, string teach_hobby, string teach_Trad, string teach_speciality, string teach_introduction, string image_path, string createDate, int EnterPrise_ID)
         {
-            GuideStockSql.Save("TeacherInfo", "teach_ID", false, Cols.Take(11).ToArray(), teach_ID, teach_name, teach_sex, teach_birthday, teach_hobby, teach_Trad, teach_speciality, teach_introduction, image_path, createDate, EnterPrise_ID);
+            SQLHelper.Save("TeacherInfo", "teach_ID", false, Cols.Take(11).ToArray(), teach_ID, teach_name, teach_sex, teach_birthday, teach_hobby, teach_Trad, teach_speciality, teach_introduction, image_path, createDate, EnterPrise_ID);
         }
     }
 }

@@ -19,31 +19,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
             string Linkman, string LinkmanPhone, string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum, string LackNum, string Fines,
             string PayAmount, string ActualPayment, string Notes, string InputName, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into JobUnitInfo(" + UnitColumns + ") values(@" + UnitColumns.Replace(",", ",@") + ")",
-                UnitParameters(UnitID, UnitName, ManageNo, UnitAddress, RegistType, ChargeOffice, Legal, LegalPhone, Linkman, LinkmanPhone, UnitYear, UnitMonth,
-                Inclerk, ShouldNum, AlreadyNum, LackNum, Fines, PayAmount, ActualPayment, Notes, InputName, EnterPrise_ID));
+            SQLHelper.Save("JobUnitInfo", "UnitID", true, UnitColumns.Split(','),
+                UnitID, UnitName, ManageNo, UnitAddress, RegistType, ChargeOffice, Legal, LegalPhone, Linkman, LinkmanPhone, UnitYear, UnitMonth,
+                Inclerk, ShouldNum, AlreadyNum, LackNum, Fines, PayAmount, ActualPayment, Notes, InputName, EnterPrise_ID);
         }
 
         public void UpdateUnitInfo(string UnitID, string UnitName, string ManageNo, string UnitAddress, string RegistType, string ChargeOffice, string Legal, string LegalPhone,
             string Linkman, string LinkmanPhone, string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum, string LackNum, string Fines,
             string PayAmount, string ActualPayment, string Notes, string InputName, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("update JobUnitInfo set " + string.Join(",", Array.ConvertAll(UnitColumns.Split(','), c => c + "=@" + c)) + " where UnitID=@UnitID",
-                UnitParameters(UnitID, UnitName, ManageNo, UnitAddress, RegistType, ChargeOffice, Legal, LegalPhone, Linkman, LinkmanPhone, UnitYear, UnitMonth,
-                Inclerk, ShouldNum, AlreadyNum, LackNum, Fines, PayAmount, ActualPayment, Notes, InputName, EnterPrise_ID));
-        }
-
-        // 按 UnitColumns 的次序给出参数名和值
-        private static object[] UnitParameters(params object[] values)
-        {
-            string[] names = UnitColumns.Split(',');
-            object[] parameters = new object[names.Length * 2];
-            for (int i = 0; i < names.Length; i++)
-            {
-                parameters[2 * i] = "@" + names[i];
-                parameters[2 * i + 1] = values[i];
-            }
-            return parameters;
+            SQLHelper.Save("JobUnitInfo", "UnitID", false, UnitColumns.Split(','),
+                UnitID, UnitName, ManageNo, UnitAddress, RegistType, ChargeOffice, Legal, LegalPhone, Linkman, LinkmanPhone, UnitYear, UnitMonth,
+                Inclerk, ShouldNum, AlreadyNum, LackNum, Fines, PayAmount, ActualPayment, Notes, InputName, EnterPrise_ID);
         }
 
         public void AddWorkersInfo(string WorkerID, string WorkerName, int WorkerSex, int WorkerAge, string CertificateNo, int DisabilityType, string JobTime, string Duty,

@@ -22,7 +22,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.ProvinceData
         /// </summary>
         private static void Add(string part, string cols, params object[] values)
         {
-            GuideStockSql.Save("Cdeml" + part, null, true, (part + "ID," + cols).Split(','), values);
+            SQLHelper.Save("Cdeml" + part, null, true, (part + "ID," + cols).Split(','), values);
         }
 
         private static DataTable ByCitizen(string part, string CitizenInfoID)

@@ -11,21 +11,19 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.LeaveCheck
         private const string Leave = "select * from LeaveCheck where ";
         private const string Order = " order by LeaveCreateDate desc";
 
-        private static DataTable Table(string sql, params object[] p) { return SQLHelper.ExecuteDataTable(sql, p); }
-
         /// <summary>
         /// 按请假人、起止日期、事由、当前领导查询，空条件不限；state 为附加条件
         /// </summary>
         private static DataTable Search(string state, string LeaveName, string LeaveStartTime, string LeaveEndTime, string LeaveReason, int Enterprise_ID, string LeaveNowLearder)
         {
-            return Table(Leave + "Enterprise_ID=@E and ifnull(LeaveName,'') like '%'||@N||'%' and (@S='' or date(LeaveStartTime)>=date(@S)) and (@T='' or date(LeaveEndTime)<=date(@T))" +
+            return SQLHelper.ExecuteDataTable(Leave + "Enterprise_ID=@E and ifnull(LeaveName,'') like '%'||@N||'%' and (@S='' or date(LeaveStartTime)>=date(@S)) and (@T='' or date(LeaveEndTime)<=date(@T))" +
                 " and ifnull(LeaveReason,'') like '%'||@R||'%' and (@L='' or LeaveNowLearder=@L)" + state + Order,
                 "@E", Enterprise_ID, "@N", LeaveName ?? "", "@S", LeaveStartTime ?? "", "@T", LeaveEndTime ?? "", "@R", LeaveReason ?? "", "@L", LeaveNowLearder ?? "");
         }
 
         public DataTable GetLeaveCheck(string LeaveName, int Enterprise_ID)
         {
-            return Table(Leave + "LeaveName=@N and Enterprise_ID=@E" + Order, "@N", LeaveName, "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable(Leave + "LeaveName=@N and Enterprise_ID=@E" + Order, "@N", LeaveName, "@E", Enterprise_ID);
         }
 
         public void DeleteLeaveCheck(string LeaveId)
@@ -57,7 +55,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.LeaveCheck
 
         public DataTable GetOneLeaveCheck(string LeaveId)
         {
-            return Table(Leave + "LeaveId=@ID", "@ID", LeaveId);
+            return SQLHelper.ExecuteDataTable(Leave + "LeaveId=@ID", "@ID", LeaveId);
         }
 
         /// <summary>
@@ -80,7 +78,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.LeaveCheck
         /// </summary>
         public DataTable GetLeaveCheckByLeaveNowLearder(string LeaveNowLearder)
         {
-            return Table(Leave + "LeaveNowLearder=@L and LeaveState=0" + Order, "@L", LeaveNowLearder);
+            return SQLHelper.ExecuteDataTable(Leave + "LeaveNowLearder=@L and LeaveState=0" + Order, "@L", LeaveNowLearder);
         }
 
         /// <summary>
@@ -88,17 +86,17 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.LeaveCheck
         /// </summary>
         public DataTable GetAlreadyLeaveCheck(string LeaveNowLearder)
         {
-            return Table(Leave + "LeaveNowLearder=@L and LeaveState<>0" + Order, "@L", LeaveNowLearder);
+            return SQLHelper.ExecuteDataTable(Leave + "LeaveNowLearder=@L and LeaveState<>0" + Order, "@L", LeaveNowLearder);
         }
 
         public DataTable GetAllAlreadyLeaveCheck(int Enterprise_ID)
         {
-            return Table(Leave + "Enterprise_ID=@E and LeaveState=1" + Order, "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable(Leave + "Enterprise_ID=@E and LeaveState=1" + Order, "@E", Enterprise_ID);
         }
 
         public DataTable GetLeaveApply(int Enterprise_ID)
         {
-            return Table(Leave + "Enterprise_ID=@E" + Order, "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable(Leave + "Enterprise_ID=@E" + Order, "@E", Enterprise_ID);
         }
 
         public DataTable SearchAllAlreadyLeaveCheck(string LeaveName, string LeaveStartTime, string LeaveEndTime, string LeaveReason, int Enterprise_ID)

@@ -15,23 +15,20 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         private const string Stat = "select MeetingAddr,count(*) MeetingCount from Meeting where IsDel=0 and Enterprise_ID=@E ";
         private const string InIds = " where ','||replace(lower(@ids),' ','')||',' like '%,'||MeetingID||',%'";
 
-        private static DataTable Table(string sql, params object[] p) { return SQLHelper.ExecuteDataTable(sql, p); }
-        private static int Run(string sql, params object[] p) { return SQLHelper.ExecuteNonQuery(sql, p); }
-
         #region 会议室
         public DataTable GetTheMeetingSetInfo(int Enterprise_ID)
         {
-            return Table("select * from MeetingRoom where Enterprise_ID=@E order by RoomID", "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable("select * from MeetingRoom where Enterprise_ID=@E order by RoomID", "@E", Enterprise_ID);
         }
 
         public DataTable GetTheMeetingSetByID(string id)
         {
-            return Table("select * from MeetingRoom where RoomID=@ID", "@ID", id);
+            return SQLHelper.ExecuteDataTable("select * from MeetingRoom where RoomID=@ID", "@ID", id);
         }
 
         public void updatemeetingset(string roomid, string roomname, string roomaddr, int roomcontent, string equipment, string remark)
         {
-            Run("update MeetingRoom set RoomName=@Name,RoomAddr=@Addr,RoomContent=@Content,Equipment=@Equipment,Remark=@Remark where RoomID=@ID",
+            SQLHelper.ExecuteNonQuery("update MeetingRoom set RoomName=@Name,RoomAddr=@Addr,RoomContent=@Content,Equipment=@Equipment,Remark=@Remark where RoomID=@ID",
                 "@ID", roomid, "@Name", roomname, "@Addr", roomaddr, "@Content", roomcontent, "@Equipment", equipment, "@Remark", remark);
         }
 
@@ -46,19 +43,19 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
 
         public bool RoomDelete(string RoomID)
         {
-            return Run("delete from MeetingRoom where RoomID=@ID", "@ID", RoomID) > 0;
+            return SQLHelper.ExecuteNonQuery("delete from MeetingRoom where RoomID=@ID", "@ID", RoomID) > 0;
         }
         #endregion
 
         #region 会议
         public void UpdatetheMeetingSummary(string meetingid, string MeetingNarrate)
         {
-            Run("update Meeting set MeetingNarrate=@N where MeetingID=@ID", "@ID", meetingid, "@N", MeetingNarrate);
+            SQLHelper.ExecuteNonQuery("update Meeting set MeetingNarrate=@N where MeetingID=@ID", "@ID", meetingid, "@N", MeetingNarrate);
         }
 
         public void UpdatetheMeetingSum(string meetingid, string MeetingSum)
         {
-            Run("update Meeting set MeetingSum=@S where MeetingID=@ID", "@ID", meetingid, "@S", MeetingSum);
+            SQLHelper.ExecuteNonQuery("update Meeting set MeetingSum=@S where MeetingID=@ID", "@ID", meetingid, "@S", MeetingSum);
         }
 
         /// <summary>
@@ -66,17 +63,17 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public DataTable GetMeetingByMettingID(string id)
         {
-            return Table("select MeetingID from Meeting where TypeID=@ID", "@ID", id);
+            return SQLHelper.ExecuteDataTable("select MeetingID from Meeting where TypeID=@ID", "@ID", id);
         }
 
         public DataTable GetMeetingByMettingbyID(int Enterprise_ID, string MeetingID)
         {
-            return Table("select * from Meeting where Enterprise_ID=@E and MeetingID=@ID", "@E", Enterprise_ID, "@ID", MeetingID);
+            return SQLHelper.ExecuteDataTable("select * from Meeting where Enterprise_ID=@E and MeetingID=@ID", "@E", Enterprise_ID, "@ID", MeetingID);
         }
 
         public DataTable GetMeetingByID(string id)
         {
-            return Table("select * from Meeting where MeetingID=@ID", "@ID", id);
+            return SQLHelper.ExecuteDataTable("select * from Meeting where MeetingID=@ID", "@ID", id);
         }
 
         /// <summary>
@@ -84,12 +81,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public DataTable GetTheMeeting(int Enterprise_ID)
         {
-            return Table("select * from Meeting where Enterprise_ID=@E order by StartTime desc", "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable("select * from Meeting where Enterprise_ID=@E order by StartTime desc", "@E", Enterprise_ID);
         }
 
         public void UpdatetheMeeting(string meetingname, string meetingid, string starttime, string endtime, string Compere, string MeetingNarrate, string MeetingSum, string MeetingPerson, string MeetingAddr, string BookTime, string Apparatus)
         {
-            Run("update Meeting set MeetingName=@Name,StartTime=@Start,EndTime=@End,Compere=@Compere,MeetingNarrate=@Narrate,MeetingSum=@Sum,MeetingPerson=@Person,MeetingAddr=@Addr,BookTime=@Book,Apparatus=@Apparatus where MeetingID=@ID",
+            SQLHelper.ExecuteNonQuery("update Meeting set MeetingName=@Name,StartTime=@Start,EndTime=@End,Compere=@Compere,MeetingNarrate=@Narrate,MeetingSum=@Sum,MeetingPerson=@Person,MeetingAddr=@Addr,BookTime=@Book,Apparatus=@Apparatus where MeetingID=@ID",
                 "@ID", meetingid, "@Name", meetingname, "@Start", starttime, "@End", endtime, "@Compere", Compere, "@Narrate", MeetingNarrate, "@Sum", MeetingSum,
                 "@Person", MeetingPerson, "@Addr", MeetingAddr, "@Book", BookTime, "@Apparatus", Apparatus);
         }
@@ -99,7 +96,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public int addMeeting(string MeetingName, string starttime, string endtime, string Compere, string MeetingNarrate, string MeetingSum, string MeetingPerson, string MeetingAddr, string usernameid, string BookTime, int Enterprise_ID, string TaskID, int TypeID, string Apparatus)
         {
-            return Run("insert into Meeting(MeetingID,MeetingName,StartTime,EndTime,Compere,MeetingNarrate,MeetingSum,MeetingPerson,MeetingAddr,UserNameID,BookTime,Enterprise_ID,TaskID,TypeID,Apparatus)" +
+            return SQLHelper.ExecuteNonQuery("insert into Meeting(MeetingID,MeetingName,StartTime,EndTime,Compere,MeetingNarrate,MeetingSum,MeetingPerson,MeetingAddr,UserNameID,BookTime,Enterprise_ID,TaskID,TypeID,Apparatus)" +
                 " values(@ID,@Name,@Start,@End,@Compere,@Narrate,@Sum,@Person,@Addr,@User,@Book,@E,@Task,@Type,@Apparatus)",
                 "@ID", Guid.NewGuid(), "@Name", MeetingName, "@Start", starttime, "@End", endtime, "@Compere", Compere, "@Narrate", MeetingNarrate, "@Sum", MeetingSum,
                 "@Person", MeetingPerson, "@Addr", MeetingAddr, "@User", usernameid, "@Book", BookTime, "@E", Enterprise_ID, "@Task", TaskID, "@Type", TypeID, "@Apparatus", Apparatus);
@@ -110,7 +107,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public bool delmeeting(string ids)
         {
-            return Run("delete from Meeting" + InIds, "@ids", ids) > 0;
+            return SQLHelper.ExecuteNonQuery("delete from Meeting" + InIds, "@ids", ids) > 0;
         }
 
         /// <summary>
@@ -118,12 +115,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public bool SetmeetingAsdel(string ids)
         {
-            return Run("update Meeting set IsDel=1" + InIds, "@ids", ids) > 0;
+            return SQLHelper.ExecuteNonQuery("update Meeting set IsDel=1" + InIds, "@ids", ids) > 0;
         }
 
         public void SetMeetingIsView(Guid MeetingID)
         {
-            Run("update Meeting set IsView=1 where MeetingID=@ID", "@ID", MeetingID);
+            SQLHelper.ExecuteNonQuery("update Meeting set IsView=1 where MeetingID=@ID", "@ID", MeetingID);
         }
 
         /// <summary>
@@ -131,35 +128,35 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public DataTable GetPeriodInfo()
         {
-            return Table("select distinct strftime('%Y-%m',StartTime) Period from Meeting where IsDel=0 and Period is not null order by Period desc");
+            return SQLHelper.ExecuteDataTable("select distinct strftime('%Y-%m',StartTime) Period from Meeting where IsDel=0 and Period is not null order by Period desc");
         }
 
         public DataTable GetMyMeeting(int Enterprise_ID, string Staff_ID)
         {
-            return Table(Live + Mine + "order by StartTime desc", "@E", Enterprise_ID, "@Staff", Staff_ID);
+            return SQLHelper.ExecuteDataTable(Live + Mine + "order by StartTime desc", "@E", Enterprise_ID, "@Staff", Staff_ID);
         }
         #endregion
 
         #region 会议附件
         public void AddAttach(string FileName, int FileSize, string FileVisualPath, string FileAuthor, string FileAddedDate, string FileVirtualName, string MeetingID, int Enterprise_ID)
         {
-            Run("insert into MeetingFile(FileName,FileSize,FileVisualPath,FileAuthor,FileAddedDate,FileVirtualName,MeetingID,Enterprise_ID) values(@Name,@Size,@Path,@Author,@Date,@Virtual,@MeetingID,@E)",
+            SQLHelper.ExecuteNonQuery("insert into MeetingFile(FileName,FileSize,FileVisualPath,FileAuthor,FileAddedDate,FileVirtualName,MeetingID,Enterprise_ID) values(@Name,@Size,@Path,@Author,@Date,@Virtual,@MeetingID,@E)",
                 "@Name", FileName, "@Size", FileSize, "@Path", FileVisualPath, "@Author", FileAuthor, "@Date", FileAddedDate, "@Virtual", FileVirtualName, "@MeetingID", MeetingID, "@E", Enterprise_ID);
         }
 
         public bool DeleteMeetingfile(string id)
         {
-            return Run("delete from MeetingFile where FileID=@ID", "@ID", id) > 0;
+            return SQLHelper.ExecuteNonQuery("delete from MeetingFile where FileID=@ID", "@ID", id) > 0;
         }
 
         public DataTable GetTheMeetingFile(int Enterprise_ID)
         {
-            return Table("select * from MeetingFile where Enterprise_ID=@E order by FileID", "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable("select * from MeetingFile where Enterprise_ID=@E order by FileID", "@E", Enterprise_ID);
         }
 
         public DataTable GetMeetingFileByID(string MeetingID)
         {
-            return Table("select * from MeetingFile where MeetingID=@ID order by FileID", "@ID", MeetingID);
+            return SQLHelper.ExecuteDataTable("select * from MeetingFile where MeetingID=@ID order by FileID", "@ID", MeetingID);
         }
         #endregion
 
@@ -169,12 +166,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public DataTable GetMeetingByTime(DateTime start, DateTime end, int Enterprise_Id)
         {
-            return Table(Stat + InTime + "group by MeetingAddr order by MeetingAddr", "@E", Enterprise_Id, "@Start", start, "@End", end);
+            return SQLHelper.ExecuteDataTable(Stat + InTime + "group by MeetingAddr order by MeetingAddr", "@E", Enterprise_Id, "@Start", start, "@End", end);
         }
 
         public DataTable GetMeetingRecordByTime(DateTime start, DateTime end, int Enterprise_ID)
         {
-            return Table(Live + InTime + "order by StartTime", "@E", Enterprise_ID, "@Start", start, "@End", end);
+            return SQLHelper.ExecuteDataTable(Live + InTime + "order by StartTime", "@E", Enterprise_ID, "@Start", start, "@End", end);
         }
 
         /// <summary>
@@ -182,22 +179,22 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
         /// </summary>
         public DataTable GetMeetingByAddress(string address, int Enterprise_Id)
         {
-            return Table(Stat + AtAddr + "group by MeetingAddr order by MeetingAddr", "@E", Enterprise_Id, "@Addr", address ?? "");
+            return SQLHelper.ExecuteDataTable(Stat + AtAddr + "group by MeetingAddr order by MeetingAddr", "@E", Enterprise_Id, "@Addr", address ?? "");
         }
 
         public DataTable GetRecordMeetingByAddress(string address, int Enterprise_ID)
         {
-            return Table(Live + AtAddr + "order by StartTime", "@E", Enterprise_ID, "@Addr", address ?? "");
+            return SQLHelper.ExecuteDataTable(Live + AtAddr + "order by StartTime", "@E", Enterprise_ID, "@Addr", address ?? "");
         }
 
         public DataTable GetMyMeetingRecordByTime(DateTime start, DateTime end, int Enterprise_ID, string Staff_ID)
         {
-            return Table(Live + InTime + Mine + "order by StartTime", "@E", Enterprise_ID, "@Start", start, "@End", end, "@Staff", Staff_ID);
+            return SQLHelper.ExecuteDataTable(Live + InTime + Mine + "order by StartTime", "@E", Enterprise_ID, "@Start", start, "@End", end, "@Staff", Staff_ID);
         }
 
         public DataTable GetRecordMyMeetingByAddress(string address, int Enterprise_ID, string Staff_ID)
         {
-            return Table(Live + AtAddr + Mine + "order by StartTime", "@E", Enterprise_ID, "@Addr", address ?? "", "@Staff", Staff_ID);
+            return SQLHelper.ExecuteDataTable(Live + AtAddr + Mine + "order by StartTime", "@E", Enterprise_ID, "@Addr", address ?? "", "@Staff", Staff_ID);
         }
         #endregion
     }

@@ -21,14 +21,14 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.GetClass
         #region 排课
         public void Add(string CreateDate, int Enterprise_ID, string Teacher, string OneName, string OneClass, string OnePlace, string TwoName, string TwoClass, string TwoPlace, string ThreeName, string ThreeClass, string ThreePlace, string FourName, string FourClass, string FourPlace, string FiveName, string FiveClass, string FivePlace, string SixName, string SixClass, string SixPlace, string ArrangePeo, string StaffID, string ClassDate)
         {
-            GuideStockSql.Save("GetClaTable", "ID", true, Cols("ID,CreateDate,Enterprise_ID,Teacher", Six, "ArrangePeo,StaffID,ClassDate"), Guid.NewGuid(), CreateDate, Enterprise_ID, Teacher,
+            SQLHelper.Save("GetClaTable", "ID", true, Cols("ID,CreateDate,Enterprise_ID,Teacher", Six, "ArrangePeo,StaffID,ClassDate"), Guid.NewGuid(), CreateDate, Enterprise_ID, Teacher,
                 OneName, OneClass, OnePlace, TwoName, TwoClass, TwoPlace, ThreeName, ThreeClass, ThreePlace, FourName, FourClass, FourPlace, FiveName, FiveClass, FivePlace, SixName, SixClass, SixPlace,
                 ArrangePeo, StaffID, ClassDate);
         }
 
         public void Update(string ID, string Teacher, string OneName, string OneClass, string OnePlace, string TwoName, string TwoClass, string TwoPlace, string ThreeName, string ThreeClass, string ThreePlace, string FourName, string FourClass, string FourPlace, string FiveName, string FiveClass, string FivePlace, string SixName, string SixClass, string SixPlace, string ArrangePeo, string ClassDate)
         {
-            GuideStockSql.Save("GetClaTable", "ID", false, Cols("ID,Teacher", Six, "ArrangePeo,ClassDate"), ID, Teacher,
+            SQLHelper.Save("GetClaTable", "ID", false, Cols("ID,Teacher", Six, "ArrangePeo,ClassDate"), ID, Teacher,
                 OneName, OneClass, OnePlace, TwoName, TwoClass, TwoPlace, ThreeName, ThreeClass, ThreePlace, FourName, FourClass, FourPlace, FiveName, FiveClass, FivePlace, SixName, SixClass, SixPlace,
                 ArrangePeo, ClassDate);
         }
@@ -49,14 +49,14 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.GetClass
         #region 课程统计
         public void AddStat(int Enterprise_ID, string StaffID, string CreateDate, string Name, string Type, string Aone, string Atwo, string Athree, string Afour, string Afive, string Asix, string Aseven, string Aeight, string Anine, string Aten, string Bone, string Btwo, string Bthree, string Bfour, string Bfive, string Bsix, string Bseven, string Beight, string Bnine, string Bten, string Cone, string Ctwo, string Cthree, string Cfour, string Cfive, string Csix, string Cseven, string Ceight, string Cnine, string Cten, string Celeven, string Month, string Remark, string Year)
         {
-            GuideStockSql.Save("GetClaStat", "ID", true, Cols("ID,Enterprise_ID,StaffID,CreateDate,Name,Type", Stat, "Celeven,Month,Remark,Year"), Guid.NewGuid(), Enterprise_ID, StaffID, CreateDate, Name, Type,
+            SQLHelper.Save("GetClaStat", "ID", true, Cols("ID,Enterprise_ID,StaffID,CreateDate,Name,Type", Stat, "Celeven,Month,Remark,Year"), Guid.NewGuid(), Enterprise_ID, StaffID, CreateDate, Name, Type,
                 Aone, Atwo, Athree, Afour, Afive, Asix, Aseven, Aeight, Anine, Aten, Bone, Btwo, Bthree, Bfour, Bfive, Bsix, Bseven, Beight, Bnine, Bten,
                 Cone, Ctwo, Cthree, Cfour, Cfive, Csix, Cseven, Ceight, Cnine, Cten, Celeven, Month, Remark, Year);
         }
 
         public void UpdateStat(string ID, string Name, string Aone, string Atwo, string Athree, string Afour, string Afive, string Asix, string Aseven, string Aeight, string Anine, string Aten, string Bone, string Btwo, string Bthree, string Bfour, string Bfive, string Bsix, string Bseven, string Beight, string Bnine, string Bten, string Cone, string Ctwo, string Cthree, string Cfour, string Cfive, string Csix, string Cseven, string Ceight, string Cnine, string Cten, string Celeven, string Month, string Remark, string Year)
         {
-            GuideStockSql.Save("GetClaStat", "ID", false, Cols("ID,Name", Stat, "Celeven,Month,Remark,Year"), ID, Name,
+            SQLHelper.Save("GetClaStat", "ID", false, Cols("ID,Name", Stat, "Celeven,Month,Remark,Year"), ID, Name,
                 Aone, Atwo, Athree, Afour, Afive, Asix, Aseven, Aeight, Anine, Aten, Bone, Btwo, Bthree, Bfour, Bfive, Bsix, Bseven, Beight, Bnine, Bten,
                 Cone, Ctwo, Cthree, Cfour, Cfive, Csix, Cseven, Ceight, Cnine, Cten, Celeven, Month, Remark, Year);
         }

@@ -15,12 +15,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.GroundApply
 
         public void AddGroundApply(int Enterprise_ID, string Staff_ID, string CampaignName, string GroundName, string State, string Proposer, string ApplyTime, string ApplyReason, int ApplyPeoNum, string Captain, string OneLeader, string OneTime, string TwoLeader, string NowLeader, string StartDate, string EndDate)
         {
-            GuideStockSql.Save("GroundApply", null, true, AddCols, Guid.NewGuid(), Enterprise_ID, Staff_ID, CampaignName, GroundName, State, Proposer, ApplyTime, ApplyReason, ApplyPeoNum, Captain, OneLeader, OneTime, TwoLeader, NowLeader, StartDate, EndDate);
+            SQLHelper.Save("GroundApply", null, true, AddCols, Guid.NewGuid(), Enterprise_ID, Staff_ID, CampaignName, GroundName, State, Proposer, ApplyTime, ApplyReason, ApplyPeoNum, Captain, OneLeader, OneTime, TwoLeader, NowLeader, StartDate, EndDate);
         }
 
         public void UpdateGroundApply(string ID, string CampaignName, string GroundName, string State, string Proposer, string ApplyTime, string ApplyReason, int ApplyPeoNum, string Captain, string TwoLeader, string NowLeader, string StartDate, string EndDate)
         {
-            GuideStockSql.Save("GroundApply", "ID", false, UpdateCols, ID, CampaignName, GroundName, State, Proposer, ApplyTime, ApplyReason, ApplyPeoNum, Captain, TwoLeader, NowLeader, StartDate, EndDate);
+            SQLHelper.Save("GroundApply", "ID", false, UpdateCols, ID, CampaignName, GroundName, State, Proposer, ApplyTime, ApplyReason, ApplyPeoNum, Captain, TwoLeader, NowLeader, StartDate, EndDate);
         }
 
         public DataTable GetSingle(string ID)

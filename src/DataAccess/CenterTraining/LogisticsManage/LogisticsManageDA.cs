@@ -17,12 +17,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.LogisticsManage
 
         public void AddEquipmentManage(string ID, string FacilityName, string Putlocated, string Users, string OutDate, string PutDate, int EnterPrise_ID)
         {
-            GuideStockSql.Save("LogisticsEquipment", null, true, EquipmentCols, ID, FacilityName, Putlocated, Users, OutDate, PutDate, EnterPrise_ID);
+            SQLHelper.Save("LogisticsEquipment", null, true, EquipmentCols, ID, FacilityName, Putlocated, Users, OutDate, PutDate, EnterPrise_ID);
         }
 
         public void UpdateEquipmentManage(string ID, string FacilityName, string Putlocated, string Users, string OutDate, string PutDate, int EnterPrise_ID)
         {
-            GuideStockSql.Save("LogisticsEquipment", "ID", false, EquipmentCols, ID, FacilityName, Putlocated, Users, OutDate, PutDate, EnterPrise_ID);
+            SQLHelper.Save("LogisticsEquipment", "ID", false, EquipmentCols, ID, FacilityName, Putlocated, Users, OutDate, PutDate, EnterPrise_ID);
         }
 
         public void DelEquipmentManage(string ID)
@@ -47,12 +47,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.LogisticsManage
 
         public void AddRoomInfo(string ID, string RoomNumber, string Regional, string Users, string ApplicationType, string Notes, string Occupancy, string Usage, string Maintenance, string Safeguard, string Type, int EnterPrise_ID)
         {
-            GuideStockSql.Save("LogisticsRoom", null, true, RoomCols, ID, RoomNumber, Regional, Users, ApplicationType, Notes, Occupancy, Usage, Maintenance, Safeguard, Type, EnterPrise_ID);
+            SQLHelper.Save("LogisticsRoom", null, true, RoomCols, ID, RoomNumber, Regional, Users, ApplicationType, Notes, Occupancy, Usage, Maintenance, Safeguard, Type, EnterPrise_ID);
         }
 
         public void UpdateRoomInfo(string ID, string RoomNumber, string Regional, string Users, string ApplicationType, string Notes, string Occupancy, string Usage, string Maintenance, string Safeguard, string Type, int EnterPrise_ID)
         {
-            GuideStockSql.Save("LogisticsRoom", "ID", false, RoomCols, ID, RoomNumber, Regional, Users, ApplicationType, Notes, Occupancy, Usage, Maintenance, Safeguard, Type, EnterPrise_ID);
+            SQLHelper.Save("LogisticsRoom", "ID", false, RoomCols, ID, RoomNumber, Regional, Users, ApplicationType, Notes, Occupancy, Usage, Maintenance, Safeguard, Type, EnterPrise_ID);
         }
 
         public void DelRoomInfo(string ID)

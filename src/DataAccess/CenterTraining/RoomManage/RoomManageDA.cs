@@ -14,12 +14,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomManage
 
         public void Add(string RoomNum, string Principal, string Waiter, int BedNum, int WindowNum, string Aspect, string CanUse, string Fitment, string Area, string UseState, string RoomGenus, string Remark, string Sex, int Enterprise_ID, string StaffID)
         {
-            GuideStockSql.Save("RoomInfo", null, true, RoomCols, Guid.NewGuid(), RoomNum, Principal, Waiter, BedNum, WindowNum, Aspect, CanUse, Fitment, Area, UseState, RoomGenus, Remark, Sex, Enterprise_ID, StaffID);
+            SQLHelper.Save("RoomInfo", null, true, RoomCols, Guid.NewGuid(), RoomNum, Principal, Waiter, BedNum, WindowNum, Aspect, CanUse, Fitment, Area, UseState, RoomGenus, Remark, Sex, Enterprise_ID, StaffID);
         }
 
         public void Update(string RoomID, string RoomNum, string Principal, string Waiter, int BedNum, int WindowNum, string Aspect, string CanUse, string Fitment, string Area, string UseState, string RoomGenus, string Remark, string Sex, int Enterprise_ID)
         {
-            GuideStockSql.Save("RoomInfo", "RoomID", false, RoomCols.Take(15).ToArray(), RoomID, RoomNum, Principal, Waiter, BedNum, WindowNum, Aspect, CanUse, Fitment, Area, UseState, RoomGenus, Remark, Sex, Enterprise_ID);
+            SQLHelper.Save("RoomInfo", "RoomID", false, RoomCols.Take(15).ToArray(), RoomID, RoomNum, Principal, Waiter, BedNum, WindowNum, Aspect, CanUse, Fitment, Area, UseState, RoomGenus, Remark, Sex, Enterprise_ID);
         }
 
         /// <summary>房间类别 RoomGenus 为空时全部</summary>
@@ -53,12 +53,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomManage
 
         public void AddBed(string BedNum, string RoomID, string BedLocation, string SunShine, string Expense, string BedState, string BedRemark, string CreatDate)
         {
-            GuideStockSql.Save("RoomBed", null, true, BedCols, Guid.NewGuid(), BedNum, BedLocation, SunShine, Expense, BedState, BedRemark, RoomID, CreatDate);
+            SQLHelper.Save("RoomBed", null, true, BedCols, Guid.NewGuid(), BedNum, BedLocation, SunShine, Expense, BedState, BedRemark, RoomID, CreatDate);
         }
 
         public void UpdateBed(string BedID, string BedNum, string BedLocation, string SunShine, decimal Expense, string BedState, string BedRemark)
         {
-            GuideStockSql.Save("RoomBed", "BedID", false, BedCols.Take(7).ToArray(), BedID, BedNum, BedLocation, SunShine, Expense, BedState, BedRemark);
+            SQLHelper.Save("RoomBed", "BedID", false, BedCols.Take(7).ToArray(), BedID, BedNum, BedLocation, SunShine, Expense, BedState, BedRemark);
         }
 
         public void UpdateBedSdate(string BedID, string BedState, string CheckIn, string CheckOut)

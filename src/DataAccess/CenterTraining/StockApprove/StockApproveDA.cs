@@ -105,13 +105,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         #region 申请单
         public void AddStockCheck(Guid StockApplyID, string Motif, string StockName, Guid StockDepartment, Guid ApplicationName, Guid ApplicationDepartment, int StockState, int Enterprise_ID, Guid StockOneLeader, Guid StockNowLeader, string Remark)
         {
-            GuideStockSql.Save("StockApply", null, true, new[] { "StockApplyID", "Motif", "StockName", "StockDepartment", "ApplicationName", "ApplicationDepartment", "StockState", "Enterprise_ID", "StockOneLeader", "StockNowLeader", "Remark", "CreateDate" },
+            SQLHelper.Save("StockApply", null, true, new[] { "StockApplyID", "Motif", "StockName", "StockDepartment", "ApplicationName", "ApplicationDepartment", "StockState", "Enterprise_ID", "StockOneLeader", "StockNowLeader", "Remark", "CreateDate" },
                 StockApplyID, Motif, StockName, StockDepartment, ApplicationName, ApplicationDepartment, StockState, Enterprise_ID, StockOneLeader, StockNowLeader, Remark, DateTime.Now);
         }
 
         public void UpdateStockCheck(Guid StockApplyID, string Motif, string StockName, Guid StockDepartment, Guid ApplicationDepartment, int StockState, int Enterprise_ID, Guid StockOneLeader, string StockOneTime, Guid StockTwoLeader, string StockTwoTime, Guid StockNowLeader, string Remark)
         {
-            GuideStockSql.Save("StockApply", "StockApplyID", false, new[] { "StockApplyID", "Motif", "StockName", "StockDepartment", "ApplicationDepartment", "StockState", "Enterprise_ID", "StockOneLeader", "StockOneTime", "StockTwoLeader", "StockTwoTime", "StockNowLeader", "Remark" },
+            SQLHelper.Save("StockApply", "StockApplyID", false, new[] { "StockApplyID", "Motif", "StockName", "StockDepartment", "ApplicationDepartment", "StockState", "Enterprise_ID", "StockOneLeader", "StockOneTime", "StockTwoLeader", "StockTwoTime", "StockNowLeader", "Remark" },
                 StockApplyID, Motif, StockName, StockDepartment, ApplicationDepartment, StockState, Enterprise_ID, StockOneLeader, StockOneTime, StockTwoLeader, StockTwoTime, StockNowLeader, Remark);
         }
 
@@ -120,7 +120,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         /// </summary>
         public void UpDteStock(Guid StockApplyID, int StockState, int Enterprise_ID, string StockOneTime, Guid StockTwoLeader, string StockTwoTime, Guid StockNowLeader)
         {
-            GuideStockSql.Save("StockApply", "StockApplyID", false, new[] { "StockApplyID", "StockState", "Enterprise_ID", "StockOneTime", "StockTwoLeader", "StockTwoTime", "StockNowLeader" },
+            SQLHelper.Save("StockApply", "StockApplyID", false, new[] { "StockApplyID", "StockState", "Enterprise_ID", "StockOneTime", "StockTwoLeader", "StockTwoTime", "StockNowLeader" },
                 StockApplyID, StockState, Enterprise_ID, StockOneTime, StockTwoLeader, StockTwoTime, StockNowLeader);
         }
 
@@ -171,33 +171,33 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         #region 物品（StockThings），修改时的临时表（StockThingsTemp）
         public void AddMyThings(Guid ThingsID, Guid StockApplyID, Guid ThingsName, Guid ThingsUnit, int ThingsNum, decimal UnitPrise)
         {
-            GuideStockSql.Save("StockThings", null, true, new[] { "ThingsID", "StockApplyID", "ThingsName", "ThingsUnit", "ThingsNum", "UnitPrise", "CreateDate" },
+            SQLHelper.Save("StockThings", null, true, new[] { "ThingsID", "StockApplyID", "ThingsName", "ThingsUnit", "ThingsNum", "UnitPrise", "CreateDate" },
                 ThingsID, StockApplyID, ThingsName, ThingsUnit, ThingsNum, UnitPrise, DateTime.Now);
         }
 
         public void AddMyThings1(Guid ThingsID, Guid StockApplyID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            GuideStockSql.Save("StockThings", null, true, ThingsAddCols, ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue, DateTime.Now);
+            SQLHelper.Save("StockThings", null, true, ThingsAddCols, ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue, DateTime.Now);
         }
 
         public void AddMyThings2(Guid ThingsID, Guid StockApplyID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            GuideStockSql.Save(Temp, null, true, ThingsAddCols, ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue, DateTime.Now);
+            SQLHelper.Save(Temp, null, true, ThingsAddCols, ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue, DateTime.Now);
         }
 
         public void UpDateMyThings(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit)
         {
-            GuideStockSql.Save("StockThings", "ThingsID", false, new[] { "ThingsID", "ThingsName", "UnitPrise", "ThingsNum", "ThingsUnit" }, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit);
+            SQLHelper.Save("StockThings", "ThingsID", false, new[] { "ThingsID", "ThingsName", "UnitPrise", "ThingsNum", "ThingsUnit" }, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit);
         }
 
         public void UpdateMyThings1(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, DateTime CreateDate, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            GuideStockSql.Save("StockThings", "ThingsID", false, ThingsUpdateCols, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
+            SQLHelper.Save("StockThings", "ThingsID", false, ThingsUpdateCols, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
         }
 
         public void UpdateMyThings2(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, DateTime CreateDate, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            GuideStockSql.Save(Temp, "ThingsID", false, ThingsUpdateCols, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
+            SQLHelper.Save(Temp, "ThingsID", false, ThingsUpdateCols, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
         }
 
         private static void DeleteThings(string table, Guid ThingsID)
@@ -255,12 +255,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         #region 退费记录
         public void AddRefundRecord(Guid ID, string Title, string Name, string Sex, string RefundmentTime, string Cause, decimal RefundmentMoney, string RefundmentPeople, Guid Staff_ID, Guid OneLeader, int Enterprise_ID, string StartDate, string EndDate, string State, string ChargeID, Guid NowLeader)
         {
-            GuideStockSql.Save("StockRefund", null, true, RefundCols, ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, OneLeader, StartDate, EndDate, State, NowLeader, Staff_ID, Enterprise_ID, ChargeID);
+            SQLHelper.Save("StockRefund", null, true, RefundCols, ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, OneLeader, StartDate, EndDate, State, NowLeader, Staff_ID, Enterprise_ID, ChargeID);
         }
 
         public void Update(Guid ID, string Title, string Name, string Sex, string RefundmentTime, string Cause, decimal RefundmentMoney, string RefundmentPeople, Guid OneLeader, string StartDate, string EndDate, string State, Guid NowLeader)
         {
-            GuideStockSql.Save("StockRefund", "ID", false, RefundUpdateCols, ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, OneLeader, StartDate, EndDate, State, NowLeader);
+            SQLHelper.Save("StockRefund", "ID", false, RefundUpdateCols, ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, OneLeader, StartDate, EndDate, State, NowLeader);
         }
 
         public void DeleteRefundRecord(Guid ID, int Enterprise_ID)
@@ -297,7 +297,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
 
         public void UpdateState(Guid ID, string OneTime, string TwoLeader, string TwoTime, string ThreeLeader, string ThreeTime, int Enterprise_ID, string State, string NowLeader)
         {
-            GuideStockSql.Save("StockRefund", "ID", false, new[] { "ID", "OneTime", "TwoLeader", "TwoTime", "ThreeLeader", "ThreeTime", "Enterprise_ID", "State", "NowLeader" },
+            SQLHelper.Save("StockRefund", "ID", false, new[] { "ID", "OneTime", "TwoLeader", "TwoTime", "ThreeLeader", "ThreeTime", "Enterprise_ID", "State", "NowLeader" },
                 ID, OneTime, TwoLeader, TwoTime, ThreeLeader, ThreeTime, Enterprise_ID, State, NowLeader);
         }
 

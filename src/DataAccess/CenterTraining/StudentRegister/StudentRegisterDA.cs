@@ -12,13 +12,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StudentRegister
 
         public void AddStudentRegister(System.Guid ID, string Name, string Sex, string Birthday, string Degree, string CardNumber, string DeformityKind, string DeformityCardNumber, string FamilyAddress, string Family_Name1, string Family_Name2, string RelationShip1, string RelationShip2, string Phone_Name1, string Phone_Name2, string Health_Name1, string Health_Name2, string Study_Behave, string Study_Grade, string Daily_Behave, string PhotoPath, int EnterPrise_ID, string StaffID, string Speciality, string RegisterDate, string Telephone, string Work_Unit1, string Work_Unit2)
         {
-            GuideStockSql.Save("StudentRegister", null, true, Cols, ID, Name, Sex, Birthday, Degree, CardNumber, DeformityKind, DeformityCardNumber, FamilyAddress, Family_Name1, Family_Name2, RelationShip1, RelationShip2,
+            SQLHelper.Save("StudentRegister", null, true, Cols, ID, Name, Sex, Birthday, Degree, CardNumber, DeformityKind, DeformityCardNumber, FamilyAddress, Family_Name1, Family_Name2, RelationShip1, RelationShip2,
                 Phone_Name1, Phone_Name2, Health_Name1, Health_Name2, Study_Behave, Study_Grade, Daily_Behave, PhotoPath, EnterPrise_ID, StaffID, Speciality, RegisterDate, Telephone, Work_Unit1, Work_Unit2);
         }
 
         public void UpdateStudentRegister(string ID, string Name, string Sex, string Birthday, string Degree, string CardNumber, string DeformityKind, string DeformityCardNumber, string FamilyAddress, string Family_Name1, string Family_Name2, string RelationShip1, string RelationShip2, string Phone_Name1, string Phone_Name2, string Health_Name1, string Health_Name2, string Study_Behave, string Study_Grade, string Daily_Behave, string PhotoPath, int EnterPrise_ID, string StaffID, string Speciality, string RegisterDate, string Telephone, string Work_Unit1, string Work_Unit2)
         {
-            GuideStockSql.Save("StudentRegister", "ID", false, Cols, ID, Name, Sex, Birthday, Degree, CardNumber, DeformityKind, DeformityCardNumber, FamilyAddress, Family_Name1, Family_Name2, RelationShip1, RelationShip2,
+            SQLHelper.Save("StudentRegister", "ID", false, Cols, ID, Name, Sex, Birthday, Degree, CardNumber, DeformityKind, DeformityCardNumber, FamilyAddress, Family_Name1, Family_Name2, RelationShip1, RelationShip2,
                 Phone_Name1, Phone_Name2, Health_Name1, Health_Name2, Study_Behave, Study_Grade, Daily_Behave, PhotoPath, EnterPrise_ID, StaffID, Speciality, RegisterDate, Telephone, Work_Unit1, Work_Unit2);
         }
 

@@ -12,12 +12,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeachLog
 
         public void Add(string CreateDate, string Week, string CourseNumber, string CourseName, string ClassName, string Address, string Teacher, string Assistant, string Student, string LogContent, string Remark, string Recorder, int Enterprise_ID, Guid StaffID)
         {
-            GuideStockSql.Save("TeachLog", null, true, Cols, Guid.NewGuid(), CreateDate, Week, CourseNumber, CourseName, ClassName, Address, Teacher, Assistant, Student, LogContent, Remark, Recorder, Enterprise_ID, StaffID);
+            SQLHelper.Save("TeachLog", null, true, Cols, Guid.NewGuid(), CreateDate, Week, CourseNumber, CourseName, ClassName, Address, Teacher, Assistant, Student, LogContent, Remark, Recorder, Enterprise_ID, StaffID);
         }
 
         public void Update(Guid TeachLogId, string CreateDate, string Week, string CourseNumber, string CourseName, string ClassName, string Address, string Teacher, string Assistant, string Student, string LogContent, string Remark, string Recorder, int Enterprise_ID, Guid StaffID)
         {
-            GuideStockSql.Save("TeachLog", "TeachLogId", false, Cols, TeachLogId, CreateDate, Week, CourseNumber, CourseName, ClassName, Address, Teacher, Assistant, Student, LogContent, Remark, Recorder, Enterprise_ID, StaffID);
+            SQLHelper.Save("TeachLog", "TeachLogId", false, Cols, TeachLogId, CreateDate, Week, CourseNumber, CourseName, ClassName, Address, Teacher, Assistant, Student, LogContent, Remark, Recorder, Enterprise_ID, StaffID);
         }
 
         public DataTable GetALL(int Enterprise_ID)

@@ -14,23 +14,23 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeamManage
 
         public void AddTeamInfo(string TeamID, string TeamName, string TeamKind, string TeamSize, string Leader, string Phone, string Note, int EnterPrise_ID)
         {
-            GuideStockSql.Save("TeamInfo", null, true, TeamCols, TeamID, TeamName, TeamKind, TeamSize, Leader, Phone, Note, EnterPrise_ID);
+            SQLHelper.Save("TeamInfo", null, true, TeamCols, TeamID, TeamName, TeamKind, TeamSize, Leader, Phone, Note, EnterPrise_ID);
         }
 
         public void UpdateTeamInfo(string TeamID, string TeamName, string TeamKind, string TeamSize, string Leader, string Phone, string Note, int EnterPrise_ID)
         {
-            GuideStockSql.Save("TeamInfo", "TeamID", false, TeamCols, TeamID, TeamName, TeamKind, TeamSize, Leader, Phone, Note, EnterPrise_ID);
+            SQLHelper.Save("TeamInfo", "TeamID", false, TeamCols, TeamID, TeamName, TeamKind, TeamSize, Leader, Phone, Note, EnterPrise_ID);
         }
 
         public void AddTeamStaffInfo(string StaffID, string StaffName, int StaffSex, int StaffAge, string Nation, string Birthday, string IDNumber, int Literacy, int MaritalStatus, string Administrative, int Residence, string FamilyAddress, string DisabilityNo, int DisabilityLevel, int DisabilityType, string Causes, string Site, string Guardian, string Phone, string MedicalKind, string Features, string UnitAndDuty, string AssnAndDuty, string TeamID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("TeamStaffInfo", null, true, StaffCols, StaffID, StaffName, StaffSex, StaffAge, Nation, Birthday, IDNumber, Literacy, MaritalStatus, Administrative, Residence, FamilyAddress,
+            SQLHelper.Save("TeamStaffInfo", null, true, StaffCols, StaffID, StaffName, StaffSex, StaffAge, Nation, Birthday, IDNumber, Literacy, MaritalStatus, Administrative, Residence, FamilyAddress,
                 DisabilityNo, DisabilityLevel, DisabilityType, Causes, Site, Guardian, Phone, MedicalKind, Features, UnitAndDuty, AssnAndDuty, TeamID, EnterPrise_ID);
         }
 
         public void UpdateTeamStaffInfo(string StaffID, string StaffName, int StaffSex, int StaffAge, string Nation, string Birthday, string IDNumber, int Literacy, int MaritalStatus, string Administrative, int Residence, string FamilyAddress, string DisabilityNo, int DisabilityLevel, int DisabilityType, string Causes, string Site, string Guardian, string Phone, string MedicalKind, string Features, string UnitAndDuty, string AssnAndDuty, string TeamID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("TeamStaffInfo", "StaffID", false, StaffCols, StaffID, StaffName, StaffSex, StaffAge, Nation, Birthday, IDNumber, Literacy, MaritalStatus, Administrative, Residence, FamilyAddress,
+            SQLHelper.Save("TeamStaffInfo", "StaffID", false, StaffCols, StaffID, StaffName, StaffSex, StaffAge, Nation, Birthday, IDNumber, Literacy, MaritalStatus, Administrative, Residence, FamilyAddress,
                 DisabilityNo, DisabilityLevel, DisabilityType, Causes, Site, Guardian, Phone, MedicalKind, Features, UnitAndDuty, AssnAndDuty, TeamID, EnterPrise_ID);
         }
 

@@ -12,7 +12,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TicketMealManage
 
         public void AddTicketMeal(string StaffID, int Enterprise_ID, string TicketName, int Number, DateTime DateTime, string Type)
         {
-            GuideStockSql.Save("TicketMeal", null, true, new[] { "ID", "StaffID", "Enterprise_ID", "TicketName", "Number", "DateTime", "Type" }, Guid.NewGuid(), StaffID, Enterprise_ID, TicketName, Number, DateTime, Type);
+            SQLHelper.Save("TicketMeal", null, true, new[] { "ID", "StaffID", "Enterprise_ID", "TicketName", "Number", "DateTime", "Type" }, Guid.NewGuid(), StaffID, Enterprise_ID, TicketName, Number, DateTime, Type);
         }
 
         public void DelTicketMeal(string ID)

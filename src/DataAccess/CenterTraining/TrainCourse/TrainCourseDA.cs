@@ -13,13 +13,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainCourse
 
         public void Add(string MonFirstCourse, string MonSecondCourse, string MonThirdCourse, string MonFourthCourse, string TuesdayFirstCourse, string TuesdaySecondCourse, string TuesdayThirdCourse, string TuesdayFourthCourse, string WedFirstCourse, string WedSecondCourse, string WedThirdCourse, string WedFourthCourse, string ThurFirstCourse, string ThurSecondCourse, string ThurThirdCourse, string ThurFourthCourse, string FriFirstCourse, string FriSecondCourse, string FriThirdCourse, string FriFourthCourse, string Class, int Enterprise_ID, string CourseID)
         {
-            GuideStockSql.Save("TrainCourse", null, true, Cols, MonFirstCourse, MonSecondCourse, MonThirdCourse, MonFourthCourse, TuesdayFirstCourse, TuesdaySecondCourse, TuesdayThirdCourse, TuesdayFourthCourse,
+            SQLHelper.Save("TrainCourse", null, true, Cols, MonFirstCourse, MonSecondCourse, MonThirdCourse, MonFourthCourse, TuesdayFirstCourse, TuesdaySecondCourse, TuesdayThirdCourse, TuesdayFourthCourse,
                 WedFirstCourse, WedSecondCourse, WedThirdCourse, WedFourthCourse, ThurFirstCourse, ThurSecondCourse, ThurThirdCourse, ThurFourthCourse, FriFirstCourse, FriSecondCourse, FriThirdCourse, FriFourthCourse, Class, Enterprise_ID, CourseID);
         }
 
         public void Update(string CourseID, string MonFirstCourse, string MonSecondCourse, string MonThirdCourse, string MonFourthCourse, string TuesdayFirstCourse, string TuesdaySecondCourse, string TuesdayThirdCourse, string TuesdayFourthCourse, string WedFirstCourse, string WedSecondCourse, string WedThirdCourse, string WedFourthCourse, string ThurFirstCourse, string ThurSecondCourse, string ThurThirdCourse, string ThurFourthCourse, string FriFirstCourse, string FriSecondCourse, string FriThirdCourse, string FriFourthCourse, string Class, int EnterPrise_ID)
         {
-            GuideStockSql.Save("TrainCourse", "CourseID", false, Cols, MonFirstCourse, MonSecondCourse, MonThirdCourse, MonFourthCourse, TuesdayFirstCourse, TuesdaySecondCourse, TuesdayThirdCourse, TuesdayFourthCourse,
+            SQLHelper.Save("TrainCourse", "CourseID", false, Cols, MonFirstCourse, MonSecondCourse, MonThirdCourse, MonFourthCourse, TuesdayFirstCourse, TuesdaySecondCourse, TuesdayThirdCourse, TuesdayFourthCourse,
                 WedFirstCourse, WedSecondCourse, WedThirdCourse, WedFourthCourse, ThurFirstCourse, ThurSecondCourse, ThurThirdCourse, ThurFourthCourse, FriFirstCourse, FriSecondCourse, FriThirdCourse, FriFourthCourse, Class, EnterPrise_ID, CourseID);
         }
 

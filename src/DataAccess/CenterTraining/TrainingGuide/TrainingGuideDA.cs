@@ -29,7 +29,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
             {
                 k.SetValue(model, Guid.NewGuid().ToString(), null);
             }
-            GuideStockSql.Save(table, key, add, ps.Select(p => p.Name).ToArray(), ps.Select(p => p.GetValue(model, null)).ToArray());
+            SQLHelper.Save(table, key, add, ps.Select(p => p.Name).ToArray(), ps.Select(p => p.GetValue(model, null)).ToArray());
         }
 
         private static void Del(string table, string key, string id)
@@ -121,12 +121,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
         #region 长期目标、月计划、训练记录
         public void AddChildTrainLong(string ID, string ChildName, string Gender, string Birthday, string StartDate, string AimDate, string Aim, string SetTeacher, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainLong", "ID", true, LongCols, ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainLong", "ID", true, LongCols, ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
         }
 
         public void UpdateChildTrainLong(string ID, string ChildName, string Gender, string Birthday, string StartDate, string AimDate, string Aim, string SetTeacher, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainLong", "ID", false, LongCols, ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainLong", "ID", false, LongCols, ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
         }
 
         public void DelChildTrainLong(string ID) { Del("ChildTrainLong", "ID", ID); }
@@ -135,12 +135,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
 
         public void AddChildTrainMonth(string ID, string FrameDate, string MonthGoal, string ChildName, string WorkTeacher, string WorkContent, string Way, string Theory, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainMonth", "ID", true, MonthCols, ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainMonth", "ID", true, MonthCols, ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
         }
 
         public void UpdateChildTrainMonth(string ID, string FrameDate, string MonthGoal, string ChildName, string WorkTeacher, string WorkContent, string Way, string Theory, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainMonth", "ID", false, MonthCols, ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainMonth", "ID", false, MonthCols, ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
         }
 
         public void DelChildTrainMonth(string ID) { Del("ChildTrainMonth", "ID", ID); }
@@ -149,12 +149,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
 
         public void AddChildTrainRecord(string ID, string ChildName, string TrainTime, string TrainForm, string TrainPlace, string TrainContent, string TrainProcess, string HomeWork, string TeacherSign, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainRecord", "ID", true, RecordCols, ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainRecord", "ID", true, RecordCols, ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
         }
 
         public void UpdateChildTrainRecord(string ID, string ChildName, string TrainTime, string TrainForm, string TrainPlace, string TrainContent, string TrainProcess, string HomeWork, string TeacherSign, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainRecord", "ID", false, RecordCols, ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainRecord", "ID", false, RecordCols, ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
         }
 
         public void DelChildTrainRecord(string ID) { Del("ChildTrainRecord", "ID", ID); }
@@ -165,12 +165,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
         #region 训练安排表（一周七项）
         public void AddChildTrainPlan(string ID, string TableTime, string TrainContent1, string TrainTime1, string TrainTeacher1, string TrainOffice1, string TrainContent2, string TrainTime2, string TrainTeacher2, string TrainOffice2, string TrainContent3, string TrainTime3, string TrainTeacher3, string TrainOffice3, string TrainContent4, string TrainTime4, string TrainTeacher4, string TrainOffice4, string TrainContent5, string TrainTime5, string TrainTeacher5, string TrainOffice5, string TrainContent6, string TrainTime6, string TrainTeacher6, string TrainOffice6, string TrainContent7, string TrainTime7, string TrainTeacher7, string TrainOffice7, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainPlan", "ID", true, PlanCols, ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainPlan", "ID", true, PlanCols, ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
         }
 
         public void UpdateChildTrainPlan(string ID, string TableTime, string TrainContent1, string TrainTime1, string TrainTeacher1, string TrainOffice1, string TrainContent2, string TrainTime2, string TrainTeacher2, string TrainOffice2, string TrainContent3, string TrainTime3, string TrainTeacher3, string TrainOffice3, string TrainContent4, string TrainTime4, string TrainTeacher4, string TrainOffice4, string TrainContent5, string TrainTime5, string TrainTeacher5, string TrainOffice5, string TrainContent6, string TrainTime6, string TrainTeacher6, string TrainOffice6, string TrainContent7, string TrainTime7, string TrainTeacher7, string TrainOffice7, string ChildID, int EnterPrise_ID)
         {
-            GuideStockSql.Save("ChildTrainPlan", "ID", false, PlanCols, ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
+            SQLHelper.Save("ChildTrainPlan", "ID", false, PlanCols, ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
         }
 
         public void DelChildTrainPlan(string ID) { Del("ChildTrainPlan", "ID", ID); }

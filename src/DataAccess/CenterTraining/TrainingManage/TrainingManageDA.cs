@@ -12,7 +12,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingManage
         /// <summary>新增或修改（按 TrainingID 整行替换）</summary>
         public void AddTrainingManage(string TrainingID, string TrainingLession, string TrainingTeacher, string DutyDepartment, string TrainingSatDate, string TrainingEndDate, string FacilityDemand, string PlanJoinPeaple, string TrainingContent, string Remark, string TrainingCrePerson, string Pigeonhole, string Number, int Enterprise_ID, string StaffID, string EditOrAdd)
         {
-            CentreSql.Replace("TrainingPlan", Cols, TrainingID, TrainingLession, TrainingTeacher, DutyDepartment, TrainingSatDate, TrainingEndDate, FacilityDemand, PlanJoinPeaple, TrainingContent, Remark, TrainingCrePerson, Pigeonhole, Number, Enterprise_ID, StaffID);
+            SQLHelper.Replace("TrainingPlan", Cols, TrainingID, TrainingLession, TrainingTeacher, DutyDepartment, TrainingSatDate, TrainingEndDate, FacilityDemand, PlanJoinPeaple, TrainingContent, Remark, TrainingCrePerson, Pigeonhole, Number, Enterprise_ID, StaffID);
         }
 
         /// <summary>TrainingID 为空时本企业全部</summary>

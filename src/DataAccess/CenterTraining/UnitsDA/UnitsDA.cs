@@ -14,19 +14,19 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.UnitsDA
 
         public void AddUnits(string FormId, string ID, string CreateDate, string UnitName, string Trade, string FictitiousPerson, string UnitKind, string Address, string LinkMan, string LinkNum, string HandicappedKind, string HandicappeLevel, string EngageArea, string JobKink, string JobTerm, string StopTime, string Remark_A, string UnitSynopsis, string Remark_B, string DisposalEnd, string Booker, string MakeOutMan, int Enterprise_ID, string Staff_ID)
         {
-            GuideStockSql.Save("HandicappedUnit", "FormId", true, UnitCols, FormId, ID, CreateDate, UnitName, Trade, FictitiousPerson, UnitKind, Address, LinkMan, LinkNum, HandicappedKind, HandicappeLevel,
+            SQLHelper.Save("HandicappedUnit", "FormId", true, UnitCols, FormId, ID, CreateDate, UnitName, Trade, FictitiousPerson, UnitKind, Address, LinkMan, LinkNum, HandicappedKind, HandicappeLevel,
                 EngageArea, JobKink, JobTerm, StopTime, Remark_A, UnitSynopsis, Remark_B, DisposalEnd, Booker, MakeOutMan, Enterprise_ID, Staff_ID);
         }
 
         public void UpdateUnits(string FormId, string ID, string CreateDate, string UnitName, string Trade, string FictitiousPerson, string UnitKind, string Address, string LinkMan, string LinkNum, string HandicappedKind, string HandicappeLevel, string EngageArea, string JobKink, string JobTerm, string StopTime, string Remark_A, string UnitSynopsis, string Remark_B, string DisposalEnd, string Booker, string MakeOutMan, int Enterprise_ID, string Staff_ID)
         {
-            GuideStockSql.Save("HandicappedUnit", "FormId", false, UnitCols, FormId, ID, CreateDate, UnitName, Trade, FictitiousPerson, UnitKind, Address, LinkMan, LinkNum, HandicappedKind, HandicappeLevel,
+            SQLHelper.Save("HandicappedUnit", "FormId", false, UnitCols, FormId, ID, CreateDate, UnitName, Trade, FictitiousPerson, UnitKind, Address, LinkMan, LinkNum, HandicappedKind, HandicappeLevel,
                 EngageArea, JobKink, JobTerm, StopTime, Remark_A, UnitSynopsis, Remark_B, DisposalEnd, Booker, MakeOutMan, Enterprise_ID, Staff_ID);
         }
 
         public void AddJobs(string FormId, string JobKind, string Num, string Sex, string AgeBound, string BottomEmolument, string StudyDegree, string Technology, string Others)
         {
-            GuideStockSql.Save("HandicappedUnitJob", "JobID", true, JobCols, Guid.NewGuid(), FormId, JobKind, Num, Sex, AgeBound, BottomEmolument, StudyDegree, Technology, Others);
+            SQLHelper.Save("HandicappedUnitJob", "JobID", true, JobCols, Guid.NewGuid(), FormId, JobKind, Num, Sex, AgeBound, BottomEmolument, StudyDegree, Technology, Others);
         }
 
         public void UpdateJobs(Guid JobID, string JobKind, string Num, string Sex, string AgeBound, string BottomEmolument, string StudyDegree, string Technology, string Others)

@@ -16,28 +16,28 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         public void AddDocInfo(string ReciveID, string ReciveNo, int ReciveStatus, DateTime ReciveDate, string ComeUnits, string FileNo, string TimeSpan, string FileTitle, string Confidential, string Remarks, string Staff_ID, int OrderID, string EventID, int Enterprise_ID)
         {
-            Insert("DocReciveInfo", "ReciveID,EventID," + Cols, ReciveID, EventID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, Enterprise_ID);
+            SQLHelper.Save("DocReciveInfo", null, true, ("ReciveID,EventID," + Cols).Split(','), ReciveID, EventID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, Enterprise_ID);
         }
 
         public void UpdateDocInfo(string ReciveID, string ReciveNo, int ReciveStatus, DateTime ReciveDate, string ComeUnits, string FileNo, string TimeSpan, string FileTitle, string Confidential, string Remarks, string Staff_ID, int OrderID, int Enterprise_ID)
         {
-            Update("DocReciveInfo", "ReciveID," + Cols, ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, Enterprise_ID);
+            SQLHelper.Save("DocReciveInfo", "ReciveID", false, ("ReciveID," + Cols).Split(','), ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, Enterprise_ID);
         }
 
         public void DeleteDocInfo(string ReciveID)
         {
-            Execute("delete from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
+            SQLHelper.ExecuteNonQuery("delete from DocReciveInfo where ReciveID=@R", "@R", ReciveID);
         }
 
         /// <summary>删除收文及其流转记录</summary>
         public void DelRuningDoc(string ReciveID)
         {
-            Execute("delete from DocReciveInfo where ReciveID=@R; delete from DocReciveStep where ReciveID=@R", "@R", ReciveID);
+            SQLHelper.ExecuteNonQuery("delete from DocReciveInfo where ReciveID=@R; delete from DocReciveStep where ReciveID=@R", "@R", ReciveID);
         }
 
         private static DataTable List(string cond, params object[] p)
         {
-            return Table(Info + cond + " order by i.OrderID,i.ReciveDate desc", p);
+            return SQLHelper.ExecuteDataTable(Info + cond + " order by i.OrderID,i.ReciveDate desc", p);
         }
 
         /// <summary>未发送的收文</summary>
@@ -88,7 +88,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
         private static void Send(string id, int step, string ids)
         {
             Each(ids, "insert or ignore into DocReciveStep(ReciveID,StepID,Staff_ID,ReceiveTime) values(@R,@S,@Staff_ID," + Now + ")", "@R", id, "@S", step);
-            Execute("update DocReciveInfo set ReciveStatus=1,StepID=@S where ReciveID=@R", "@R", id, "@S", step);
+            SQLHelper.ExecuteNonQuery("update DocReciveInfo set ReciveStatus=1,StepID=@S where ReciveID=@R", "@R", id, "@S", step);
         }
 
         /// <summary>批审：记下 Staff_ID 在第 StepID 批的意见，发给下一批 Staff_IDStr；
@@ -112,7 +112,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         private static int Postil(string staff, string id, int step, string next, string desc, int state)
         {
-            Execute("insert into DocReciveStep(ReciveID,StepID,Staff_ID,IsPostil,PostilDesc,PostilTime) values(@R,@S,@Staff,@P,@D," + Now + ") on conflict(ReciveID,StepID,Staff_ID) do update set IsPostil=@P,PostilDesc=@D,PostilTime=" + Now,
+            SQLHelper.ExecuteNonQuery("insert into DocReciveStep(ReciveID,StepID,Staff_ID,IsPostil,PostilDesc,PostilTime) values(@R,@S,@Staff,@P,@D," + Now + ") on conflict(ReciveID,StepID,Staff_ID) do update set IsPostil=@P,PostilDesc=@D,PostilTime=" + Now,
                 "@R", id, "@S", step, "@Staff", staff, "@P", state, "@D", desc);
             if ((next ?? "").Trim(',', ' ') != "")
             {
@@ -120,7 +120,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
             }
             else if (state == 1)
             {
-                Execute("update DocReciveInfo set ReciveStatus=2 where ReciveID=@R and not exists(select 1 from DocReciveStep where ReciveID=@R and IsPostil=0)", "@R", id);
+                SQLHelper.ExecuteNonQuery("update DocReciveInfo set ReciveStatus=2 where ReciveID=@R and not exists(select 1 from DocReciveStep where ReciveID=@R and IsPostil=0)", "@R", id);
             }
             return Number("select count(*) from DocReciveStep where ReciveID=@R and IsPostil=0", "@R", id);
         }
@@ -134,12 +134,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
         /// <summary>删除该批未批的人</summary>
         public void DelNextstr(string ReciveID, int StepID)
         {
-            Execute("delete from DocReciveStep where ReciveID=@R and StepID=@S and IsPostil=0", "@R", ReciveID, "@S", StepID);
+            SQLHelper.ExecuteNonQuery("delete from DocReciveStep where ReciveID=@R and StepID=@S and IsPostil=0", "@R", ReciveID, "@S", StepID);
         }
 
         public DataTable GetAllBackStep(string ReciveID)
         {
-            return Table("select distinct StepID from DocReciveStep where ReciveID=@R and IsPostil=2 order by StepID", "@R", ReciveID);
+            return SQLHelper.ExecuteDataTable("select distinct StepID from DocReciveStep where ReciveID=@R and IsPostil=2 order by StepID", "@R", ReciveID);
         }
 
         public int GetStepIDByDocID(string ReciveID)
@@ -155,7 +155,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         private static DataTable AtStep(string id, int step, string cond)
         {
-            return Table(Step + "t.ReciveID=@R and t.StepID=" + (step < 0 ? "i.StepID" : "@S") + cond, "@R", id, "@S", step);
+            return SQLHelper.ExecuteDataTable(Step + "t.ReciveID=@R and t.StepID=" + (step < 0 ? "i.StepID" : "@S") + cond, "@R", id, "@S", step);
         }
 
         /// <summary>当前批次的接收人</summary>
@@ -194,25 +194,25 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
         /// <summary>该批接收人的员工信息</summary>
         public DataTable GetStaffByStepID(string ReciveID, int Step)
         {
-            return Table("select s.* from Staff s join DocReciveStep t on t.Staff_ID=s.Staff_ID where t.ReciveID=@R and t.StepID=@S", "@R", ReciveID, "@S", Step);
+            return SQLHelper.ExecuteDataTable("select s.* from Staff s join DocReciveStep t on t.Staff_ID=s.Staff_ID where t.ReciveID=@R and t.StepID=@S", "@R", ReciveID, "@S", Step);
         }
 
         /// <summary>经办过的所有员工</summary>
         public DataTable GetSumStepStaffByDocID(string ReciveID)
         {
-            return Table("select distinct t.Staff_ID,s.RealName from DocReciveStep t left join Staff s on s.Staff_ID=t.Staff_ID where t.ReciveID=@R", "@R", ReciveID);
+            return SQLHelper.ExecuteDataTable("select distinct t.Staff_ID,s.RealName from DocReciveStep t left join Staff s on s.Staff_ID=t.Staff_ID where t.ReciveID=@R", "@R", ReciveID);
         }
 
         /// <summary>待办：当前批次中待我批的流转中收文</summary>
         public DataTable GetMydDocument(string StaffID)
         {
-            return Table(Step + "t.Staff_ID=@S and t.IsPostil=0 and t.StepID=i.StepID and i.ReciveStatus=1 order by t.ReceiveTime desc", "@S", StaffID);
+            return SQLHelper.ExecuteDataTable(Step + "t.Staff_ID=@S and t.IsPostil=0 and t.StepID=i.StepID and i.ReciveStatus=1 order by t.ReceiveTime desc", "@S", StaffID);
         }
 
         /// <summary>我的批示（意见）</summary>
         public DataTable GetMyPostil(string StaffID)
         {
-            return Table(Step + "t.Staff_ID=@S and t.IsPostil>0 order by t.PostilTime desc", "@S", StaffID);
+            return SQLHelper.ExecuteDataTable(Step + "t.Staff_ID=@S and t.IsPostil>0 order by t.PostilTime desc", "@S", StaffID);
         }
 
         /// <summary>我批过的收文</summary>
@@ -229,22 +229,22 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         public void AddFiles(string FileID, string ReciveID, string FileName, int FileSize, string FilePath)
         {
-            Insert("DocReciveFile", "FileID,ReciveID,FileName,FileSize,FilePath", FileID, ReciveID, FileName, FileSize, FilePath);
+            SQLHelper.Save("DocReciveFile", null, true, "FileID,ReciveID,FileName,FileSize,FilePath".Split(','), FileID, ReciveID, FileName, FileSize, FilePath);
         }
 
         public void DelFiles(string FileID)
         {
-            Execute("delete from DocReciveFile where FileID=@F", "@F", FileID);
+            SQLHelper.ExecuteNonQuery("delete from DocReciveFile where FileID=@F", "@F", FileID);
         }
 
         public DataTable GetAllFiles(string ReciveID)
         {
-            return Table("select * from DocReciveFile where ReciveID=@R order by rowid", "@R", ReciveID);
+            return SQLHelper.ExecuteDataTable("select * from DocReciveFile where ReciveID=@R order by rowid", "@R", ReciveID);
         }
 
         public DataTable GetSingleFiles(string FileID)
         {
-            return Table("select * from DocReciveFile where FileID=@F", "@F", FileID);
+            return SQLHelper.ExecuteDataTable("select * from DocReciveFile where FileID=@F", "@F", FileID);
         }
     }
 }
