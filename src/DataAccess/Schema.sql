@@ -920,7 +920,7 @@ create table TaskWithOther (
     ActorsID ntext
 );
 create table TaskState (
-    TypeID uniqueidentifier primary key,
+    Thingsid uniqueidentifier primary key,
     TypeName nvarchar(100),
     Enterprise_ID int
 );
@@ -1118,13 +1118,11 @@ create table JobYearInfo (
 );
 create table JobRentInfo (
     ID nvarchar(50) primary key,
-    UnitName nvarchar(200), UnitYear nvarchar(10), ManageNo nvarchar(50), Legal nvarchar(50), Address nvarchar(200),
-    WorkerNum int, PayAmount nvarchar(20), Area nvarchar(50) default ''
+    UnitName nvarchar(200), UnitYear nvarchar(10), ManageNo nvarchar(50), Legal nvarchar(50), Address nvarchar(200), Area nvarchar(50) default ''
 );
 create table JobRentBackInfo (
     ID nvarchar(50) primary key,
-    PayerName nvarchar(200), ManageNo nvarchar(50), InDate nvarchar(30), InvoiceNo nvarchar(50), Amount nvarchar(20),
-    BackAmount nvarchar(20), Area nvarchar(50) default ''
+    PayerName nvarchar(200), ManageNo nvarchar(50), InDate nvarchar(30), Area nvarchar(50) default ''
 );
 create table OfficeThingsName (
     Thingsid uniqueidentifier primary key,

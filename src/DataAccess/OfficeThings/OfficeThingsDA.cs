@@ -59,25 +59,10 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
             return SQLHelper.ExecuteDataTable("select Staff_ID,RealName,Department_ID from Staff where Enterprise_ID=@Enterprise_ID and IsFunctionary=1 order by OrderID", "@Enterprise_ID", Enterprise_ID);
         }
 
-        public DataTable bindOfficeName(int Enterprise_ID)
-        {
-            return SQLHelper.ExecuteDataTable("select * from OfficeThingsName where Enterprise_ID=@Enterprise_ID order by TypeName", "@Enterprise_ID", Enterprise_ID);
-        }
-
-        public DataTable getTypeNameByID(Guid typeid)
-        {
-            return SQLHelper.ExecuteDataTable("select * from OfficeThingsName where Thingsid=@ID", "@ID", typeid);
-        }
-
-        public DataTable bindOfficeUnit(int Enterprise_ID)
-        {
-            return SQLHelper.ExecuteDataTable("select * from OfficeThingsUnit where Enterprise_ID=@Enterprise_ID order by TypeName", "@Enterprise_ID", Enterprise_ID);
-        }
-
-        public DataTable getTypeUnitByID(Guid typeid)
-        {
-            return SQLHelper.ExecuteDataTable("select * from OfficeThingsUnit where Thingsid=@ID", "@ID", typeid);
-        }
+        public DataTable bindOfficeName(int Enterprise_ID) { return TypeList.Bind("OfficeThingsName", Enterprise_ID); }
+        public DataTable getTypeNameByID(Guid typeid) { return TypeList.ByID("OfficeThingsName", typeid); }
+        public DataTable bindOfficeUnit(int Enterprise_ID) { return TypeList.Bind("OfficeThingsUnit", Enterprise_ID); }
+        public DataTable getTypeUnitByID(Guid typeid) { return TypeList.ByID("OfficeThingsUnit", typeid); }
 
         /// <summary>
         /// 办公用品管理员
@@ -93,10 +78,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
                 + "where r.Enterprise_ID=@Enterprise_ID and r.RoleType=@Role order by s.OrderID", "@Enterprise_ID", Enterprise_ID, "@Role", role);
         }
 
-        public void AddTypeName(Guid Thingsid, string TypeName, int Enterprise_ID)
-        {
-            SQLHelper.ExecuteNonQuery("insert into OfficeThingsName(Thingsid,TypeName,Enterprise_ID) values(@ID,@Name,@Enterprise_ID)", "@ID", Thingsid, "@Name", TypeName, "@Enterprise_ID", Enterprise_ID);
-        }
+        public void AddTypeName(Guid Thingsid, string TypeName, int Enterprise_ID) { TypeList.Add("OfficeThingsName", Thingsid, TypeName, Enterprise_ID); }
 
         /// <summary>
         /// 单位的办公用品管理员改为 StaffID（逗号分隔的员工ID）
@@ -124,46 +106,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
             }
         }
 
-        public void EditTypeName(Guid Thingsid, string TypeName)
-        {
-            SQLHelper.ExecuteNonQuery("update OfficeThingsName set TypeName=@Name where Thingsid=@ID", "@ID", Thingsid, "@Name", TypeName);
-        }
-
-        public void AddTypeUnit(Guid Thingsid, string TypeName, int Enterprise_ID)
-        {
-            SQLHelper.ExecuteNonQuery("insert into OfficeThingsUnit(Thingsid,TypeName,Enterprise_ID) values(@ID,@Name,@Enterprise_ID)", "@ID", Thingsid, "@Name", TypeName, "@Enterprise_ID", Enterprise_ID);
-        }
-
-        public void EditTypeUnit(Guid Thingsid, string TypeName)
-        {
-            SQLHelper.ExecuteNonQuery("update OfficeThingsUnit set TypeName=@Name where Thingsid=@ID", "@ID", Thingsid, "@Name", TypeName);
-        }
-
-        /// <summary>
-        /// 删除物品名称，返回删除的行数
-        /// </summary>
-        public int DeleteTypeName(string Typenameid)
-        {
-            return SQLHelper.ExecuteNonQuery("delete from OfficeThingsName where Thingsid=@ID", "@ID", Typenameid);
-        }
-
-        public int DeleteTypeUnit(string Typenameid)
-        {
-            return SQLHelper.ExecuteNonQuery("delete from OfficeThingsUnit where Thingsid=@ID", "@ID", Typenameid);
-        }
-
-        /// <summary>
-        /// 单位中同名物品的个数
-        /// </summary>
-        public int CheckTypeName(string TypeName, int Enterprise_ID)
-        {
-            return Convert.ToInt32(SQLHelper.ExecuteScalar("select count(*) from OfficeThingsName where TypeName=@Name and Enterprise_ID=@Enterprise_ID", "@Name", TypeName, "@Enterprise_ID", Enterprise_ID));
-        }
-
-        public int CheckTypeUnit(string TypeName, int Enterprise_ID)
-        {
-            return Convert.ToInt32(SQLHelper.ExecuteScalar("select count(*) from OfficeThingsUnit where TypeName=@Name and Enterprise_ID=@Enterprise_ID", "@Name", TypeName, "@Enterprise_ID", Enterprise_ID));
-        }
+        public void EditTypeName(Guid Thingsid, string TypeName) { TypeList.Edit("OfficeThingsName", Thingsid, TypeName); }
+        public void AddTypeUnit(Guid Thingsid, string TypeName, int Enterprise_ID) { TypeList.Add("OfficeThingsUnit", Thingsid, TypeName, Enterprise_ID); }
+        public void EditTypeUnit(Guid Thingsid, string TypeName) { TypeList.Edit("OfficeThingsUnit", Thingsid, TypeName); }
+        public int DeleteTypeName(string Typenameid) { return TypeList.Delete("OfficeThingsName", Typenameid); }
+        public int DeleteTypeUnit(string Typenameid) { return TypeList.Delete("OfficeThingsUnit", Typenameid); }
+        public int CheckTypeName(string TypeName, int Enterprise_ID) { return TypeList.Check("OfficeThingsName", TypeName, Enterprise_ID); }
+        public int CheckTypeUnit(string TypeName, int Enterprise_ID) { return TypeList.Check("OfficeThingsUnit", TypeName, Enterprise_ID); }
 
         public void AddMyApplyIfo(Guid OfficeApplyID, string Title, Guid ApplyMan, Guid Department_ID, Guid ExamineMan, int Enterprise_ID, string ApplyDate)
         {

@@ -9,7 +9,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Task
     /// </summary>
     public class TaskDA
     {
-        private const string Tasks = "select t.*,s.RealName,y.TypeName from TaskInfo t left join Staff s on s.Staff_ID=t.TargetID left join TaskState y on y.TypeID=t.State ";
+        private const string Tasks = "select t.*,s.RealName,y.TypeName from TaskInfo t left join Staff s on s.Staff_ID=t.TargetID left join TaskState y on y.Thingsid=t.State ";
         private const string Reports = "select r.*,s.RealName from TaskReport r left join Staff s on s.Staff_ID=r.Staff_ID ";
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
 
         public DataTable GetAllState(int Enterprise_ID)
         {
-            return VisitTable.States(Enterprise_ID);
+            return TypeList.Bind("VisitState", Enterprise_ID);
         }
 
         public DataTable GetSingeFiles(string ID)

@@ -71,14 +71,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         }
 
         /// <summary>
-        /// 单位的信访状态（StateDA 维护）
-        /// </summary>
-        public static DataTable States(int enterpriseId)
-        {
-            return SQLHelper.ExecuteDataTable("select * from VisitState where Enterprise_ID=@Enterprise_ID order by TypeName", "@Enterprise_ID", enterpriseId);
-        }
-
-        /// <summary>
         /// 日期条件：@Start、@End 为空时不限
         /// </summary>
         public static string Dates(string column)

@@ -72,35 +72,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.GroundApply
                 "@Enterprise_ID", Enterprise_ID, "@Captain", Captain ?? "", "@GroundName", GroundName ?? "", "@StartDate", StartDate ?? "", "@StopDate", StopDate ?? "");
         }
 
-        public DataTable bindThingsName(int Enterprise_ID)
-        {
-            return SQLHelper.ExecuteDataTable("select * from GroundType where Enterprise_ID=@Enterprise_ID order by TypeName", "@Enterprise_ID", Enterprise_ID);
-        }
-
-        public DataTable getTypeNameByID(Guid typeid)
-        {
-            return SQLHelper.ExecuteDataTable("select * from GroundType where Thingsid=@Thingsid", "@Thingsid", typeid);
-        }
-
-        public int DeleteTypeName(string Typenameid)
-        {
-            return SQLHelper.ExecuteNonQuery("delete from GroundType where Thingsid=@Thingsid", "@Thingsid", Typenameid);
-        }
-
-        public void AddTypeName(Guid Thingsid, string TypeName, int Enterprise_ID)
-        {
-            SQLHelper.ExecuteNonQuery("insert into GroundType(Thingsid,TypeName,Enterprise_ID) values(@Thingsid,@TypeName,@Enterprise_ID)", "@Thingsid", Thingsid, "@TypeName", TypeName, "@Enterprise_ID", Enterprise_ID);
-        }
-
-        public int CheckTypeName(string TypeName, int Enterprise_ID)
-        {
-            return Convert.ToInt32(SQLHelper.ExecuteScalar("select count(*) from GroundType where TypeName=@TypeName and Enterprise_ID=@Enterprise_ID", "@TypeName", TypeName, "@Enterprise_ID", Enterprise_ID));
-        }
-
-        public void EditTypeName(Guid Thingsid, string TypeName)
-        {
-            SQLHelper.ExecuteNonQuery("update GroundType set TypeName=@TypeName where Thingsid=@Thingsid", "@Thingsid", Thingsid, "@TypeName", TypeName);
-        }
+        public DataTable bindThingsName(int Enterprise_ID) { return TypeList.Bind("GroundType", Enterprise_ID); }
+        public DataTable getTypeNameByID(Guid typeid) { return TypeList.ByID("GroundType", typeid); }
+        public int DeleteTypeName(string Typenameid) { return TypeList.Delete("GroundType", Typenameid); }
+        public void AddTypeName(Guid Thingsid, string TypeName, int Enterprise_ID) { TypeList.Add("GroundType", Thingsid, TypeName, Enterprise_ID); }
+        public int CheckTypeName(string TypeName, int Enterprise_ID) { return TypeList.Check("GroundType", TypeName, Enterprise_ID); }
+        public void EditTypeName(Guid Thingsid, string TypeName) { TypeList.Edit("GroundType", Thingsid, TypeName); }
 
         /// <summary>总主管：本企业的领导（IsFunctionary=1）</summary>
         public DataTable GetAllManage(int Enterprise_ID)

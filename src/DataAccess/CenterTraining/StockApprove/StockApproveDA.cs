@@ -51,33 +51,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         #endregion
 
         #region 种类、单位
-        private static DataTable Types(string table, int Enterprise_ID)
-        {
-            return SQLHelper.ExecuteDataTable("select * from " + table + " where Enterprise_ID=@Enterprise_ID order by TypeName", "@Enterprise_ID", Enterprise_ID);
-        }
-
-        private static void AddType(string table, Guid Thingsid, string TypeName, int Enterprise_ID)
-        {
-            SQLHelper.ExecuteNonQuery("insert into " + table + "(Thingsid,TypeName,Enterprise_ID) values(@Thingsid,@TypeName,@Enterprise_ID)",
-                "@Thingsid", Thingsid, "@TypeName", TypeName, "@Enterprise_ID", Enterprise_ID);
-        }
-
-        private static int CheckType(string table, string TypeName, int Enterprise_ID)
-        {
-            return Convert.ToInt32(SQLHelper.ExecuteScalar("select count(*) from " + table + " where TypeName=@TypeName and Enterprise_ID=@Enterprise_ID",
-                "@TypeName", TypeName, "@Enterprise_ID", Enterprise_ID));
-        }
-
-        private static DataTable TypeByID(string table, Guid typeid)
-        {
-            return SQLHelper.ExecuteDataTable("select * from " + table + " where Thingsid=@Thingsid", "@Thingsid", typeid);
-        }
-
-        private static void EditType(string table, Guid Thingsid, string TypeName)
-        {
-            SQLHelper.ExecuteNonQuery("update " + table + " set TypeName=@TypeName where Thingsid=@Thingsid", "@Thingsid", Thingsid, "@TypeName", TypeName);
-        }
-
         /// <summary>
         /// 删除未被物品使用的种类或单位；返回删除的行数，0 表示正被使用（或不存在）
         /// </summary>
@@ -87,18 +60,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
                 + "and not exists(select 1 from StockThingsTemp where " + column + "=@ID)", "@ID", id);
         }
 
-        public DataTable bindThingsName(int Enterprise_ID) { return Types("StockType", Enterprise_ID); }
-        public void AddTypeName(Guid Thingsid, string TypeName, int Enterprise_ID) { AddType("StockType", Thingsid, TypeName, Enterprise_ID); }
-        public int CheckTypeName(string TypeName, int Enterprise_ID) { return CheckType("StockType", TypeName, Enterprise_ID); }
-        public DataTable getTypeNameByID(Guid typeid) { return TypeByID("StockType", typeid); }
-        public void EditTypeName(Guid Thingsid, string TypeName) { EditType("StockType", Thingsid, TypeName); }
+        public DataTable bindThingsName(int Enterprise_ID) { return TypeList.Bind("StockType", Enterprise_ID); }
+        public void AddTypeName(Guid Thingsid, string TypeName, int Enterprise_ID) { TypeList.Add("StockType", Thingsid, TypeName, Enterprise_ID); }
+        public int CheckTypeName(string TypeName, int Enterprise_ID) { return TypeList.Check("StockType", TypeName, Enterprise_ID); }
+        public DataTable getTypeNameByID(Guid typeid) { return TypeList.ByID("StockType", typeid); }
+        public void EditTypeName(Guid Thingsid, string TypeName) { TypeList.Edit("StockType", Thingsid, TypeName); }
         public int DeleteTypeName(string Typenameid) { return DeleteType("StockType", "ThingsName", Typenameid); }
 
-        public DataTable bindStockUnit(int Enterprise_ID) { return Types("StockUnit", Enterprise_ID); }
-        public void AddTypeUnit(Guid Thingsid, string TypeName, int Enterprise_ID) { AddType("StockUnit", Thingsid, TypeName, Enterprise_ID); }
-        public int CheckTypeUnit(string TypeName, int Enterprise_ID) { return CheckType("StockUnit", TypeName, Enterprise_ID); }
-        public DataTable getTypeUnitByID(Guid typeid) { return TypeByID("StockUnit", typeid); }
-        public void EditTypeUnit(Guid Thingsid, string TypeName) { EditType("StockUnit", Thingsid, TypeName); }
+        public DataTable bindStockUnit(int Enterprise_ID) { return TypeList.Bind("StockUnit", Enterprise_ID); }
+        public void AddTypeUnit(Guid Thingsid, string TypeName, int Enterprise_ID) { TypeList.Add("StockUnit", Thingsid, TypeName, Enterprise_ID); }
+        public int CheckTypeUnit(string TypeName, int Enterprise_ID) { return TypeList.Check("StockUnit", TypeName, Enterprise_ID); }
+        public DataTable getTypeUnitByID(Guid typeid) { return TypeList.ByID("StockUnit", typeid); }
+        public void EditTypeUnit(Guid Thingsid, string TypeName) { TypeList.Edit("StockUnit", Thingsid, TypeName); }
         public int DeleteTypeUnit(string Typenameid) { return DeleteType("StockUnit", "ThingsUnit", Typenameid); }
         #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using Quavador.BraroVan.DradeVio.Model;
 
 namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
@@ -18,30 +17,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
             .Concat(Enumerable.Range(1, 7).SelectMany(i => new[] { "TrainContent" + i, "TrainTime" + i, "TrainTeacher" + i, "TrainOffice" + i }))
             .Concat(new[] { "ChildID", "EnterPrise_ID" }).ToArray();
 
-        /// <summary>
-        /// 按模型的属性写一行；新增时键为空则生成 Guid 并写回模型
-        /// </summary>
-        private static void Save(string table, string key, bool add, object model)
-        {
-            PropertyInfo[] ps = model.GetType().GetProperties();
-            PropertyInfo k = model.GetType().GetProperty(key);
-            if (add && string.IsNullOrEmpty((string)k.GetValue(model, null)))
-            {
-                k.SetValue(model, Guid.NewGuid().ToString(), null);
-            }
-            SQLHelper.Save(table, key, add, ps.Select(p => p.Name).ToArray(), ps.Select(p => p.GetValue(model, null)).ToArray());
-        }
-
-        private static void Del(string table, string key, string id)
-        {
-            SQLHelper.ExecuteNonQuery("delete from " + table + " where " + key + "=@ID", "@ID", id);
-        }
-
-        private static DataTable Single(string table, string key, string id)
-        {
-            return SQLHelper.ExecuteDataTable("select * from " + table + " where " + key + "=@ID", "@ID", id);
-        }
-
         private static DataTable List(string table, string ChildID, int EnterPrise_ID, string order)
         {
             return SQLHelper.ExecuteDataTable("select * from " + table + " where ChildID=@ChildID and EnterPrise_ID=@EnterPrise_ID order by " + order,
@@ -49,10 +24,10 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
         }
 
         #region 儿童档案
-        public void AddChildInfo(ChildInfoModel model) { Save("ChildInfo", "ChildID", true, model); }
-        public void UpdateChildInfo(ChildInfoModel model) { Save("ChildInfo", "ChildID", false, model); }
-        public void DelChildInfo(string ChildID) { Del("ChildInfo", "ChildID", ChildID); }
-        public DataTable GetSingleChildInfo(string ChildID) { return Single("ChildInfo", "ChildID", ChildID); }
+        public void AddChildInfo(ChildInfoModel model) { CentreRecordSql.Save("ChildInfo", model, true); }
+        public void UpdateChildInfo(ChildInfoModel model) { CentreRecordSql.Save("ChildInfo", model, false); }
+        public void DelChildInfo(string ChildID) { CentreRecordSql.Del("ChildInfo", "ChildID", ChildID); }
+        public DataTable GetSingleChildInfo(string ChildID) { return CentreRecordSql.Single("ChildInfo", "ChildID", ChildID); }
 
         public DataTable GetAllChildInfo(int EnterPrise_ID)
         {
@@ -69,52 +44,52 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
         #endregion
 
         #region 发育评估
-        public void AddChildBulkyAction(ChildBulkyActionModel model) { Save("ChildBulkyAction", "ID", true, model); }
-        public void UpdateChildBulkyAction(ChildBulkyActionModel model) { Save("ChildBulkyAction", "ID", false, model); }
-        public void DelChildBulkyAction(string ID) { Del("ChildBulkyAction", "ID", ID); }
-        public DataTable GetSingleChildBulkyAction(string ID) { return Single("ChildBulkyAction", "ID", ID); }
+        public void AddChildBulkyAction(ChildBulkyActionModel model) { CentreRecordSql.Save("ChildBulkyAction", model, true); }
+        public void UpdateChildBulkyAction(ChildBulkyActionModel model) { CentreRecordSql.Save("ChildBulkyAction", model, false); }
+        public void DelChildBulkyAction(string ID) { CentreRecordSql.Del("ChildBulkyAction", "ID", ID); }
+        public DataTable GetSingleChildBulkyAction(string ID) { return CentreRecordSql.Single("ChildBulkyAction", "ID", ID); }
         public DataTable GetAllChildBulkyAction(string ChildID, int EnterPrise_ID) { return List("ChildBulkyAction", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildCognition(ChildCognitionModel model) { Save("ChildCognition", "ID", true, model); }
-        public void UpdateChildCognition(ChildCognitionModel model) { Save("ChildCognition", "ID", false, model); }
-        public void DelChildCognition(string ID) { Del("ChildCognition", "ID", ID); }
-        public DataTable GetSingleChildCognition(string ID) { return Single("ChildCognition", "ID", ID); }
+        public void AddChildCognition(ChildCognitionModel model) { CentreRecordSql.Save("ChildCognition", model, true); }
+        public void UpdateChildCognition(ChildCognitionModel model) { CentreRecordSql.Save("ChildCognition", model, false); }
+        public void DelChildCognition(string ID) { CentreRecordSql.Del("ChildCognition", "ID", ID); }
+        public DataTable GetSingleChildCognition(string ID) { return CentreRecordSql.Single("ChildCognition", "ID", ID); }
         public DataTable GetAllChildCognition(string ChildID, int EnterPrise_ID) { return List("ChildCognition", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildFeeling(ChildFeelingModel model) { Save("ChildFeeling", "ID", true, model); }
-        public void UpdateChildFeeling(ChildFeelingModel model) { Save("ChildFeeling", "ID", false, model); }
-        public void DelChildFeeling(string ID) { Del("ChildFeeling", "ID", ID); }
-        public DataTable GetSingleChildFeeling(string ID) { return Single("ChildFeeling", "ID", ID); }
+        public void AddChildFeeling(ChildFeelingModel model) { CentreRecordSql.Save("ChildFeeling", model, true); }
+        public void UpdateChildFeeling(ChildFeelingModel model) { CentreRecordSql.Save("ChildFeeling", model, false); }
+        public void DelChildFeeling(string ID) { CentreRecordSql.Del("ChildFeeling", "ID", ID); }
+        public DataTable GetSingleChildFeeling(string ID) { return CentreRecordSql.Single("ChildFeeling", "ID", ID); }
         public DataTable GetAllChildFeeling(string ChildID, int EnterPrise_ID) { return List("ChildFeeling", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildFineAction(ChildFineActionModel model) { Save("ChildFineAction", "ID", true, model); }
-        public void UpdateChildFineAction(ChildFineActionModel model) { Save("ChildFineAction", "ID", false, model); }
-        public void DelChildFineAction(string ID) { Del("ChildFineAction", "ID", ID); }
-        public DataTable GetSingleChildFineAction(string ID) { return Single("ChildFineAction", "ID", ID); }
+        public void AddChildFineAction(ChildFineActionModel model) { CentreRecordSql.Save("ChildFineAction", model, true); }
+        public void UpdateChildFineAction(ChildFineActionModel model) { CentreRecordSql.Save("ChildFineAction", model, false); }
+        public void DelChildFineAction(string ID) { CentreRecordSql.Del("ChildFineAction", "ID", ID); }
+        public DataTable GetSingleChildFineAction(string ID) { return CentreRecordSql.Single("ChildFineAction", "ID", ID); }
         public DataTable GetAllChildFineAction(string ChildID, int EnterPrise_ID) { return List("ChildFineAction", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildLifeSelf(ChildLifeSelfModel model) { Save("ChildLifeSelf", "ID", true, model); }
-        public void UpdateChildLifeSelf(ChildLifeSelfModel model) { Save("ChildLifeSelf", "ID", false, model); }
-        public void DelChildLifeSelf(string ID) { Del("ChildLifeSelf", "ID", ID); }
-        public DataTable GetSingleChildLifeSelf(string ID) { return Single("ChildLifeSelf", "ID", ID); }
+        public void AddChildLifeSelf(ChildLifeSelfModel model) { CentreRecordSql.Save("ChildLifeSelf", model, true); }
+        public void UpdateChildLifeSelf(ChildLifeSelfModel model) { CentreRecordSql.Save("ChildLifeSelf", model, false); }
+        public void DelChildLifeSelf(string ID) { CentreRecordSql.Del("ChildLifeSelf", "ID", ID); }
+        public DataTable GetSingleChildLifeSelf(string ID) { return CentreRecordSql.Single("ChildLifeSelf", "ID", ID); }
         public DataTable GetAllChildLifeSelf(string ChildID, int EnterPrise_ID) { return List("ChildLifeSelf", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildSociabilityDomain(ChildSociabilityDomainModel model) { Save("ChildSociabilityDomain", "ID", true, model); }
-        public void UpdateChildSociabilityDomain(ChildSociabilityDomainModel model) { Save("ChildSociabilityDomain", "ID", false, model); }
-        public void DelChildSociabilityDomain(string ID) { Del("ChildSociabilityDomain", "ID", ID); }
-        public DataTable GetSingleChildSociabilityDomain(string ID) { return Single("ChildSociabilityDomain", "ID", ID); }
+        public void AddChildSociabilityDomain(ChildSociabilityDomainModel model) { CentreRecordSql.Save("ChildSociabilityDomain", model, true); }
+        public void UpdateChildSociabilityDomain(ChildSociabilityDomainModel model) { CentreRecordSql.Save("ChildSociabilityDomain", model, false); }
+        public void DelChildSociabilityDomain(string ID) { CentreRecordSql.Del("ChildSociabilityDomain", "ID", ID); }
+        public DataTable GetSingleChildSociabilityDomain(string ID) { return CentreRecordSql.Single("ChildSociabilityDomain", "ID", ID); }
         public DataTable GetAllChildSociabilityDomain(string ChildID, int EnterPrise_ID) { return List("ChildSociabilityDomain", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildSpeechCommunication(ChildSpeechCommunicationModel model) { Save("ChildSpeechCommunication", "ID", true, model); }
-        public void UpdateChildSpeechCommunication(ChildSpeechCommunicationModel model) { Save("ChildSpeechCommunication", "ID", false, model); }
-        public void DelChildSpeechCommunication(string ID) { Del("ChildSpeechCommunication", "ID", ID); }
-        public DataTable GetSingleChildSpeechCommunication(string ID) { return Single("ChildSpeechCommunication", "ID", ID); }
+        public void AddChildSpeechCommunication(ChildSpeechCommunicationModel model) { CentreRecordSql.Save("ChildSpeechCommunication", model, true); }
+        public void UpdateChildSpeechCommunication(ChildSpeechCommunicationModel model) { CentreRecordSql.Save("ChildSpeechCommunication", model, false); }
+        public void DelChildSpeechCommunication(string ID) { CentreRecordSql.Del("ChildSpeechCommunication", "ID", ID); }
+        public DataTable GetSingleChildSpeechCommunication(string ID) { return CentreRecordSql.Single("ChildSpeechCommunication", "ID", ID); }
         public DataTable GetAllChildSpeechCommunication(string ChildID, int EnterPrise_ID) { return List("ChildSpeechCommunication", ChildID, EnterPrise_ID, "AssessDate"); }
 
-        public void AddChildWholeDevelop(ChildWholeDevelopModel model) { Save("ChildWholeDevelop", "ID", true, model); }
-        public void UpdateChildWholeDevelop(ChildWholeDevelopModel model) { Save("ChildWholeDevelop", "ID", false, model); }
-        public void DelChildWholeDevelop(string ID) { Del("ChildWholeDevelop", "ID", ID); }
-        public DataTable GetSingleChildWholeDevelop(string ID) { return Single("ChildWholeDevelop", "ID", ID); }
+        public void AddChildWholeDevelop(ChildWholeDevelopModel model) { CentreRecordSql.Save("ChildWholeDevelop", model, true); }
+        public void UpdateChildWholeDevelop(ChildWholeDevelopModel model) { CentreRecordSql.Save("ChildWholeDevelop", model, false); }
+        public void DelChildWholeDevelop(string ID) { CentreRecordSql.Del("ChildWholeDevelop", "ID", ID); }
+        public DataTable GetSingleChildWholeDevelop(string ID) { return CentreRecordSql.Single("ChildWholeDevelop", "ID", ID); }
         public DataTable GetAllChildWholeDevelop(string ChildID, int EnterPrise_ID) { return List("ChildWholeDevelop", ChildID, EnterPrise_ID, "AssessDate"); }
         #endregion
 
@@ -129,8 +104,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
             SQLHelper.Save("ChildTrainLong", "ID", false, LongCols, ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
         }
 
-        public void DelChildTrainLong(string ID) { Del("ChildTrainLong", "ID", ID); }
-        public DataTable GetSingleChildTrainLong(string ID) { return Single("ChildTrainLong", "ID", ID); }
+        public void DelChildTrainLong(string ID) { CentreRecordSql.Del("ChildTrainLong", "ID", ID); }
+        public DataTable GetSingleChildTrainLong(string ID) { return CentreRecordSql.Single("ChildTrainLong", "ID", ID); }
         public DataTable GetAllChildTrainLong(string ChildID, int EnterPrise_ID) { return List("ChildTrainLong", ChildID, EnterPrise_ID, "StartDate"); }
 
         public void AddChildTrainMonth(string ID, string FrameDate, string MonthGoal, string ChildName, string WorkTeacher, string WorkContent, string Way, string Theory, string ChildID, int EnterPrise_ID)
@@ -143,8 +118,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
             SQLHelper.Save("ChildTrainMonth", "ID", false, MonthCols, ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
         }
 
-        public void DelChildTrainMonth(string ID) { Del("ChildTrainMonth", "ID", ID); }
-        public DataTable GetSingleChildTrainMonth(string ID) { return Single("ChildTrainMonth", "ID", ID); }
+        public void DelChildTrainMonth(string ID) { CentreRecordSql.Del("ChildTrainMonth", "ID", ID); }
+        public DataTable GetSingleChildTrainMonth(string ID) { return CentreRecordSql.Single("ChildTrainMonth", "ID", ID); }
         public DataTable GetAllChildTrainMonth(string ChildID, int EnterPrise_ID) { return List("ChildTrainMonth", ChildID, EnterPrise_ID, "FrameDate"); }
 
         public void AddChildTrainRecord(string ID, string ChildName, string TrainTime, string TrainForm, string TrainPlace, string TrainContent, string TrainProcess, string HomeWork, string TeacherSign, string ChildID, int EnterPrise_ID)
@@ -157,8 +132,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
             SQLHelper.Save("ChildTrainRecord", "ID", false, RecordCols, ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
         }
 
-        public void DelChildTrainRecord(string ID) { Del("ChildTrainRecord", "ID", ID); }
-        public DataTable GetSingleChildTrainRecord(string ID) { return Single("ChildTrainRecord", "ID", ID); }
+        public void DelChildTrainRecord(string ID) { CentreRecordSql.Del("ChildTrainRecord", "ID", ID); }
+        public DataTable GetSingleChildTrainRecord(string ID) { return CentreRecordSql.Single("ChildTrainRecord", "ID", ID); }
         public DataTable GetAllChildTrainRecord(string ChildID, int EnterPrise_ID) { return List("ChildTrainRecord", ChildID, EnterPrise_ID, "TrainTime"); }
         #endregion
 
@@ -173,8 +148,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingGuide
             SQLHelper.Save("ChildTrainPlan", "ID", false, PlanCols, ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
         }
 
-        public void DelChildTrainPlan(string ID) { Del("ChildTrainPlan", "ID", ID); }
-        public DataTable GetSingleChildTrainPlan(string ID) { return Single("ChildTrainPlan", "ID", ID); }
+        public void DelChildTrainPlan(string ID) { CentreRecordSql.Del("ChildTrainPlan", "ID", ID); }
+        public DataTable GetSingleChildTrainPlan(string ID) { return CentreRecordSql.Single("ChildTrainPlan", "ID", ID); }
         public DataTable GetAllChildTrainPlan(string ChildID, int EnterPrise_ID) { return List("ChildTrainPlan", ChildID, EnterPrise_ID, "TableTime"); }
         #endregion
     }
