@@ -118,6 +118,14 @@ namespace Quavador.BraroVan.DradeVio.DataAccess
             return Write("insert or replace into ", table, columns, values);
         }
 
+        /// <summary>
+        /// 检索条件：日期列在 start 与 end 两个参数之间（含），参数为空的一端不限
+        /// </summary>
+        public static string DateBetween(string column, string start = "@Start", string end = "@End")
+        {
+            return " and (" + start + "='' or date(" + column + ")>=date(" + start + ")) and (" + end + "='' or date(" + column + ")<=date(" + end + "))";
+        }
+
         private static int Write(string verb, string table, string[] columns, object[] values)
         {
             return ExecuteNonQuery(verb + table + "(" + string.Join(",", columns) + ") values(@" + string.Join(",@", columns) + ")", ColumnParameters(columns, values));

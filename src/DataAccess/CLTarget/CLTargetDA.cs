@@ -8,9 +8,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CLTarget
     /// </summary>
     public class CLTargetDA
     {
-        // 日期条件：空则不限
-        private const string Dates = " and (@Begin='' or date({0})>=date(@Begin)) and (@End='' or date({0})<=date(@End))";
-
         #region 绩效目标
         public void AddTargetName(string name, string time, string TargetYear, int EnterPrise_ID, string Department_ID)
         {
@@ -49,7 +46,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CLTarget
         {
             return SQLHelper.ExecuteDataTable("select t.*,d.Department_Name,(select count(*) from CLProject p where p.TargetName_ID=t.TargetName_ID) as ProjectNum "
                 + "from CLTargetName t left join Department d on t.Department_ID=d.Department_ID where t.EnterPrise_ID=@EnterPrise_ID and ifnull(t.Name,'') like '%'||@Name||'%' "
-                + "and (@Year='' or t.TargetYear=@Year) and (@Department_ID='' or t.Department_ID=@Department_ID)" + string.Format(Dates, "t.CreateTime") + " order by t.CreateTime desc",
+                + "and (@Year='' or t.TargetYear=@Year) and (@Department_ID='' or t.Department_ID=@Department_ID)" + SQLHelper.DateBetween("t.CreateTime", "@Begin") + " order by t.CreateTime desc",
                 "@EnterPrise_ID", EnterPrise_ID, "@Name", name ?? "", "@Year", targetYear ?? "", "@Department_ID", Department_id ?? "", "@Begin", begindate ?? "", "@End", enddate ?? "");
         }
         #endregion
@@ -93,7 +90,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CLTarget
         public DataTable SearchProject(string beginDate, string endDate, string name, int EnterPrise_ID, string TargetName_ID)
         {
             return SQLHelper.ExecuteDataTable("select p.*,(select count(*) from CLTestDetail d where d.Project_ID=p.Project_ID) as DetailNum from CLProject p "
-                + "where p.EnterPrise_ID=@EnterPrise_ID and p.TargetName_ID=@TargetName_ID and ifnull(p.Project_Name,'') like '%'||@Name||'%'" + string.Format(Dates, "p.CreateDate") + " order by p.CreateDate",
+                + "where p.EnterPrise_ID=@EnterPrise_ID and p.TargetName_ID=@TargetName_ID and ifnull(p.Project_Name,'') like '%'||@Name||'%'" + SQLHelper.DateBetween("p.CreateDate", "@Begin") + " order by p.CreateDate",
                 "@EnterPrise_ID", EnterPrise_ID, "@TargetName_ID", TargetName_ID, "@Name", name ?? "", "@Begin", beginDate ?? "", "@End", endDate ?? "");
         }
         #endregion
@@ -136,7 +133,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CLTarget
         public DataTable SearchDetail(string beginDate, string endDate, string name, int EnterPrise_ID, string Project_ID)
         {
             return SQLHelper.ExecuteDataTable("select d.*,s.RealName from CLTestDetail d left join Staff s on d.CreateUser=s.Staff_ID "
-                + "where d.EnterPrise_ID=@EnterPrise_ID and d.Project_ID=@Project_ID and ifnull(d.TestContent,'') like '%'||@Name||'%'" + string.Format(Dates, "d.CreateDate") + " order by d.CreateDate",
+                + "where d.EnterPrise_ID=@EnterPrise_ID and d.Project_ID=@Project_ID and ifnull(d.TestContent,'') like '%'||@Name||'%'" + SQLHelper.DateBetween("d.CreateDate", "@Begin") + " order by d.CreateDate",
                 "@EnterPrise_ID", EnterPrise_ID, "@Project_ID", Project_ID, "@Name", name ?? "", "@Begin", beginDate ?? "", "@End", endDate ?? "");
         }
         #endregion

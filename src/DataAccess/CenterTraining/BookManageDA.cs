@@ -69,7 +69,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
         private static DataTable Search(string BookID, string BookName, string Enterprise_ID, string State, string OutTimeB, string OutTimeE, string OutName, string BookSort, string BookAuthor)
         {
             return SQLHelper.ExecuteDataTable("select * from BookManage where Enterprise_ID=@Enterprise_ID and ifnull(BookID,'') like '%'||@BookID||'%' and ifnull(BookName,'') like '%'||@BookName||'%'"
-                + " and (@State='' or State=@State) and (@OutTimeB='' or date(OutTime)>=date(@OutTimeB)) and (@OutTimeE='' or date(OutTime)<=date(@OutTimeE))"
+                + " and (@State='' or State=@State)" + SQLHelper.DateBetween("OutTime", "@OutTimeB", "@OutTimeE")
                 + " and ifnull(OutName,'') like '%'||@OutName||'%' and ifnull(BookSort,'') like '%'||@BookSort||'%' and ifnull(BookAuthor,'') like '%'||@BookAuthor||'%' order by BookID",
                 "@BookID", BookID ?? "", "@BookName", BookName ?? "", "@Enterprise_ID", Enterprise_ID, "@State", State ?? "", "@OutTimeB", OutTimeB ?? "", "@OutTimeE", OutTimeE ?? "",
                 "@OutName", OutName ?? "", "@BookSort", BookSort ?? "", "@BookAuthor", BookAuthor ?? "");

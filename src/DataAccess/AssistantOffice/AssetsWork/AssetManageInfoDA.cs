@@ -43,7 +43,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.AssetsWork
         public DataTable SearchGetMyInfor(string CommodityName, string Supplier, string DepartmtName, string SDate, string EDate, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable(Assets + "where a.Enterprise_ID=@E and ifnull(a.CommodityName,'') like '%'||@Name||'%' and ifnull(a.Supplier,'') like '%'||@Supplier||'%' and ifnull(a.DepartmtName,'') like '%'||@Dept||'%'"
-                + OfficeInfoSql.Between("a.InDepotDate") + " order by a.InDepotDate desc",
+                + SQLHelper.DateBetween("a.InDepotDate") + " order by a.InDepotDate desc",
                 "@E", Enterprise_ID, "@Name", CommodityName ?? "", "@Supplier", Supplier ?? "", "@Dept", DepartmtName ?? "", "@Start", SDate ?? "", "@End", EDate ?? "");
         }
     }

@@ -21,7 +21,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.CommonThings
         public DataTable SearchOfficeBaseInfo(string OfficeName, Guid OfficeTypeID, string OfficeSpec, string OfficeRegisterDate, string OfficeEndRegisterDate, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable(Things + "where o.Enterprise_ID=@E and ifnull(o.OfficeName,'') like '%'||@Name||'%' and (@Type=@Any or o.OfficeTypeID=@Type) and ifnull(o.OfficeSpec,'') like '%'||@Spec||'%'"
-                + OfficeInfoSql.Between("o.OfficeRegisterDate") + " order by o.OfficeRegisterDate desc",
+                + SQLHelper.DateBetween("o.OfficeRegisterDate") + " order by o.OfficeRegisterDate desc",
                 "@E", Enterprise_ID, "@Name", OfficeName ?? "", "@Type", OfficeTypeID, "@Any", Guid.Empty, "@Spec", OfficeSpec ?? "", "@Start", OfficeRegisterDate ?? "", "@End", OfficeEndRegisterDate ?? "");
         }
 

@@ -224,7 +224,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.DepartmentWork
         public DataTable SearchInformationBy(string Tile, string startdate, string enddate, int Type, string target, int Enterprise_ID, int DepartmentID)
         {
             return SQLHelper.ExecuteDataTable(Daily + "where w.Enterprise_ID=@E and w.DepartmentID=@D and ifnull(w.Tile,'') like '%'||@Tile||'%' and (@Type=0 or w.Type=@Type) and (@Target='' or w.TargetID=@Target)"
-                + OfficeInfoSql.Between("w.CreateTime") + " order by w.CreateTime desc",
+                + SQLHelper.DateBetween("w.CreateTime") + " order by w.CreateTime desc",
                 "@E", Enterprise_ID, "@D", DepartmentID, "@Tile", Tile ?? "", "@Type", Type, "@Target", target ?? "", "@Start", startdate ?? "", "@End", enddate ?? "");
         }
 
@@ -239,7 +239,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.DepartmentWork
         public DataTable SearchPlanInformationBy(string Tile, string startdate, string enddate, string Type, int Enterprise_ID, int DepartmentID)
         {
             return SQLHelper.ExecuteDataTable(Weekly + "where w.Enterprise_ID=@E and w.DepartmentID=@D and ifnull(w.Tile,'') like '%'||@Tile||'%' and (@Type='' or w.Type=@Type)"
-                + OfficeInfoSql.Between("w.CreateTime") + " order by w.CreateTime desc",
+                + SQLHelper.DateBetween("w.CreateTime") + " order by w.CreateTime desc",
                 "@E", Enterprise_ID, "@D", DepartmentID, "@Tile", Tile ?? "", "@Type", Type ?? "", "@Start", startdate ?? "", "@End", enddate ?? "");
         }
 
@@ -262,7 +262,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.DepartmentWork
         public DataTable SearchReport(string Title, string CreateBy, string ReportBy, string CreateSTime, string CreateETime, string ReportSTime, string ReportETime, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable(Report + "where r.Enterprise_ID=@E and ifnull(r.Title,'') like '%'||@Title||'%' and (@CreateBy='' or r.StaffID=@CreateBy) and (@ReportBy='' or r.ReportBy=@ReportBy)"
-                + OfficeInfoSql.Between("r.CreateTime") + OfficeInfoSql.Between("r.ReportTime", "@RStart", "@REnd") + " order by r.CreateTime desc",
+                + SQLHelper.DateBetween("r.CreateTime") + SQLHelper.DateBetween("r.ReportTime", "@RStart", "@REnd") + " order by r.CreateTime desc",
                 "@E", Enterprise_ID, "@Title", Title ?? "", "@CreateBy", CreateBy ?? "", "@ReportBy", ReportBy ?? "", "@Start", CreateSTime ?? "", "@End", CreateETime ?? "", "@RStart", ReportSTime ?? "", "@REnd", ReportETime ?? "");
         }
 

@@ -124,7 +124,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MobileSms
         public DataTable SearchGetMyInfor(string title, string STime, string ETime, string TypeIDList, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable("select m.*,l.Name as LinkManName,l.Tel from MobileSms m join MobileSmsLinkMan l on l.LinkManID=m.Name"
-                + string.Format(Search, "l.Type") + OfficeInfoSql.Between("m.SendTime") + " order by m.SendTime desc",
+                + string.Format(Search, "l.Type") + SQLHelper.DateBetween("m.SendTime") + " order by m.SendTime desc",
                 "@E", Enterprise_ID, "@Title", title ?? "", "@List", TypeIDList ?? "", "@Start", STime ?? "", "@End", ETime ?? "");
         }
 
@@ -133,7 +133,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MobileSms
         /// </summary>
         public DataTable SearchGetSms(string title, string STime, string ETime, string TypeIDList, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select m.* from MobileSms m" + string.Format(Search, "m.Name") + OfficeInfoSql.Between("m.SendTime") + " order by m.SendTime desc",
+            return SQLHelper.ExecuteDataTable("select m.* from MobileSms m" + string.Format(Search, "m.Name") + SQLHelper.DateBetween("m.SendTime") + " order by m.SendTime desc",
                 "@E", Enterprise_ID, "@Title", title ?? "", "@List", TypeIDList ?? "", "@Start", STime ?? "", "@End", ETime ?? "");
         }
 

@@ -83,7 +83,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         public DataTable SearchInformation(string Tile, string startdate, string enddate, string Station, int Enterprise_ID, string StateID)
         {
             return SQLHelper.ExecuteDataTable(Select + "where a.Enterprise_ID=@Enterprise_ID and ifnull(a.Name,'') like '%'||@Tile||'%' and ifnull(a.Station,'') like '%'||@Station||'%' and (@StateID='' or a.StateID=@StateID)"
-                + VisitTable.Dates("a.AdviceDate") + " order by a.AdviceDate desc",
+                + SQLHelper.DateBetween("a.AdviceDate") + " order by a.AdviceDate desc",
                 "@Tile", Tile ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Station", Station ?? "", "@Enterprise_ID", Enterprise_ID, "@StateID", StateID ?? "");
         }
     }

@@ -17,7 +17,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         public DataTable SearchCaseInfo(string casename, string visitorenterprise, string startdate, string enddate, int type_id, string state_id, int enterprise_id)
         {
             return SQLHelper.ExecuteDataTable(Select + "and ifnull(c.CaseName,'') like '%'||@CaseName||'%' and ifnull(c.VisitorEnterprise,'') like '%'||@VisitorEnterprise||'%' and (@Type_ID<=0 or c.Type_ID=@Type_ID) and (@State_ID='' or c.State_ID=@State_ID)"
-                + VisitTable.Dates("c.CaseTime") + " order by c.CaseTime desc",
+                + SQLHelper.DateBetween("c.CaseTime") + " order by c.CaseTime desc",
                 "@CaseName", casename ?? "", "@VisitorEnterprise", visitorenterprise ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Type_ID", type_id, "@State_ID", state_id ?? "", "@Enterprise_ID", enterprise_id);
         }
 

@@ -18,7 +18,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         public DataTable SearchAllLetterInfo(string Tile, string startdate, string enddate, int Type, string people, int Enterprise_ID, string state)
         {
             return SQLHelper.ExecuteDataTable(Select + "where l.Enterprise_ID=@Enterprise_ID and ifnull(l.Detail,'') like '%'||@Tile||'%' and ifnull(l.LetterName,'') like '%'||@People||'%' and (@Type<=0 or l.LetterType=@Type) and (@State='' or l.State=@State)"
-                + VisitTable.Dates("l.LetterTime") + " order by l.LetterTime desc",
+                + SQLHelper.DateBetween("l.LetterTime") + " order by l.LetterTime desc",
                 "@Tile", Tile ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Type", Type, "@People", people ?? "", "@Enterprise_ID", Enterprise_ID, "@State", state ?? "");
         }
 

@@ -5,7 +5,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
 {
     /// <summary>
     /// 信访各表共用的语句：附件表（Attach_ID, ID, TrueName, RandomName, CreateTime），
-    /// 种类表（TypeID, TypeName, CreateDate, Enterprise_ID），状态表 VisitState，检索的日期条件
+    /// 种类表（TypeID, TypeName, CreateDate, Enterprise_ID）
     /// </summary>
     internal static class VisitTable
     {
@@ -68,14 +68,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         public static void DeleteType(string table, int typeId)
         {
             SQLHelper.ExecuteNonQuery("delete from " + table + " where TypeID=@TypeID", "@TypeID", typeId);
-        }
-
-        /// <summary>
-        /// 日期条件：@Start、@End 为空时不限
-        /// </summary>
-        public static string Dates(string column)
-        {
-            return " and (@Start='' or date(" + column + ")>=date(@Start)) and (@End='' or date(" + column + ")<=date(@End))";
         }
     }
 }

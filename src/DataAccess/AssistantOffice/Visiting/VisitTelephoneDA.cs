@@ -119,7 +119,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         public DataTable SearchInformation(string Tile, string startdate, string enddate, int Type, int Enterprise_ID, string StateID)
         {
             return SQLHelper.ExecuteDataTable(Select + "where v.Enterprise_ID=@Enterprise_ID and ifnull(v.Name,'') like '%'||@Tile||'%' and (@Type<=0 or v.TeleType=@Type) and (@StateID='' or v.StateID=@StateID)"
-                + VisitTable.Dates("v.TeleDate") + " order by v.TeleDate desc",
+                + SQLHelper.DateBetween("v.TeleDate") + " order by v.TeleDate desc",
                 "@Tile", Tile ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Type", Type, "@Enterprise_ID", Enterprise_ID, "@StateID", StateID ?? "");
         }
     }

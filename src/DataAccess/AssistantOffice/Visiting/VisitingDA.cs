@@ -164,7 +164,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
         public DataTable SearchInformation(string Tile, string startdate, string enddate, int Type, int Thing, string people, int Enterprise_ID, string state)
         {
             return SQLHelper.ExecuteDataTable(Select + "where v.Enterprise_ID=@Enterprise_ID and ifnull(v.ZFName,'') like '%'||@Tile||'%' and ifnull(v.ZFpeople,'') like '%'||@People||'%' and (@Type<=0 or v.ZFType=@Type) and (@Thing<=0 or v.ZFThingType=@Thing) and (@State='' or v.State=@State)"
-                + VisitTable.Dates("v.ZFdate") + " order by v.ZFdate desc",
+                + SQLHelper.DateBetween("v.ZFdate") + " order by v.ZFdate desc",
                 "@Tile", Tile ?? "", "@Start", startdate ?? "", "@End", enddate ?? "", "@Type", Type, "@Thing", Thing, "@People", people ?? "", "@Enterprise_ID", Enterprise_ID, "@State", state ?? "");
         }
     }

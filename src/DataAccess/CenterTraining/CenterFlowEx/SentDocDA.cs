@@ -244,7 +244,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
         /// </summary>
         public DataTable SearchEndDoc(int Enterprise_ID, string StartTime, string EndTime, string DocNo)
         {
-            return SQLHelper.ExecuteDataTable(Doc + "s.Enterprise_ID=@E and" + Sent + " and (@Start='' or date(d.DateTime)>=date(@Start)) and (@End='' or date(d.DateTime)<=date(@End)) and ifnull(d.DocNo,'') like '%'||@DocNo||'%' order by d.DateTime desc",
+            return SQLHelper.ExecuteDataTable(Doc + "s.Enterprise_ID=@E and" + Sent + SQLHelper.DateBetween("d.DateTime") + " and ifnull(d.DocNo,'') like '%'||@DocNo||'%' order by d.DateTime desc",
                 "@E", Enterprise_ID, "@Start", StartTime ?? "", "@End", EndTime ?? "", "@DocNo", DocNo ?? "");
         }
 

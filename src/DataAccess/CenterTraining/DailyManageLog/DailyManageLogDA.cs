@@ -40,7 +40,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.DailyManageLog
         public DataTable SearhLog(string Recorder, string StartDate, string StopDate, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable("select * from DailyManageLog where Enterprise_ID=@Enterprise_ID and ifnull(Recorder,'') like '%'||@Recorder||'%'"
-                + " and (@StartDate='' or date(CreateDate)>=date(@StartDate)) and (@StopDate='' or date(CreateDate)<=date(@StopDate)) order by date(CreateDate) desc",
+                + SQLHelper.DateBetween("CreateDate", "@StartDate", "@StopDate") + " order by date(CreateDate) desc",
                 "@Recorder", Recorder ?? "", "@StartDate", StartDate ?? "", "@StopDate", StopDate ?? "", "@Enterprise_ID", Enterprise_ID);
         }
     }

@@ -88,7 +88,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ReciveDoc
 
         public DataTable SearchFinishRuningDoc(string FileTitle, string ReciveNo, string StartTime, string EndTime, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(Doc + "d.Enterprise_ID=@E and d.State=2 and ifnull(d.FileTitle,'') like '%'||@Title||'%' and ifnull(d.ReciveNo,'') like '%'||@No||'%' and (@Start='' or date(d.ReciveDate)>=date(@Start)) and (@End='' or date(d.ReciveDate)<=date(@End)) order by d.ReciveDate desc",
+            return SQLHelper.ExecuteDataTable(Doc + "d.Enterprise_ID=@E and d.State=2 and ifnull(d.FileTitle,'') like '%'||@Title||'%' and ifnull(d.ReciveNo,'') like '%'||@No||'%'" + SQLHelper.DateBetween("d.ReciveDate") + " order by d.ReciveDate desc",
                 "@E", Enterprise_ID, "@Title", FileTitle ?? "", "@No", ReciveNo ?? "", "@Start", StartTime ?? "", "@End", EndTime ?? "");
         }
 

@@ -131,7 +131,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         public DataTable SearchStock(int Enterprise_ID, string ApplicationName, string Motif, string STime, string ETime)
         {
             return SQLHelper.ExecuteDataTable(StockSelect + "where a.Enterprise_ID=@Enterprise_ID and ifnull(s.RealName,'') like '%'||@ApplicationName||'%' and ifnull(a.Motif,'') like '%'||@Motif||'%' "
-                + "and (@STime='' or date(a.CreateDate)>=date(@STime)) and (@ETime='' or date(a.CreateDate)<=date(@ETime)) order by a.CreateDate desc",
+                + SQLHelper.DateBetween("a.CreateDate", "@STime", "@ETime") + " order by a.CreateDate desc",
                 "@Enterprise_ID", Enterprise_ID, "@ApplicationName", ApplicationName ?? "", "@Motif", Motif ?? "", "@STime", STime ?? "", "@ETime", ETime ?? "");
         }
 
@@ -285,8 +285,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
         public DataTable tui_Search(string title, string name, string SDate, string EDate, string state_droplist, string ChargeID, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable("select * from StockRefund where Enterprise_ID=@Enterprise_ID and ifnull(Title,'') like '%'||@Title||'%' and ifnull(Name,'') like '%'||@Name||'%' "
-                + "and (@SDate='' or date(RefundmentTime)>=date(@SDate)) and (@EDate='' or date(RefundmentTime)<=date(@EDate)) "
-                + "and (@State='' or State=@State) and (@ChargeID='' or ChargeID=@ChargeID) order by RefundmentTime desc",
+                + SQLHelper.DateBetween("RefundmentTime", "@SDate", "@EDate")
+                + " and (@State='' or State=@State) and (@ChargeID='' or ChargeID=@ChargeID) order by RefundmentTime desc",
                 "@Enterprise_ID", Enterprise_ID, "@Title", title ?? "", "@Name", name ?? "", "@SDate", SDate ?? "", "@EDate", EDate ?? "", "@State", state_droplist ?? "", "@ChargeID", ChargeID ?? "");
         }
         #endregion

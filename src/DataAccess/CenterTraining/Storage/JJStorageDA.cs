@@ -24,7 +24,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.Storage
         public DataTable SearchStorage(string beginDate, string endDate, string goodsname, int EnterPrise_ID)
         {
             return SQLHelper.ExecuteDataTable("select * from JJStorage where EnterPrise_ID=@EnterPrise_ID and ifnull(GoodsName,'') like '%'||@GoodsName||'%'"
-                + " and (@Begin='' or date(StorageDate)>=date(@Begin)) and (@End='' or date(StorageDate)<=date(@End)) order by date(StorageDate) desc",
+                + SQLHelper.DateBetween("StorageDate", "@Begin", "@End") + " order by date(StorageDate) desc",
                 "@Begin", beginDate ?? "", "@End", endDate ?? "", "@GoodsName", goodsname ?? "", "@EnterPrise_ID", EnterPrise_ID);
         }
     }

@@ -42,7 +42,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StudentRegister
         {
             return SQLHelper.ExecuteDataTable("select * from StudentRegister where EnterPrise_ID=@Enterprise_ID and ifnull(Name,'') like '%'||@Name||'%' and ifnull(Degree,'') like '%'||@Degree||'%' "
                 + "and ifnull(DeformityKind,'') like '%'||@DeformityKind||'%' and ifnull(Speciality,'') like '%'||@Speciality||'%' "
-                + "and (@SarDate='' or date(RegisterDate)>=date(@SarDate)) and (@EndDate='' or date(RegisterDate)<=date(@EndDate)) order by RegisterDate desc",
+                + SQLHelper.DateBetween("RegisterDate", "@SarDate", "@EndDate") + " order by RegisterDate desc",
                 "@Enterprise_ID", Enterprise_ID, "@Name", Name ?? "", "@Degree", Degree ?? "", "@DeformityKind", DeformityKind ?? "", "@Speciality", Speciality ?? "", "@SarDate", SarDate ?? "", "@EndDate", EndDate ?? "");
         }
     }

@@ -39,7 +39,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeachLog
         public DataTable SearhLog(string Recorder, string StartDate, string StopDate, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable("select * from TeachLog where Enterprise_ID=@Enterprise_ID and ifnull(Recorder,'') like '%'||@Recorder||'%' "
-                + "and (@StartDate='' or date(CreateDate)>=date(@StartDate)) and (@StopDate='' or date(CreateDate)<=date(@StopDate)) order by CreateDate desc",
+                + SQLHelper.DateBetween("CreateDate", "@StartDate", "@StopDate") + " order by CreateDate desc",
                 "@Enterprise_ID", Enterprise_ID, "@Recorder", Recorder ?? "", "@StartDate", StartDate ?? "", "@StopDate", StopDate ?? "");
         }
     }

@@ -36,7 +36,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TicketMealManage
         public DataTable GatherTicketInfo(string Type, string StrDateTime, string EndDateTime, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable("select TicketName,Type,sum(Number) Number,count(*) Times from TicketMeal where Enterprise_ID=@Enterprise_ID and (@Type='' or Type=@Type) "
-                + "and (@Str='' or date(DateTime)>=date(@Str)) and (@End='' or date(DateTime)<=date(@End)) group by TicketName,Type order by TicketName,Type",
+                + SQLHelper.DateBetween("DateTime", "@Str", "@End") + " group by TicketName,Type order by TicketName,Type",
                 "@Enterprise_ID", Enterprise_ID, "@Type", Type ?? "", "@Str", StrDateTime ?? "", "@End", EndDateTime ?? "");
         }
     }

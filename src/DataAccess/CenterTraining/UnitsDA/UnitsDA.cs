@@ -55,7 +55,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.UnitsDA
         public DataTable GetAllSearch(int Enterprise_ID, string ID, string SDate, string EDate, string UnitName)
         {
             return SQLHelper.ExecuteDataTable("select * from HandicappedUnit where Enterprise_ID=@Enterprise_ID and ifnull(ID,'') like '%'||@ID||'%' and ifnull(UnitName,'') like '%'||@UnitName||'%'"
-                + " and (@SDate='' or date(CreateDate)>=date(@SDate)) and (@EDate='' or date(CreateDate)<=date(@EDate)) order by date(CreateDate) desc",
+                + SQLHelper.DateBetween("CreateDate", "@SDate", "@EDate") + " order by date(CreateDate) desc",
                 "@Enterprise_ID", Enterprise_ID, "@ID", ID ?? "", "@SDate", SDate ?? "", "@EDate", EDate ?? "", "@UnitName", UnitName ?? "");
         }
     }

@@ -104,7 +104,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PublicInfo.NoticeWindow
         public DataTable SearchGetAllFiles(string Tile, string startdate, string enddate, string NameID, int type, int Enterprise_ID)
         {
             return SQLHelper.ExecuteDataTable(Files + "where f.Type=@Type and f.Enterprise_ID=@E and ifnull(f.Title,'') like '%'||@Title||'%' and (@By='' or f.CreateBy=@By)"
-                + OfficeInfoSql.Between("f.CreateTime") + " order by f.CreateTime desc",
+                + SQLHelper.DateBetween("f.CreateTime") + " order by f.CreateTime desc",
                 "@Type", type, "@E", Enterprise_ID, "@Title", Tile ?? "", "@By", NameID ?? "", "@Start", startdate ?? "", "@End", enddate ?? "");
         }
 

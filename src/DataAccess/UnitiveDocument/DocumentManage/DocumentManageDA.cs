@@ -83,7 +83,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.DocumentManage
         /// <summary>空条件不限；日期比较归档日期</summary>
         public DataTable SearchFiles(string doc_num, string title, string startdate, string enddate, string Type_ID, string Department_ID, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(Files + "and ifnull(f.Doc_Num,'') like '%'||@N||'%' and ifnull(f.Title,'') like '%'||@T||'%' and (@St='' or date(f.PigeonholeDate)>=date(@St)) and (@En='' or date(f.PigeonholeDate)<=date(@En)) and (@Ty='' or f.Type_ID=@Ty) and (@Dep='' or f.Department_ID=@Dep) order by f.PigeonholeDate desc",
+            return SQLHelper.ExecuteDataTable(Files + "and ifnull(f.Doc_Num,'') like '%'||@N||'%' and ifnull(f.Title,'') like '%'||@T||'%'" + SQLHelper.DateBetween("f.PigeonholeDate", "@St", "@En") + " and (@Ty='' or f.Type_ID=@Ty) and (@Dep='' or f.Department_ID=@Dep) order by f.PigeonholeDate desc",
                 "@N", doc_num ?? "", "@T", title ?? "", "@St", startdate ?? "", "@En", enddate ?? "", "@Ty", Type_ID ?? "", "@Dep", Department_ID ?? "", "@E", Enterprise_ID);
         }
 

@@ -537,7 +537,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>查询已办结的文档；空条件不限</summary>
         public DataTable SearchEndDoc(string HeadType, int Enterprise_ID, string StartTime, string EndTime, string DocNo, string Department_ID)
         {
-            return SQLHelper.ExecuteDataTable(Docs + "where d.Doc_Status=2 and s.Enterprise_ID=@E and (@H='' or d.HeadType=@H) and (@St='' or date(d.DateTime)>=date(@St)) and (@En='' or date(d.DateTime)<=date(@En)) and ifnull(d.DocNo,'') like '%'||@N||'%' and (@Dep='' or s.Department_ID=@Dep) order by d.DateTime desc",
+            return SQLHelper.ExecuteDataTable(Docs + "where d.Doc_Status=2 and s.Enterprise_ID=@E and (@H='' or d.HeadType=@H)" + SQLHelper.DateBetween("d.DateTime", "@St", "@En") + " and ifnull(d.DocNo,'') like '%'||@N||'%' and (@Dep='' or s.Department_ID=@Dep) order by d.DateTime desc",
                 "@H", HeadType ?? "", "@E", Enterprise_ID, "@St", StartTime ?? "", "@En", EndTime ?? "", "@N", DocNo ?? "", "@Dep", Department_ID ?? "");
         }
 

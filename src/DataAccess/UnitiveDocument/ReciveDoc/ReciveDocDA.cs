@@ -75,7 +75,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
         /// <summary>查询已办结的收文；空条件不限</summary>
         public DataTable SearchFinishRuningDoc(string FileTitle, string ReciveNo, string StartTime, string EndTime, int Enterprise_ID)
         {
-            return List("i.Enterprise_ID=@E and i.ReciveStatus=2 and ifnull(i.FileTitle,'') like '%'||@T||'%' and ifnull(i.ReciveNo,'') like '%'||@N||'%' and (@St='' or date(i.ReciveDate)>=date(@St)) and (@En='' or date(i.ReciveDate)<=date(@En))",
+            return List("i.Enterprise_ID=@E and i.ReciveStatus=2 and ifnull(i.FileTitle,'') like '%'||@T||'%' and ifnull(i.ReciveNo,'') like '%'||@N||'%'" + SQLHelper.DateBetween("i.ReciveDate", "@St", "@En"),
                 "@E", Enterprise_ID, "@T", FileTitle ?? "", "@N", ReciveNo ?? "", "@St", StartTime ?? "", "@En", EndTime ?? "");
         }
 
