@@ -101,6 +101,21 @@ namespace Quavador.BraroVan.DradeVio.DataAccess
         }
 
         /// <summary>
+        /// 对 ids（逗号分隔）中的每个 ID 执行一次 sql，该 ID 为参数 idName
+        /// </summary>
+        public static void ExecuteEach(string ids, string idName, string sql, params object[] parameters)
+        {
+            foreach (string id in (ids ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                object[] all = new object[parameters.Length + 2];
+                parameters.CopyTo(all, 0);
+                all[parameters.Length] = idName;
+                all[parameters.Length + 1] = id.Trim();
+                ExecuteNonQuery(sql, all);
+            }
+        }
+
+        /// <summary>
         /// 按列名写一行：参数名即 @列名，values 与 columns 一一对应；add 时新增，否则按 key 列修改
         /// </summary>
         public static int Save(string table, string key, bool add, string[] columns, params object[] values)

@@ -99,11 +99,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
         private static void SetRole(string StaffID, int Enterprise_ID, int role)
         {
             SQLHelper.ExecuteNonQuery("delete from OfficeThingsRole where Enterprise_ID=@Enterprise_ID and RoleType=@Role", "@Enterprise_ID", Enterprise_ID, "@Role", role);
-            foreach (string staff in (StaffID ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                SQLHelper.ExecuteNonQuery("insert into OfficeThingsRole(StaffID,Enterprise_ID,RoleType) values(@StaffID,@Enterprise_ID,@Role)",
-                    "@StaffID", staff.Trim(), "@Enterprise_ID", Enterprise_ID, "@Role", role);
-            }
+            SQLHelper.ExecuteEach(StaffID, "@StaffID", "insert into OfficeThingsRole(StaffID,Enterprise_ID,RoleType) values(@StaffID,@Enterprise_ID,@Role)",
+                "@Enterprise_ID", Enterprise_ID, "@Role", role);
         }
 
         public void EditTypeName(Guid Thingsid, string TypeName) { TypeList.Edit("OfficeThingsName", Thingsid, TypeName); }

@@ -51,11 +51,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         public void PositionAddByStaff(Guid Position_ID, string StaffStr)
         {
             SQLHelper.ExecuteNonQuery("delete from StaffPosition where Position_ID=@Position_ID", "@Position_ID", Position_ID);
-            foreach (string staff in StaffStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                SQLHelper.ExecuteNonQuery("insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)",
-                    "@Staff_ID", staff.Trim(), "@Position_ID", Position_ID);
-            }
+            SQLHelper.ExecuteEach(StaffStr, "@Staff_ID", "insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)", "@Position_ID", Position_ID);
         }
 
         public DataTable GetPositionByStaffID(Guid staff_id)
@@ -70,11 +66,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         public void AddPositionToStaff(Guid staff_id, string positionStr)
         {
             SQLHelper.ExecuteNonQuery("delete from StaffPosition where Staff_ID=@Staff_ID", "@Staff_ID", staff_id);
-            foreach (string position in positionStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                SQLHelper.ExecuteNonQuery("insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)",
-                    "@Staff_ID", staff_id, "@Position_ID", position.Trim());
-            }
+            SQLHelper.ExecuteEach(positionStr, "@Position_ID", "insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)", "@Staff_ID", staff_id);
         }
 
         public DataTable GetPositionByDepartmentID(string Department_ID)

@@ -16,7 +16,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
             Guid powerId = Guid.NewGuid();
             SQLHelper.ExecuteNonQuery("insert into Power(Power_ID,Module_ID,Power_Name,Power_Desc,Power_Type,Power_No) values(@Power_ID,@Module_ID,@Name,@Desc,@Type,@No)",
                 "@Power_ID", powerId, "@Module_ID", Module_ID, "@Name", Power_Name, "@Desc", Power_Desc, "@Type", Power_Type, "@No", Power_No);
-            GrantToPositions(powerId.ToString(), PositionStr);
+            SQLHelper.ExecuteEach(PositionStr, "@Position_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Power_ID", powerId.ToString());
         }
 
         /// <summary>
@@ -27,17 +27,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
             SQLHelper.ExecuteNonQuery("update Power set Module_ID=@Module_ID,Power_Name=@Name,Power_Desc=@Desc,Power_No=@No,UserType_ID=@UserType_ID where Power_ID=@Power_ID",
                 "@Power_ID", Power_ID, "@Module_ID", Module_ID, "@Name", Power_Name, "@Desc", Power_Desc, "@No", Power_No, "@UserType_ID", UserType_ID);
             SQLHelper.ExecuteNonQuery("delete from PositionPower where Power_ID=@Power_ID", "@Power_ID", Power_ID);
-            GrantToPositions(Power_ID, PositionStr);
+            SQLHelper.ExecuteEach(PositionStr, "@Position_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Power_ID", Power_ID);
         }
 
-        private static void GrantToPositions(string Power_ID, string PositionStr)
-        {
-            foreach (string position in (PositionStr ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                SQLHelper.ExecuteNonQuery("insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)",
-                    "@Position_ID", position.Trim(), "@Power_ID", Power_ID);
-            }
-        }
 
         public void PowerDele(string Power_ID)
         {
@@ -72,7 +64,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         public void PowerAddByPositionID(string Position_ID, string PowerStr)
         {
             SQLHelper.ExecuteNonQuery("delete from PositionPower where Position_ID=@Position_ID", "@Position_ID", Position_ID);
-            AddPowers(Position_ID, PowerStr);
+            SQLHelper.ExecuteEach(PowerStr, "@Power_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Position_ID", Position_ID);
         }
 
         /// <summary>
@@ -82,17 +74,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         {
             SQLHelper.ExecuteNonQuery("delete from PositionPower where Position_ID=@Position_ID and Power_ID in (select Power_ID from Power where Module_ID=@Module_ID)",
                 "@Position_ID", Position_ID, "@Module_ID", Module_ID);
-            AddPowers(Position_ID, PowerStr);
+            SQLHelper.ExecuteEach(PowerStr, "@Power_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Position_ID", Position_ID);
         }
 
-        private static void AddPowers(string Position_ID, string PowerStr)
-        {
-            foreach (string power in (PowerStr ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                SQLHelper.ExecuteNonQuery("insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)",
-                    "@Position_ID", Position_ID, "@Power_ID", power.Trim());
-            }
-        }
 
         /// <summary>
         /// 员工经其职位得到的所有权限

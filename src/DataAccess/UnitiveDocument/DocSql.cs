@@ -4,7 +4,7 @@ using System.Data;
 namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument
 {
     /// <summary>
-    /// 公文模块共用：当前时间、取数、逐个员工执行
+    /// 公文模块共用：当前时间、取数
     /// </summary>
     internal static class DocSql
     {
@@ -15,19 +15,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument
         {
             object o = SQLHelper.ExecuteScalar(sql, p);
             return o == null || o is DBNull ? 0 : Convert.ToInt32(o);
-        }
-
-        /// <summary>对 ids（逗号分隔的员工ID）中每个员工执行 sql，员工ID 为 @Staff_ID</summary>
-        internal static void Each(string ids, string sql, params object[] p)
-        {
-            foreach (string id in (ids ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                object[] q = new object[p.Length + 2];
-                p.CopyTo(q, 0);
-                q[p.Length] = "@Staff_ID";
-                q[p.Length + 1] = id.Trim();
-                SQLHelper.ExecuteNonQuery(sql, q);
-            }
         }
     }
 }

@@ -225,7 +225,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>会签人，pp 为会签的批次</summary>
         public void AddHq(string Doc_ID, string Staff_IDStr, int pp)
         {
-            Each(Staff_IDStr, "insert into DocFlowHuiqian(Doc_ID,Staff_ID,OrderID) values(@D,@Staff_ID,@O)", "@D", Doc_ID, "@O", pp);
+            SQLHelper.ExecuteEach(Staff_IDStr, "@Staff_ID", "insert into DocFlowHuiqian(Doc_ID,Staff_ID,OrderID) values(@D,@Staff_ID,@O)", "@D", Doc_ID, "@O", pp);
         }
 
         public void DelHq(string DocID, string StaffID)

@@ -87,7 +87,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.ReciveDoc
 
         private static void Send(string id, int step, string ids)
         {
-            Each(ids, "insert or ignore into DocReciveStep(ReciveID,StepID,Staff_ID,ReceiveTime) values(@R,@S,@Staff_ID," + Now + ")", "@R", id, "@S", step);
+            SQLHelper.ExecuteEach(ids, "@Staff_ID", "insert or ignore into DocReciveStep(ReciveID,StepID,Staff_ID,ReceiveTime) values(@R,@S,@Staff_ID," + Now + ")", "@R", id, "@S", step);
             SQLHelper.ExecuteNonQuery("update DocReciveInfo set ReciveStatus=1,StepID=@S where ReciveID=@R", "@R", id, "@S", step);
         }
 
