@@ -111,10 +111,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CLTarget
         /// </summary>
         public void UpdateDetail(string TestDetail_ID, string Project_ID, string TestContent, string Basis, int Score, string Remark, string CreateDate, string CreateUser, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into CLTestDetail(TestDetail_ID,Project_ID,TestContent,Basis,Score,Remark,CreateDate,CreateUser,EnterPrise_ID) "
-                + "values(@ID,@Project_ID,@TestContent,@Basis,@Score,@Remark,@Date,@User,@EnterPrise_ID)",
-                "@ID", TestDetail_ID, "@Project_ID", Project_ID, "@TestContent", TestContent, "@Basis", Basis, "@Score", Score, "@Remark", Remark,
-                "@Date", CreateDate, "@User", CreateUser, "@EnterPrise_ID", EnterPrise_ID);
+            SQLHelper.Replace("CLTestDetail", new[] { "TestDetail_ID", "Project_ID", "TestContent", "Basis", "Score", "Remark", "CreateDate", "CreateUser", "EnterPrise_ID" },
+                TestDetail_ID, Project_ID, TestContent, Basis, Score, Remark, CreateDate, CreateUser, EnterPrise_ID);
         }
 
         public DataTable GetAllDetail(int EnterPrise_ID, string Project_ID)
@@ -164,8 +162,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CLTarget
         /// </summary>
         public void UpdateTargetReport(string Report_ID, string Report_Name, string Report_type, string TestDetail_ID, int EnterPrise_ID, string CreateDate, string content)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into CLTargetReport(Report_ID,Report_Name,Report_type,TestDetail_ID,EnterPrise_ID,CreateDate,content) values(@ID,@Name,@Type,@Detail,@EnterPrise_ID,@Date,@Content)",
-                "@ID", Report_ID, "@Name", Report_Name, "@Type", Report_type, "@Detail", TestDetail_ID, "@EnterPrise_ID", EnterPrise_ID, "@Date", CreateDate, "@Content", content);
+            SQLHelper.Replace("CLTargetReport", new[] { "Report_ID", "Report_Name", "Report_type", "TestDetail_ID", "EnterPrise_ID", "CreateDate", "content" },
+                Report_ID, Report_Name, Report_type, TestDetail_ID, EnterPrise_ID, CreateDate, content);
         }
 
         public DataTable GetAllTargetReport(int EnterPrise_ID, string TestDatailid)

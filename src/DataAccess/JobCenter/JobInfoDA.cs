@@ -36,10 +36,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
         public void AddWorkersInfo(string WorkerID, string WorkerName, int WorkerSex, int WorkerAge, string CertificateNo, int DisabilityType, string JobTime, string Duty,
             string Address, string UnitYear, string UnitID, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into JobWorkersInfo(WorkerID,WorkerName,WorkerSex,WorkerAge,CertificateNo,DisabilityType,JobTime,Duty,Address,UnitYear,UnitID,EnterPrise_ID) "
-                + "values(@WorkerID,@WorkerName,@WorkerSex,@WorkerAge,@CertificateNo,@DisabilityType,@JobTime,@Duty,@Address,@UnitYear,@UnitID,@EnterPrise_ID)",
-                "@WorkerID", WorkerID, "@WorkerName", WorkerName, "@WorkerSex", WorkerSex, "@WorkerAge", WorkerAge, "@CertificateNo", CertificateNo,
-                "@DisabilityType", DisabilityType, "@JobTime", JobTime, "@Duty", Duty, "@Address", Address, "@UnitYear", UnitYear, "@UnitID", UnitID, "@EnterPrise_ID", EnterPrise_ID);
+            SQLHelper.Save("JobWorkersInfo", null, true, new[] { "WorkerID", "WorkerName", "WorkerSex", "WorkerAge", "CertificateNo", "DisabilityType", "JobTime", "Duty", "Address", "UnitYear", "UnitID", "EnterPrise_ID" },
+                WorkerID, WorkerName, WorkerSex, WorkerAge, CertificateNo, DisabilityType, JobTime, Duty, Address, UnitYear, UnitID, EnterPrise_ID);
         }
 
         public void DelUnitInfo(string UnitID)

@@ -12,8 +12,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.OfficeThings
         private const int Administrator = 1, Director = 2;
         private const string Applies = "select a.*,s.RealName as ApplyManName,e.RealName as ExamineManName,d.Department_Name from OfficeApply a "
             + "left join Staff s on a.ApplyMan=s.Staff_ID left join Staff e on a.ExamineMan=e.Staff_ID left join Department d on a.Department_ID=d.Department_ID ";
-        private const string Search = " and (@ExamineMan=@Empty or a.ExamineMan=@ExamineMan) and (@STime='' or date(a.ApplyDate)>=date(@STime)) "
-            + "and (@ETime='' or date(a.ApplyDate)<=date(@ETime)) and ifnull(a.Title,'') like '%'||@Title||'%' order by a.ApplyDate desc";
+        private static readonly string Search = " and (@ExamineMan=@Empty or a.ExamineMan=@ExamineMan)" + SQLHelper.DateBetween("a.ApplyDate", "@STime", "@ETime")
+            + " and ifnull(a.Title,'') like '%'||@Title||'%' order by a.ApplyDate desc";
 
         /// <summary>
         /// 个人的申请

@@ -173,18 +173,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
             SQLHelper.Save(Temp, "ThingsID", false, ThingsUpdateCols, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
         }
 
-        private static void DeleteThings(string table, Guid ThingsID)
-        {
-            SQLHelper.ExecuteNonQuery("delete from " + table + " where ThingsID=@ThingsID", "@ThingsID", ThingsID);
-        }
-
         private static DataTable Things(string table, string where, Guid id)
         {
             return SQLHelper.ExecuteDataTable(string.Format(ThingsSelect, table) + "where t." + where + "=@ID order by t.CreateDate", "@ID", id);
         }
 
-        public void DeleteThingsByID(Guid ThingsID) { DeleteThings("StockThings", ThingsID); }
-        public void DeleteThingsByID2(Guid ThingsID) { DeleteThings(Temp, ThingsID); }
+        public void DeleteThingsByID(Guid ThingsID) { CentreRecordSql.Del("StockThings", "ThingsID", ThingsID); }
+        public void DeleteThingsByID2(Guid ThingsID) { CentreRecordSql.Del(Temp, "ThingsID", ThingsID); }
         public DataTable GetSingle(Guid ThingsID) { return Things("StockThings", "ThingsID", ThingsID); }
         public DataTable GetSingle2(Guid ThingsID) { return Things(Temp, "ThingsID", ThingsID); }
         public DataTable GetThingsByStockApplyID(Guid StockApplyID) { return Things("StockThings", "StockApplyID", StockApplyID); }
