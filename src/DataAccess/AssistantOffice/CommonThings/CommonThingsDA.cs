@@ -35,8 +35,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.CommonThings
         /// </summary>
         public void EditOfficeTypeInfo(Guid OfficeTypeID, string OfficeTypeName, string OfficeTypeNameDescription, int Enterprise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into CommonThingsType(OfficeTypeID,OfficeTypeName,OfficeTypeNameDescription,Enterprise_ID) values(@ID,@Name,@Desc,@E)",
-                "@ID", OfficeTypeID, "@Name", OfficeTypeName, "@Desc", OfficeTypeNameDescription, "@E", Enterprise_ID);
+            SQLHelper.Replace("CommonThingsType", new[] { "OfficeTypeID", "OfficeTypeName", "OfficeTypeNameDescription", "Enterprise_ID" },
+                OfficeTypeID, OfficeTypeName, OfficeTypeNameDescription, Enterprise_ID);
         }
 
         public DataTable GetOfficeTypeInfo(int Enterprise_ID)

@@ -41,8 +41,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Event
         /// </summary>
         public DataTable SearchEvent(string StartDate, string EndDate, string EventName)
         {
-            return SQLHelper.ExecuteDataTable("select * from Memorabilia where (@S='' or date(Date)>=date(@S)) and (@T='' or date(Date)<=date(@T)) and ifnull(Title,'') like '%'||@N||'%' order by Date desc",
-                "@S", StartDate ?? "", "@T", EndDate ?? "", "@N", EventName ?? "");
+            return SQLHelper.ExecuteDataTable("select * from Memorabilia where ifnull(Title,'') like '%'||@N||'%'" + SQLHelper.DateBetween("Date") + " order by Date desc",
+                "@Start", StartDate ?? "", "@End", EndDate ?? "", "@N", EventName ?? "");
         }
 
         public DataTable GetSingeFiles(string DatumFilesID, int Enterprise_ID)

@@ -23,7 +23,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MobileSms
         /// </summary>
         public void AddRegister(string sn, string pwd, int Enterprise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into MobileSmsRegister(Enterprise_ID,sn,pwd) values(@E,@Sn,@Pwd)", "@E", Enterprise_ID, "@Sn", sn, "@Pwd", pwd);
+            SQLHelper.Replace("MobileSmsRegister", new[] { "Enterprise_ID", "sn", "pwd" }, Enterprise_ID, sn, pwd);
         }
 
         /// <summary>
