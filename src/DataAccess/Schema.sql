@@ -733,7 +733,7 @@ create table MobileSmsType (InfoTypeID uniqueidentifier primary key, InfoType nv
 create table MobileSmsLinkMan (LinkManID uniqueidentifier primary key, Name nvarchar(50), Type nvarchar(50), Tel nvarchar(50), Description nvarchar(500), Enterprise_ID int);
 create table MobileSmsRegister (Enterprise_ID int primary key, sn nvarchar(50), pwd nvarchar(50));
 -- Name: who it is for (a staff, a contact or a type id)
-create table MobileSms (SmsID uniqueidentifier primary key, Name nvarchar(50), Dis ntext, IsRead bit default 0, SendTime datetime default (datetime('now','localtime')), Enterprise_ID int);
+create table MobileSms (SmsID uniqueidentifier primary key, Name nvarchar(50), Dis ntext, SendTime datetime default (datetime('now','localtime')), Enterprise_ID int);
 create table NoticeFiles (DatumFilesID nvarchar(50) primary key, Title nvarchar(200), Details ntext, ArtSource nvarchar(100), CreateBy nvarchar(50), Type int, SubType nvarchar(50), Enterprise_ID int, CreateTime datetime default (datetime('now','localtime')));
 create table NoticeAttach (AttachID nvarchar(50) primary key, DatumFilesID nvarchar(50), RandomName nvarchar(200), TrueName nvarchar(200), Enterprise_ID int);
 create table VideoOnlineFile (VideoID integer primary key autoincrement, FileName nvarchar(200), FileUpload datetime, FileSize nvarchar(50), RandomName nvarchar(200), VideoType int, FileDescribe nvarchar(500));

@@ -369,7 +369,7 @@ namespace DradeVio.Tests
             Assert.Equal(new[] { "开会", "回电" }.OrderBy(s => s), Column(found, "Dis"));
 
             string id = found.Rows[0]["SmsID"].ToString();
-            Assert.False((bool)sms.GetSendSmsByID(id).Rows[0]["IsRead"]);
+            Assert.Equal(found.Rows[0]["Dis"], sms.GetSendSmsByID(id).Rows[0]["Dis"]);
             sms.DeleteSmsByID(id);
             Assert.Equal(2, N(sms.SearchGetSms("", "", "", "", 1)));
         }
