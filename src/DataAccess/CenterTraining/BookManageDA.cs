@@ -20,9 +20,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
 
         public void AddBookinfo(string BookID, string BookName, string BookSort, string BookAuthor, string Nationality, string Remark, string Enterprise_ID, string gStaff_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into BookManage(gID,BookID,BookName,BookSort,BookAuthor,Nationality,Remark,Enterprise_ID,Staff_ID) values(@gID,@BookID,@BookName,@BookSort,@BookAuthor,@Nationality,@Remark,@Enterprise_ID,@Staff_ID)",
-                "@gID", Guid.NewGuid(), "@BookID", BookID, "@BookName", BookName, "@BookSort", BookSort, "@BookAuthor", BookAuthor, "@Nationality", Nationality,
-                "@Remark", Remark, "@Enterprise_ID", Enterprise_ID, "@Staff_ID", gStaff_ID);
+            SQLHelper.Save("BookManage", null, true, "gID,BookID,BookName,BookSort,BookAuthor,Nationality,Remark,Enterprise_ID,Staff_ID".Split(','),
+                Guid.NewGuid(), BookID, BookName, BookSort, BookAuthor, Nationality, Remark, Enterprise_ID, gStaff_ID);
         }
 
         public DataTable GetBookById(string ID, string Enterprise_ID)

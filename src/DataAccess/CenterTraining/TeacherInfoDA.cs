@@ -17,7 +17,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
 
         public DataTable GetSingleTeachInfo(string teach_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from TeacherInfo where teach_ID=@teach_ID", "@teach_ID", teach_ID);
+            return CentreRecordSql.Single("TeacherInfo", "teach_ID", teach_ID);
         }
 
         public void AddTeachInfo(string teach_name, string teach_sex, string teach_birthday, string teach_hobby, string teach_Trad, string teach_speciality, string teach_introduction, string image_path, string createDate, int EnterPrise_ID, string id, string Type)
@@ -27,7 +27,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
 
         public void DelTeachInfo(string teach_ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from TeacherInfo where teach_ID=@teach_ID", "@teach_ID", teach_ID);
+            CentreRecordSql.Del("TeacherInfo", "teach_ID", teach_ID);
         }
 
         public void UpdateTeachInfo(string teach_ID, string teach_name, string teach_sex, string teach_birthday, string teach_hobby, string teach_Trad, string teach_speciality, string teach_introduction, string image_path, string createDate, int EnterPrise_ID)

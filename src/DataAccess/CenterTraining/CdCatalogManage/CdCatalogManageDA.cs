@@ -8,6 +8,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CdCatalogManage
     /// </summary>
     public class CdCatalogManageDA
     {
+        private static readonly string[] MasterCols = { "ID", "CD_Content", "Remark", "Enterprise_ID", "StaffID" };
+        private static readonly string[] SlaveCols = { "SID", "CD_Name", "CD_Number" };
+
         public DataTable GetAllCdCatalogMaster(int EnterPrise_ID)
         {
             return SQLHelper.ExecuteDataTable("select * from CdCatalogMaster where Enterprise_ID=@Enterprise_ID order by CD_Content", "@Enterprise_ID", EnterPrise_ID);
@@ -15,25 +18,22 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CdCatalogManage
 
         public void AddCdCatalogMaster(Guid ID, string CD_Content, string Remark, int Enterprise_ID, string StaffID)
         {
-            SQLHelper.ExecuteNonQuery("insert into CdCatalogMaster(ID,CD_Content,Remark,Enterprise_ID,StaffID) values(@ID,@CD_Content,@Remark,@Enterprise_ID,@StaffID)",
-                "@ID", ID, "@CD_Content", CD_Content, "@Remark", Remark, "@Enterprise_ID", Enterprise_ID, "@StaffID", StaffID);
+            SQLHelper.Save("CdCatalogMaster", "ID", true, MasterCols, ID, CD_Content, Remark, Enterprise_ID, StaffID);
         }
 
         public void UpdateCdCatalogMaster(string ID, string CD_Content, string Remark, int Enterprise_ID, string StaffID)
         {
-            SQLHelper.ExecuteNonQuery("update CdCatalogMaster set CD_Content=@CD_Content,Remark=@Remark,Enterprise_ID=@Enterprise_ID,StaffID=@StaffID where ID=@ID",
-                "@ID", ID, "@CD_Content", CD_Content, "@Remark", Remark, "@Enterprise_ID", Enterprise_ID, "@StaffID", StaffID);
+            SQLHelper.Save("CdCatalogMaster", "ID", false, MasterCols, ID, CD_Content, Remark, Enterprise_ID, StaffID);
         }
 
         public void AddCdCatalogSlave(string CD_Name, string CD_Number, string ID_Slave)
         {
-            SQLHelper.ExecuteNonQuery("insert into CdCatalogSlave(CD_Name,CD_Number,ID_Slave) values(@CD_Name,@CD_Number,@ID_Slave)",
-                "@CD_Name", CD_Name, "@CD_Number", CD_Number, "@ID_Slave", ID_Slave);
+            SQLHelper.Save("CdCatalogSlave", "SID", true, new[] { "CD_Name", "CD_Number", "ID_Slave" }, CD_Name, CD_Number, ID_Slave);
         }
 
         public void UpdateCdCatalogSlave(string SID, string CD_Name, string CD_Number)
         {
-            SQLHelper.ExecuteNonQuery("update CdCatalogSlave set CD_Name=@CD_Name,CD_Number=@CD_Number where SID=@SID", "@SID", SID, "@CD_Name", CD_Name, "@CD_Number", CD_Number);
+            SQLHelper.Save("CdCatalogSlave", "SID", false, SlaveCols, SID, CD_Name, CD_Number);
         }
 
         public void DelCdCatalogMaster(string ID) { CentreRecordSql.Del("CdCatalogMaster", "ID", ID); }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.DailyManageLog
 {
@@ -8,18 +9,16 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.DailyManageLog
     /// </summary>
     public class DailyManageLogDA
     {
+        private static readonly string[] Cols = "LogId,CreateDate,Recorder,Turnout,Absent,Sum,Ratio,Remark,AffairLog,Enterprise_ID,Staff_ID".Split(',');
+
         public void Add(string CreateDate, string Recorder, int Turnout, int Absent, int Sum, string Ratio, string Remark, string AffairLog, int Enterprise_ID, string Staff_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into DailyManageLog(LogId,CreateDate,Recorder,Turnout,Absent,Sum,Ratio,Remark,AffairLog,Enterprise_ID,Staff_ID) values(@LogId,@CreateDate,@Recorder,@Turnout,@Absent,@Sum,@Ratio,@Remark,@AffairLog,@Enterprise_ID,@Staff_ID)",
-                "@LogId", Guid.NewGuid(), "@CreateDate", CreateDate, "@Recorder", Recorder, "@Turnout", Turnout, "@Absent", Absent, "@Sum", Sum, "@Ratio", Ratio,
-                "@Remark", Remark, "@AffairLog", AffairLog, "@Enterprise_ID", Enterprise_ID, "@Staff_ID", Staff_ID);
+            SQLHelper.Save("DailyManageLog", "LogId", true, Cols, Guid.NewGuid(), CreateDate, Recorder, Turnout, Absent, Sum, Ratio, Remark, AffairLog, Enterprise_ID, Staff_ID);
         }
 
         public void Update(Guid LogId, string CreateDate, string Recorder, int Turnout, int Absent, int Sum, string Ratio, string Remark, string AffairLog)
         {
-            SQLHelper.ExecuteNonQuery("update DailyManageLog set CreateDate=@CreateDate,Recorder=@Recorder,Turnout=@Turnout,Absent=@Absent,Sum=@Sum,Ratio=@Ratio,Remark=@Remark,AffairLog=@AffairLog where LogId=@LogId",
-                "@LogId", LogId, "@CreateDate", CreateDate, "@Recorder", Recorder, "@Turnout", Turnout, "@Absent", Absent, "@Sum", Sum, "@Ratio", Ratio,
-                "@Remark", Remark, "@AffairLog", AffairLog);
+            SQLHelper.Save("DailyManageLog", "LogId", false, Cols.Take(9).ToArray(), LogId, CreateDate, Recorder, Turnout, Absent, Sum, Ratio, Remark, AffairLog);
         }
 
         public DataTable GetALL(int Enterprise_ID)

@@ -27,7 +27,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.LogisticsManage
 
         public void DelEquipmentManage(string ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from LogisticsEquipment where ID=@ID", "@ID", ID);
+            CentreRecordSql.Del("LogisticsEquipment", "ID", ID);
         }
 
         public DataTable GetAllEquipmentManage(int EnterPrise_ID)
@@ -57,7 +57,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.LogisticsManage
 
         public void DelRoomInfo(string ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from LogisticsRoom where ID=@ID", "@ID", ID);
+            CentreRecordSql.Del("LogisticsRoom", "ID", ID);
         }
 
         public DataTable GetAllRoomInfo(string Type, int EnterPrise_ID)

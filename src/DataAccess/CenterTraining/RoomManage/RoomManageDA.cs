@@ -43,12 +43,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomManage
 
         public void DeleteRoom(string RoomID)
         {
-            SQLHelper.ExecuteNonQuery("delete from RoomInfo where RoomID=@RoomID", "@RoomID", RoomID);
+            CentreRecordSql.Del("RoomInfo", "RoomID", RoomID);
         }
 
         public DataTable GetRoomByRoomNum(string RoomNum)
         {
-            return SQLHelper.ExecuteDataTable("select * from RoomInfo where RoomNum=@RoomNum", "@RoomNum", RoomNum);
+            return CentreRecordSql.Single("RoomInfo", "RoomNum", RoomNum);
         }
 
         public void AddBed(string BedNum, string RoomID, string BedLocation, string SunShine, string Expense, string BedState, string BedRemark, string CreatDate)
@@ -68,7 +68,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomManage
 
         public void DeleteBed(string BedID)
         {
-            SQLHelper.ExecuteNonQuery("delete from RoomBed where BedID=@BedID", "@BedID", BedID);
+            CentreRecordSql.Del("RoomBed", "BedID", BedID);
         }
 
         public DataTable GetBedByRoomID(string RoomID)

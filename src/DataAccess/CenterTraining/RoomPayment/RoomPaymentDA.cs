@@ -34,12 +34,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomPayment
 
         public void DelRoomPaymentInfo(string PayID)
         {
-            SQLHelper.ExecuteNonQuery("delete from RoomPaymentInfo where PayID=@PayID", "@PayID", PayID);
+            CentreRecordSql.Del("RoomPaymentInfo", "PayID", PayID);
         }
 
         public void DelRoomPaymentRecord(string RecordID)
         {
-            SQLHelper.ExecuteNonQuery("delete from RoomPaymentRecord where RecordID=@RecordID", "@RecordID", RecordID);
+            CentreRecordSql.Del("RoomPaymentRecord", "RecordID", RecordID);
         }
 
         public DataTable GetAllRoomPaymentInfo(int EnterPrise_ID)
@@ -67,7 +67,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.RoomPayment
 
         public DataTable GetSingleRoomPaymentInfo(string PayID)
         {
-            return SQLHelper.ExecuteDataTable("select * from RoomPaymentInfo where PayID=@PayID", "@PayID", PayID);
+            return CentreRecordSql.Single("RoomPaymentInfo", "PayID", PayID);
         }
 
         public DataTable GetSingleRoomPaymentRecord(string RecordID, int EnterPrise_ID)

@@ -29,12 +29,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StudentRegister
 
         public DataTable GetSingleStudentRegister(string ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from StudentRegister where ID=@ID", "@ID", ID);
+            return CentreRecordSql.Single("StudentRegister", "ID", ID);
         }
 
         public void DelStudentRegister(string ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from StudentRegister where ID=@ID", "@ID", ID);
+            CentreRecordSql.Del("StudentRegister", "ID", ID);
         }
 
         /// <summary>姓名、文化程度、残疾类别、特长按包含查，登记日期在 SarDate..EndDate 内；空条件不限</summary>

@@ -27,12 +27,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeachLog
 
         public void Del(Guid TeachLogId)
         {
-            SQLHelper.ExecuteNonQuery("delete from TeachLog where TeachLogId=@TeachLogId", "@TeachLogId", TeachLogId);
+            CentreRecordSql.Del("TeachLog", "TeachLogId", TeachLogId);
         }
 
         public DataTable GetSingle(Guid TeachLogId)
         {
-            return SQLHelper.ExecuteDataTable("select * from TeachLog where TeachLogId=@TeachLogId", "@TeachLogId", TeachLogId);
+            return CentreRecordSql.Single("TeachLog", "TeachLogId", TeachLogId);
         }
 
         /// <summary>记录人按包含查，日期在 StartDate..StopDate 内；空条件不限</summary>

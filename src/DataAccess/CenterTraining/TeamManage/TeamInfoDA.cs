@@ -36,12 +36,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeamManage
 
         public void DelTeamInfo(string TeamID)
         {
-            SQLHelper.ExecuteNonQuery("delete from TeamInfo where TeamID=@TeamID", "@TeamID", TeamID);
+            CentreRecordSql.Del("TeamInfo", "TeamID", TeamID);
         }
 
         public void DelTeamStaffInfo(string StaffID)
         {
-            SQLHelper.ExecuteNonQuery("delete from TeamStaffInfo where StaffID=@StaffID", "@StaffID", StaffID);
+            CentreRecordSql.Del("TeamStaffInfo", "StaffID", StaffID);
         }
 
         public DataTable GetAllTeamInfo(int Enterprise_ID)
@@ -57,7 +57,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TeamManage
 
         public DataTable GetSingleTeamInfo(string TeamID)
         {
-            return SQLHelper.ExecuteDataTable("select * from TeamInfo where TeamID=@TeamID", "@TeamID", TeamID);
+            return CentreRecordSql.Single("TeamInfo", "TeamID", TeamID);
         }
 
         public DataTable GetSingleTeamStaffInfo(string StaffID)

@@ -17,7 +17,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TicketMealManage
 
         public void DelTicketMeal(string ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from TicketMeal where ID=@ID", "@ID", ID);
+            CentreRecordSql.Del("TicketMeal", "ID", ID);
         }
 
         public DataTable GetAllTicketMeal(int Enterprise_ID, string Type)

@@ -30,12 +30,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainCourse
 
         public void Delete(string CourseID)
         {
-            SQLHelper.ExecuteNonQuery("delete from TrainCourse where CourseID=@CourseID", "@CourseID", CourseID);
+            CentreRecordSql.Del("TrainCourse", "CourseID", CourseID);
         }
 
         public DataTable GetSingle(string CourseID)
         {
-            return SQLHelper.ExecuteDataTable("select * from TrainCourse where CourseID=@CourseID", "@CourseID", CourseID);
+            return CentreRecordSql.Single("TrainCourse", "CourseID", CourseID);
         }
 
         /// <summary>课程表没有记录人和日期：按记录人、日期查的是教学日志</summary>

@@ -24,7 +24,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingManage
 
         public void DelTrainingManage(string TrainingID)
         {
-            SQLHelper.ExecuteNonQuery("delete from TrainingPlan where TrainingID=@TrainingID", "@TrainingID", TrainingID);
+            CentreRecordSql.Del("TrainingPlan", "TrainingID", TrainingID);
         }
     }
 }

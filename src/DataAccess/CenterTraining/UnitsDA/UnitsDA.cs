@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.UnitsDA
 {
@@ -10,7 +11,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.UnitsDA
     {
         private static readonly string[] UnitCols = ("FormId,ID,CreateDate,UnitName,Trade,FictitiousPerson,UnitKind,Address,LinkMan,LinkNum,HandicappedKind,HandicappeLevel,"
             + "EngageArea,JobKink,JobTerm,StopTime,Remark_A,UnitSynopsis,Remark_B,DisposalEnd,Booker,MakeOutMan,Enterprise_ID,Staff_ID").Split(',');
-        private static readonly string[] JobCols = "JobID,FormId,JobKind,Num,Sex,AgeBound,BottomEmolument,StudyDegree,Technology,Others".Split(',');
+        private static readonly string[] JobCols = "JobID,JobKind,Num,Sex,AgeBound,BottomEmolument,StudyDegree,Technology,Others,FormId".Split(',');
 
         public void AddUnits(string FormId, string ID, string CreateDate, string UnitName, string Trade, string FictitiousPerson, string UnitKind, string Address, string LinkMan, string LinkNum, string HandicappedKind, string HandicappeLevel, string EngageArea, string JobKink, string JobTerm, string StopTime, string Remark_A, string UnitSynopsis, string Remark_B, string DisposalEnd, string Booker, string MakeOutMan, int Enterprise_ID, string Staff_ID)
         {
@@ -26,13 +27,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.UnitsDA
 
         public void AddJobs(string FormId, string JobKind, string Num, string Sex, string AgeBound, string BottomEmolument, string StudyDegree, string Technology, string Others)
         {
-            SQLHelper.Save("HandicappedUnitJob", "JobID", true, JobCols, Guid.NewGuid(), FormId, JobKind, Num, Sex, AgeBound, BottomEmolument, StudyDegree, Technology, Others);
+            SQLHelper.Save("HandicappedUnitJob", "JobID", true, JobCols, Guid.NewGuid(), JobKind, Num, Sex, AgeBound, BottomEmolument, StudyDegree, Technology, Others, FormId);
         }
 
         public void UpdateJobs(Guid JobID, string JobKind, string Num, string Sex, string AgeBound, string BottomEmolument, string StudyDegree, string Technology, string Others)
         {
-            SQLHelper.ExecuteNonQuery("update HandicappedUnitJob set JobKind=@JobKind,Num=@Num,Sex=@Sex,AgeBound=@AgeBound,BottomEmolument=@BottomEmolument,StudyDegree=@StudyDegree,Technology=@Technology,Others=@Others where JobID=@JobID",
-                "@JobID", JobID, "@JobKind", JobKind, "@Num", Num, "@Sex", Sex, "@AgeBound", AgeBound, "@BottomEmolument", BottomEmolument, "@StudyDegree", StudyDegree, "@Technology", Technology, "@Others", Others);
+            SQLHelper.Save("HandicappedUnitJob", "JobID", false, JobCols.Take(9).ToArray(), JobID, JobKind, Num, Sex, AgeBound, BottomEmolument, StudyDegree, Technology, Others);
         }
 
         public DataTable GetByFormId(int Enterprise_ID, Guid FormId)

@@ -17,8 +17,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.WashManage
         /// </summary>
         public void EditWashManage(string ID, string WashName, string Charge, string StaffID, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("replace into WashManage(ID,WashName,Charge,StaffID,EnterPrise_ID) values(@ID,@WashName,@Charge,@StaffID,@EnterPrise_ID)",
-                "@ID", ID, "@WashName", WashName, "@Charge", Charge, "@StaffID", StaffID, "@EnterPrise_ID", EnterPrise_ID);
+            SQLHelper.Replace("WashManage", new[] { "ID", "WashName", "Charge", "StaffID", "EnterPrise_ID" }, ID, WashName, Charge, StaffID, EnterPrise_ID);
         }
 
         /// <summary>
