@@ -17,10 +17,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.SealManage
         /// </summary>
         public void EditSealManage(int Id, string SealName, string SealKind, string SealPurpose, string SealBorrowDate, string SealBackDate, string SealRemark, string SealDepartment, string StaffID, int Enterprise_ID)
         {
-            SQLHelper.ExecuteNonQuery("replace into SealManage(Id,SealName,SealKind,SealPurpose,SealBorrowDate,SealBackDate,SealRemark,SealDepartment,StaffID,Enterprise_ID)"
-                + " values(nullif(@Id,0),@SealName,@SealKind,@SealPurpose,@SealBorrowDate,@SealBackDate,@SealRemark,@SealDepartment,@StaffID,@Enterprise_ID)",
-                "@Id", Id, "@SealName", SealName, "@SealKind", SealKind, "@SealPurpose", SealPurpose, "@SealBorrowDate", SealBorrowDate, "@SealBackDate", SealBackDate,
-                "@SealRemark", SealRemark, "@SealDepartment", SealDepartment, "@StaffID", StaffID, "@Enterprise_ID", Enterprise_ID);
+            SQLHelper.Replace("SealManage", "Id,SealName,SealKind,SealPurpose,SealBorrowDate,SealBackDate,SealRemark,SealDepartment,StaffID,Enterprise_ID".Split(','),
+                Id == 0 ? null : (object)Id, SealName, SealKind, SealPurpose, SealBorrowDate, SealBackDate, SealRemark, SealDepartment, StaffID, Enterprise_ID);
         }
 
         /// <summary>

@@ -21,9 +21,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.TrainingManage
         /// <summary>CheckID 为 0 时新增，否则修改该条</summary>
         public void AddTrainingCheck(string CheckPerson, string CheckDate, string CheckFashion, string CheckRemark, string StaffID, int EnterPrise_ID, int CheckID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into TrainingCheck(CheckID,CheckPerson,CheckDate,CheckFashion,CheckRemark,StaffID,EnterPrise_ID) "
-                + "values(nullif(@CheckID,0),@CheckPerson,@CheckDate,@CheckFashion,@CheckRemark,@StaffID,@EnterPrise_ID)", "@CheckID", CheckID, "@CheckPerson", CheckPerson,
-                "@CheckDate", CheckDate, "@CheckFashion", CheckFashion, "@CheckRemark", CheckRemark, "@StaffID", StaffID, "@EnterPrise_ID", EnterPrise_ID);
+            SQLHelper.Replace("TrainingCheck", new[] { "CheckID", "CheckPerson", "CheckDate", "CheckFashion", "CheckRemark", "StaffID", "EnterPrise_ID" },
+                CheckID == 0 ? null : (object)CheckID, CheckPerson, CheckDate, CheckFashion, CheckRemark, StaffID, EnterPrise_ID);
         }
     }
 }
