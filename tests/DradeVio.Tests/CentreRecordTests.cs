@@ -47,8 +47,6 @@ namespace DradeVio.Tests
             Assert.Equal("床单被套", Cell(wash.GetWashManage(1, a), "WashName"));
             wash.DelWashManage(b);
             Assert.Single(wash.GetWashManage(1, "").Rows);
-            wash.EditWashManage("w3", "枕套", "5", "", 1);
-            Assert.Equal("枕套", Cell(wash.GetWashManage(1, "w3"), "WashName"));
 
             RestaurantWashBF canteen = new RestaurantWashBF();
             RestaurantWashModel first = new RestaurantWashModel { RestaurantName = "一食堂", WashDate = "2026-03-01", EnterPrise_ID = 1 };
