@@ -10,13 +10,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
     {
         public void AddAdjunct(string RandomName, string AdjunctID, string TrueName)
         {
-            SQLHelper.ExecuteNonQuery("insert into CenterAdjunct(CenterTrainingKey,AdjunctID,RandomName,TrueName) values(@Key,@AdjunctID,@RandomName,@TrueName)",
-                "@Key", Guid.NewGuid(), "@AdjunctID", AdjunctID, "@RandomName", RandomName, "@TrueName", TrueName);
+            SQLHelper.Save("CenterAdjunct", null, true, "CenterTrainingKey,AdjunctID,RandomName,TrueName".Split(','), Guid.NewGuid(), AdjunctID, RandomName, TrueName);
         }
 
         public void DelSingleAdjunct(string CenterTrainingKey)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterAdjunct where CenterTrainingKey=@Key", "@Key", CenterTrainingKey);
+            CentreRecordSql.Del("CenterAdjunct", "CenterTrainingKey", CenterTrainingKey);
         }
 
         public void DelAllByAdjunctID(string AdjunctID)
@@ -31,7 +30,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining
 
         public DataTable GetSingleAdjunct(string CenterTrainingKey)
         {
-            return SQLHelper.ExecuteDataTable("select * from CenterAdjunct where CenterTrainingKey=@Key", "@Key", CenterTrainingKey);
+            return CentreRecordSql.Single("CenterAdjunct", "CenterTrainingKey", CenterTrainingKey);
         }
     }
 }

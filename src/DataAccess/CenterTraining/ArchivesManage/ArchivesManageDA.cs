@@ -10,13 +10,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManage
     {
         public void AddArchivesManage(string ID, string Name, string Telephone, string Business, string Sex, string BusinessType, string Remark, string StaffID, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into CenterArchivesManage(ID,Name,Telephone,Business,Sex,BusinessType,Remark,StaffID,EnterPrise_ID) values(@ID,@Name,@Telephone,@Business,@Sex,@BusinessType,@Remark,@StaffID,@E)",
-                "@ID", ID, "@Name", Name, "@Telephone", Telephone, "@Business", Business, "@Sex", Sex, "@BusinessType", BusinessType, "@Remark", Remark, "@StaffID", StaffID, "@E", EnterPrise_ID);
+            SQLHelper.Save("CenterArchivesManage", null, true, "ID,Name,Telephone,Business,Sex,BusinessType,Remark,StaffID,EnterPrise_ID".Split(','), ID, Name, Telephone, Business, Sex, BusinessType, Remark, StaffID, EnterPrise_ID);
         }
 
         public void DelArchivesManage(string ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterArchivesManage where ID=@ID", "@ID", ID);
+            CentreRecordSql.Del("CenterArchivesManage", "ID", ID);
         }
 
         public DataTable GetAllArchivesManage(int Enterprise_ID)
@@ -26,7 +25,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManage
 
         public DataTable GetSingleArchivesManage(string ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CenterArchivesManage where ID=@ID", "@ID", ID);
+            return CentreRecordSql.Single("CenterArchivesManage", "ID", ID);
         }
     }
 }

@@ -13,23 +13,17 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
 
         public void AddArchivalInfo(ArichivalModel Archival)
         {
-            Save("insert into CenterArchives(ID,RollNo,RollName,Amount,Location,FileDate,Remark,State,EnterPrise_ID) values(@ID,@RollNo,@RollName,@Amount,@Location,@FileDate,@Remark,@State,@E)", Archival);
+            CentreRecordSql.Save("CenterArchives", Archival, true);
         }
 
         public void UpdateArchivalInfo(ArichivalModel Archival)
         {
-            Save("update CenterArchives set RollNo=@RollNo,RollName=@RollName,Amount=@Amount,Location=@Location,FileDate=@FileDate,Remark=@Remark,State=@State,EnterPrise_ID=@E where ID=@ID", Archival);
-        }
-
-        private void Save(string sql, ArichivalModel a)
-        {
-            SQLHelper.ExecuteNonQuery(sql, "@ID", a.ID, "@RollNo", a.RollNo, "@RollName", a.RollName, "@Amount", a.Amount, "@Location", a.Location,
-                "@FileDate", a.FileDate, "@Remark", a.Remark, "@State", a.State, "@E", a.EnterPrise_ID);
+            CentreRecordSql.Save("CenterArchives", Archival, false);
         }
 
         public void DelArchivalInfo(string ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterArchives where ID=@ID", "@ID", ID);
+            CentreRecordSql.Del("CenterArchives", "ID", ID);
         }
 
         public DataTable GetArchivalInfo(int EnterPrise_ID)
@@ -75,10 +69,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
         /// </summary>
         public void UpdateLendManagement(string ManageID, string ID, string RollName, string LendPeople, string LendPeriod, int Amount, string LendOperator, string LendDate, string State, int EnterPrise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into CenterArchivesLend(ManageID,ID,RollName,LendPeople,LendPeriod,Amount,LendOperator,LendDate,State,EnterPrise_ID) values(@ManageID,@ID,@RollName,@People,@Period,@Amount,@Operator,@Date,@State,@E);"
-                + "update CenterArchives set State=@State where ID=@ID",
-                "@ManageID", ManageID, "@ID", ID, "@RollName", RollName, "@People", LendPeople, "@Period", LendPeriod, "@Amount", Amount,
-                "@Operator", LendOperator, "@Date", LendDate, "@State", State, "@E", EnterPrise_ID);
+            SQLHelper.Replace("CenterArchivesLend", "ManageID,ID,RollName,LendPeople,LendPeriod,Amount,LendOperator,LendDate,State,EnterPrise_ID".Split(','),
+                ManageID, ID, RollName, LendPeople, LendPeriod, Amount, LendOperator, LendDate, State, EnterPrise_ID);
+            SQLHelper.ExecuteNonQuery("update CenterArchives set State=@State where ID=@ID", "@ID", ID, "@State", State);
         }
 
         /// <summary>
@@ -92,7 +85,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
 
         public void DelLendManagement(string ManageID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterArchivesLend where ManageID=@ID", "@ID", ManageID);
+            CentreRecordSql.Del("CenterArchivesLend", "ManageID", ManageID);
         }
 
         /// <summary>

@@ -13,26 +13,19 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
         /// 把逗号分隔的员工ID串 @Str 拆成行 ids(Id)
         /// </summary>
         internal const string Ids = "with recursive ids(Id,Rest) as (select '',@Str||',' union all select lower(trim(substr(Rest,1,instr(Rest,',')-1))),substr(Rest,instr(Rest,',')+1) from ids where Rest<>'') ";
+        private const string Cols = "Doc_ID,Step_ID,Staff_ID,Doc_Status,IsRunning,Title,DateTime,DocNo";
         private const string Doc = "select d.*,s.RealName from CenterDoc d left join Staff s on s.Staff_ID=d.Staff_ID where ";
         private const string Sent = " exists(select 1 from CenterDocReceiver r where r.Doc_ID=d.Doc_ID)";
         private const string Receivers = "select r.*,s.RealName from CenterDocReceiver r left join Staff s on s.Staff_ID=r.Staff_ID where r.Doc_ID=@Doc_ID and r.Step_ID=@Step_ID";
 
         public void AddDocument(string Doc_ID, int Step_ID, string Staff_ID, int Doc_Status, int IsRunning, string Title, DateTime DateTime, string DocNo)
         {
-            Save("insert into CenterDoc(Doc_ID,Step_ID,Staff_ID,Doc_Status,IsRunning,Title,DateTime,DocNo) values(@Doc_ID,@Step_ID,@Staff_ID,@Doc_Status,@IsRunning,@Title,@DateTime,@DocNo)",
-                Doc_ID, Step_ID, Staff_ID, Doc_Status, IsRunning, Title, DateTime, DocNo);
+            SQLHelper.Save("CenterDoc", "Doc_ID", true, Cols.Split(','), Doc_ID, Step_ID, Staff_ID, Doc_Status, IsRunning, Title, DateTime, DocNo);
         }
 
         public void UpdateDocument(string Doc_ID, int Step_ID, string Staff_ID, int Doc_Status, int IsRunning, string Title, DateTime DateTime, string DocNo)
         {
-            Save("update CenterDoc set Step_ID=@Step_ID,Staff_ID=@Staff_ID,Doc_Status=@Doc_Status,IsRunning=@IsRunning,Title=@Title,DateTime=@DateTime,DocNo=@DocNo where Doc_ID=@Doc_ID",
-                Doc_ID, Step_ID, Staff_ID, Doc_Status, IsRunning, Title, DateTime, DocNo);
-        }
-
-        private void Save(string sql, string Doc_ID, int Step_ID, string Staff_ID, int Doc_Status, int IsRunning, string Title, DateTime DateTime, string DocNo)
-        {
-            SQLHelper.ExecuteNonQuery(sql, "@Doc_ID", Doc_ID, "@Step_ID", Step_ID, "@Staff_ID", Staff_ID, "@Doc_Status", Doc_Status,
-                "@IsRunning", IsRunning, "@Title", Title, "@DateTime", DateTime, "@DocNo", DocNo);
+            SQLHelper.Save("CenterDoc", "Doc_ID", false, Cols.Split(','), Doc_ID, Step_ID, Staff_ID, Doc_Status, IsRunning, Title, DateTime, DocNo);
         }
 
         public DataTable GetDocument(string Doc_ID)
@@ -42,23 +35,22 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
 
         public void DelDoc(string Doc_ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterDoc where Doc_ID=@ID", "@ID", Doc_ID);
+            CentreRecordSql.Del("CenterDoc", "Doc_ID", Doc_ID);
         }
 
         public void AddFiles(string File_ID, string Doc_ID, string FileName, int FileSize, string FilePath)
         {
-            SQLHelper.ExecuteNonQuery("insert into CenterDocFile(File_ID,Doc_ID,FileName,FileSize,FilePath) values(@File_ID,@Doc_ID,@FileName,@FileSize,@FilePath)",
-                "@File_ID", File_ID, "@Doc_ID", Doc_ID, "@FileName", FileName, "@FileSize", FileSize, "@FilePath", FilePath);
+            SQLHelper.Save("CenterDocFile", null, true, "File_ID,Doc_ID,FileName,FileSize,FilePath".Split(','), File_ID, Doc_ID, FileName, FileSize, FilePath);
         }
 
         public void DelFiles(string File_ID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterDocFile where File_ID=@ID", "@ID", File_ID);
+            CentreRecordSql.Del("CenterDocFile", "File_ID", File_ID);
         }
 
         public DataTable GetOneFiles(string File_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CenterDocFile where File_ID=@ID", "@ID", File_ID);
+            return CentreRecordSql.Single("CenterDocFile", "File_ID", File_ID);
         }
 
         public DataTable GetAllFiles(string DocID)
@@ -71,8 +63,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
         /// </summary>
         public void AddStep(int Step_ID, string Staff_ID, string StepName, string Staff_IDStr, string Doc_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into CenterDocStep(Doc_ID,Step_ID,Staff_ID,StepName,Staff_IDStr) values(@Doc_ID,@Step_ID,@Staff_ID,@StepName,@Str)",
-                "@Doc_ID", Doc_ID, "@Step_ID", Step_ID, "@Staff_ID", Staff_ID, "@StepName", StepName, "@Str", Staff_IDStr);
+            SQLHelper.Replace("CenterDocStep", "Doc_ID,Step_ID,Staff_ID,StepName,Staff_IDStr".Split(','), Doc_ID, Step_ID, Staff_ID, StepName, Staff_IDStr);
         }
 
         /// <summary>

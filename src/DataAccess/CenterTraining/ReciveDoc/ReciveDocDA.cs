@@ -10,31 +10,23 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ReciveDoc
     /// </summary>
     public class ReciveDocDA
     {
+        private const string Cols = "ReciveID,ReciveNo,ReciveStatus,ReciveDate,ComeUnits,FileNo,TimeSpan,FileTitle,Confidential,Remarks,Staff_ID,OrderID,Enterprise_ID";
         private const string Doc = "select d.*,s.RealName from CenterReciveDoc d left join Staff s on s.Staff_ID=d.Staff_ID where ";
         private const string Step = "select r.*,s.RealName from CenterReciveStep r left join Staff s on s.Staff_ID=r.Staff_ID where r.ReciveID=@ID and r.StepID=@Step";
 
         public void AddDocInfo(string ReciveID, string ReciveNo, int ReciveStatus, DateTime ReciveDate, string ComeUnits, string FileNo, string TimeSpan, string FileTitle, string Confidential, string Remarks, string Staff_ID, int OrderID, string EventID, int Enterprise_ID)
         {
-            Save("insert into CenterReciveDoc(ReciveID,ReciveNo,ReciveStatus,ReciveDate,ComeUnits,FileNo,TimeSpan,FileTitle,Confidential,Remarks,Staff_ID,OrderID,EventID,Enterprise_ID) values(@ReciveID,@ReciveNo,@ReciveStatus,@ReciveDate,@ComeUnits,@FileNo,@TimeSpan,@FileTitle,@Confidential,@Remarks,@Staff_ID,@OrderID,@EventID,@Enterprise_ID)",
-                ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, EventID, Enterprise_ID);
+            SQLHelper.Save("CenterReciveDoc", null, true, (Cols + ",EventID").Split(','), ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, Enterprise_ID, EventID);
         }
 
         public void UpdateDocInfo(string ReciveID, string ReciveNo, int ReciveStatus, DateTime ReciveDate, string ComeUnits, string FileNo, string TimeSpan, string FileTitle, string Confidential, string Remarks, string Staff_ID, int OrderID, int Enterprise_ID)
         {
-            Save("update CenterReciveDoc set ReciveNo=@ReciveNo,ReciveStatus=@ReciveStatus,ReciveDate=@ReciveDate,ComeUnits=@ComeUnits,FileNo=@FileNo,TimeSpan=@TimeSpan,FileTitle=@FileTitle,Confidential=@Confidential,Remarks=@Remarks,Staff_ID=@Staff_ID,OrderID=@OrderID,Enterprise_ID=@Enterprise_ID where ReciveID=@ReciveID",
-                ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, null, Enterprise_ID);
-        }
-
-        private void Save(string sql, string ReciveID, string ReciveNo, int ReciveStatus, DateTime ReciveDate, string ComeUnits, string FileNo, string TimeSpan, string FileTitle, string Confidential, string Remarks, string Staff_ID, int OrderID, string EventID, int Enterprise_ID)
-        {
-            SQLHelper.ExecuteNonQuery(sql, "@ReciveID", ReciveID, "@ReciveNo", ReciveNo, "@ReciveStatus", ReciveStatus, "@ReciveDate", ReciveDate, "@ComeUnits", ComeUnits,
-                "@FileNo", FileNo, "@TimeSpan", TimeSpan, "@FileTitle", FileTitle, "@Confidential", Confidential, "@Remarks", Remarks, "@Staff_ID", Staff_ID,
-                "@OrderID", OrderID, "@EventID", EventID, "@Enterprise_ID", Enterprise_ID);
+            SQLHelper.Save("CenterReciveDoc", "ReciveID", false, Cols.Split(','), ReciveID, ReciveNo, ReciveStatus, ReciveDate, ComeUnits, FileNo, TimeSpan, FileTitle, Confidential, Remarks, Staff_ID, OrderID, Enterprise_ID);
         }
 
         public void DeleteDocInfo(string ReciveID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterReciveDoc where ReciveID=@ID", "@ID", ReciveID);
+            CentreRecordSql.Del("CenterReciveDoc", "ReciveID", ReciveID);
         }
 
         /// <summary>
@@ -219,18 +211,17 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ReciveDoc
 
         public void AddFiles(string FileID, string ReciveID, string FileName, int FileSize, string FilePath)
         {
-            SQLHelper.ExecuteNonQuery("insert into CenterReciveFile(FileID,ReciveID,FileName,FileSize,FilePath) values(@FileID,@ReciveID,@FileName,@FileSize,@FilePath)",
-                "@FileID", FileID, "@ReciveID", ReciveID, "@FileName", FileName, "@FileSize", FileSize, "@FilePath", FilePath);
+            SQLHelper.Save("CenterReciveFile", null, true, "FileID,ReciveID,FileName,FileSize,FilePath".Split(','), FileID, ReciveID, FileName, FileSize, FilePath);
         }
 
         public void DelFiles(string FileID)
         {
-            SQLHelper.ExecuteNonQuery("delete from CenterReciveFile where FileID=@ID", "@ID", FileID);
+            CentreRecordSql.Del("CenterReciveFile", "FileID", FileID);
         }
 
         public DataTable GetSingleFiles(string FileID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CenterReciveFile where FileID=@ID", "@ID", FileID);
+            return CentreRecordSql.Single("CenterReciveFile", "FileID", FileID);
         }
 
         public DataTable GetAllFiles(string ReciveID)

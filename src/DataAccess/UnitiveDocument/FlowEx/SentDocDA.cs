@@ -15,6 +15,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         private const string Recv = "select r.*,s.RealName from DocFlowReceiver r left join Staff s on s.Staff_ID=r.Staff_ID where r.Doc_ID=@D and r.Step_ID=";
         private const string Cur = "(select Step_ID from DocFlowDocument where Doc_ID=@D)";
         private const string Postils = "select p.*,d.Title,s.RealName from DocFlowPostil p join DocFlowDocument d on d.Doc_ID=p.Doc_ID left join Staff s on s.Staff_ID=p.Staff_ID where ";
+        private const string Send = "insert into DocFlowReceiver(Doc_ID,Step_ID,Staff_ID,OrderID,IsRunning,ReceiveTime) values(@D,@S,@Staff_ID,@O,@R," + Now + "); update DocFlowDocument set Step_ID=@S,Doc_Status=1,IsRunning=1 where Doc_ID=@D";
         private const string Sign = "SecSignID,SecSign,Remark,CreateDate,Staff_ID,DocPath,FileVirtualName";
         private const string Tpl = "Template_ID,Template,Remark,CreateDate,Staff_ID,DocPath,FileVirtualName";
 
@@ -91,17 +92,13 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
         /// <summary>发给 Staff_ID（第 Step_ID 步，顺序 Order_ID，IsRunning=0 时等前面的人处理完），文档转到该步</summary>
         public void SendDocument(string Doc_ID, string Staff_ID, int Step_ID, int Order_ID, int IsRunning)
         {
-            SQLHelper.ExecuteNonQuery("insert into DocFlowReceiver(Doc_ID,Step_ID,Staff_ID,OrderID,IsRunning,ReceiveTime) values(@D,@S,@Staff_ID,@O,@R," + Now + "); update DocFlowDocument set Step_ID=@S,Doc_Status=1,IsRunning=1 where Doc_ID=@D",
-                "@D", Doc_ID, "@S", Step_ID, "@Staff_ID", Staff_ID, "@O", Order_ID, "@R", IsRunning);
+            SQLHelper.ExecuteNonQuery(Send, "@D", Doc_ID, "@S", Step_ID, "@Staff_ID", Staff_ID, "@O", Order_ID, "@R", IsRunning);
         }
 
         /// <summary>同时发给 StaffIDStr 中的每个员工</summary>
         public void SendStep(string Doc_ID, string StaffIDStr, string Flow_ID, int Step_ID)
         {
-            foreach (string id in StaffIDStr.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                SendDocument(Doc_ID, id.Trim(), Step_ID, 0, 1);
-            }
+            SQLHelper.ExecuteEach(StaffIDStr, "@Staff_ID", Send, "@D", Doc_ID, "@S", Step_ID, "@O", 0, "@R", 1);
         }
 
         /// <summary>员工处理完本步；按顺序下一位接收人开始处理</summary>
