@@ -45,9 +45,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.DefendRightDA
         /// </summary>
         public DataTable MailVisitSearch(string beginDate, string endDate, string name, int EnterPrise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from MailVisit where EnterPrise_ID=@EnterPrise_ID and (@Begin='' or date(VisitDate)>=date(@Begin)) "
-                + "and (@End='' or date(VisitDate)<=date(@End)) and ifnull(Name,'') like '%'||@Name||'%' order by VisitDate desc",
-                "@EnterPrise_ID", EnterPrise_ID, "@Begin", beginDate ?? "", "@End", endDate ?? "", "@Name", name ?? "");
+            return SQLHelper.ExecuteDataTable("select * from MailVisit where EnterPrise_ID=@EnterPrise_ID" + SQLHelper.DateBetween("VisitDate")
+                + " and ifnull(Name,'') like '%'||@Name||'%' order by VisitDate desc",
+                "@EnterPrise_ID", EnterPrise_ID, "@Start", beginDate ?? "", "@End", endDate ?? "", "@Name", name ?? "");
         }
 
         public void AddAttach(string AttachName, string MVID, string TrueName)

@@ -41,9 +41,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.DefendRightDA
         /// </summary>
         public DataTable Search(string begindate, string enddate, string name, int EnterPrise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from TelResive where EnterPrise_ID=@EnterPrise_ID and (@Begin='' or date(Time)>=date(@Begin)) "
-                + "and (@End='' or date(Time)<=date(@End)) and ifnull(Name,'') like '%'||@Name||'%' order by Time desc",
-                "@EnterPrise_ID", EnterPrise_ID, "@Begin", begindate ?? "", "@End", enddate ?? "", "@Name", name ?? "");
+            return SQLHelper.ExecuteDataTable("select * from TelResive where EnterPrise_ID=@EnterPrise_ID" + SQLHelper.DateBetween("Time")
+                + " and ifnull(Name,'') like '%'||@Name||'%' order by Time desc",
+                "@EnterPrise_ID", EnterPrise_ID, "@Start", begindate ?? "", "@End", enddate ?? "", "@Name", name ?? "");
         }
     }
 }

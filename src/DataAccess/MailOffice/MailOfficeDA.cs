@@ -8,27 +8,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.MailOffice
     /// </summary>
     public class MailOfficeDA
     {
-        private const string Columns = "Receive=@Receive,Channel=@Channel,Mailfrom=@Mailfrom,MailBody=@MailBody,Dept=@Dept,Leader=@Leader,Require=@Require,Report=@Report,Reply=@Reply,Comment=@Comment,Repeat=@Repeat,ZDSJ=@ZDSJ";
-
-        private static void Save(string sql, Guid MailID, DateTime Receive, string Channel, string Mailfrom, string MailBody, string Dept, string Leader, DateTime Require,
-            DateTime Report, string Reply, string Comment, string Repeat, string ZDSJ)
-        {
-            SQLHelper.ExecuteNonQuery(sql, "@MailID", MailID, "@Receive", Receive, "@Channel", Channel, "@Mailfrom", Mailfrom, "@MailBody", MailBody, "@Dept", Dept, "@Leader", Leader,
-                "@Require", Require, "@Report", Report, "@Reply", Reply, "@Comment", Comment, "@Repeat", Repeat, "@ZDSJ", ZDSJ);
-        }
+        private static readonly string[] Columns = { "MailID", "Receive", "Channel", "Mailfrom", "MailBody", "Dept", "Leader", "Require", "Report", "Reply", "Comment", "Repeat", "ZDSJ" };
 
         public void AddItem(Guid MailID, DateTime Receive, string Channel, string Mailfrom, string MailBody, string Dept, string Leader, DateTime Require,
             DateTime Report, string Reply, string Comment, string Repeat, string ZDSJ)
         {
-            Save("insert into MailOfficeItem(MailID,Receive,Channel,Mailfrom,MailBody,Dept,Leader,Require,Report,Reply,Comment,Repeat,ZDSJ) "
-                + "values(@MailID,@Receive,@Channel,@Mailfrom,@MailBody,@Dept,@Leader,@Require,@Report,@Reply,@Comment,@Repeat,@ZDSJ)",
-                MailID, Receive, Channel, Mailfrom, MailBody, Dept, Leader, Require, Report, Reply, Comment, Repeat, ZDSJ);
+            SQLHelper.Save("MailOfficeItem", "MailID", true, Columns, MailID, Receive, Channel, Mailfrom, MailBody, Dept, Leader, Require, Report, Reply, Comment, Repeat, ZDSJ);
         }
 
         public void UpdateItemByID(Guid MailID, DateTime Receive, string Channel, string Mailfrom, string MailBody, string Dept, string Leader, DateTime Require,
             DateTime Report, string Reply, string Comment, string Repeat, string ZDSJ)
         {
-            Save("update MailOfficeItem set " + Columns + " where MailID=@MailID", MailID, Receive, Channel, Mailfrom, MailBody, Dept, Leader, Require, Report, Reply, Comment, Repeat, ZDSJ);
+            SQLHelper.Save("MailOfficeItem", "MailID", false, Columns, MailID, Receive, Channel, Mailfrom, MailBody, Dept, Leader, Require, Report, Reply, Comment, Repeat, ZDSJ);
         }
 
         public void DelItemByID(Guid DelID)

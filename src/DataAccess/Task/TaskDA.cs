@@ -62,25 +62,25 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Task
 
         /// <summary>
         /// 企业中未删除、由用户发布（My 为 "0"）或交给用户执行（My 为 "1"）的任务，My 为其他值时两者都算；
-        /// 名称包含 name，state 为空或相同，start 为 null 或创建日期在 [start, end] 内
+        /// 名称包含 name，state 为空或相同，start 为空或创建日期在 [start, end] 内
         /// </summary>
         private static DataTable Search(Guid user, int enterpriseID, string my, string name, string state, object start, object end)
         {
             return SQLHelper.ExecuteDataTable(Tasks + "where t.Enterprise_ID=@Enterprise_ID and t.IsDelete=0 "
                 + "and (@My<>'1' and t.TargetID=@User or @My<>'0' and t.TaskID in (select TaskID from TaskPerson where Staff_ID=@User)) "
-                + "and ifnull(t.TaskName,'') like '%'||@Name||'%' and (@State='' or t.State=@State) "
-                + "and (@Start is null or date(t.CreateDate) between date(@Start) and date(@End)) order by t.CreateDate desc",
+                + "and ifnull(t.TaskName,'') like '%'||@Name||'%' and (@State='' or t.State=@State)"
+                + SQLHelper.DateBetween("t.CreateDate") + " order by t.CreateDate desc",
                 "@User", user, "@Enterprise_ID", enterpriseID, "@My", my ?? "", "@Name", name ?? "", "@State", state ?? "", "@Start", start, "@End", end);
         }
 
         public DataTable GetAllTask(Guid guidTargetID, int EnterpriseID, string IsMyTask)
         {
-            return Search(guidTargetID, EnterpriseID, IsMyTask, "", "", null, null);
+            return Search(guidTargetID, EnterpriseID, IsMyTask, "", "", "", "");
         }
 
         public DataTable SearchAllTask(Guid guidTargetID, int EnterpriseID, string TaskName)
         {
-            return Search(guidTargetID, EnterpriseID, "", TaskName, "", null, null);
+            return Search(guidTargetID, EnterpriseID, "", TaskName, "", "", "");
         }
 
         public DataTable SearchAllTaskByDate(Guid guidTargetID, int EnterpriseID, DateTime TaskStarDate, DateTime TaskEndDate)
@@ -90,7 +90,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Task
 
         public DataTable SearchAllTaskByState(Guid guidTargetID, int EnterpriseID, string state)
         {
-            return Search(guidTargetID, EnterpriseID, "", "", state, null, null);
+            return Search(guidTargetID, EnterpriseID, "", "", state, "", "");
         }
 
         public DataTable GetTaskPerson(Guid guidTaskID)

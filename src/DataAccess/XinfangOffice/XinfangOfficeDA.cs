@@ -21,8 +21,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.XinfangOffice
         /// </summary>
         public void AddTempItem(string docid, string Author, string Detail, string Staff_ID, string Comment, int IStatus, int IsTemp)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into XinfangItem(DocID,Author,Detail,Staff_ID,Comment,IStatus,IsTemp,RegDate) values(@DocID,@Author,@Detail,@Staff_ID,@Comment,@IStatus,@IsTemp,@Now)",
-                "@DocID", docid, "@Author", Author, "@Detail", Detail, "@Staff_ID", Staff_ID, "@Comment", Comment, "@IStatus", IStatus, "@IsTemp", IsTemp, "@Now", DateTime.Now);
+            SQLHelper.Replace("XinfangItem", new[] { "DocID", "Author", "Detail", "Staff_ID", "Comment", "IStatus", "IsTemp", "RegDate" },
+                docid, Author, Detail, Staff_ID, Comment, IStatus, IsTemp, DateTime.Now);
         }
 
         public void UpDateItem(string docID, string Author, string Detail, string PrimaryStaff, string Comment, int IStatus)
@@ -152,16 +152,16 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.XinfangOffice
             SQLHelper.ExecuteNonQuery("delete from XinfangAttach where DocID=@DocID", "@DocID", docid);
         }
 
+        private static readonly string[] TaskColumns = { "TaskID", "TaskContent", "AssignDate", "RequestDate" };
+
         public void InsertTask(Guid TaskID, string TaskContent, DateTime AssignDate, DateTime RequestDate)
         {
-            SQLHelper.ExecuteNonQuery("insert into XinfangTask(TaskID,TaskContent,AssignDate,RequestDate) values(@TaskID,@Content,@AssignDate,@RequestDate)",
-                "@TaskID", TaskID, "@Content", TaskContent, "@AssignDate", AssignDate, "@RequestDate", RequestDate);
+            SQLHelper.Save("XinfangTask", "TaskID", true, TaskColumns, TaskID, TaskContent, AssignDate, RequestDate);
         }
 
         public void UpDateTaskByID(Guid TaskID, string TaskContent, DateTime AssignDate, DateTime RequestDate)
         {
-            SQLHelper.ExecuteNonQuery("update XinfangTask set TaskContent=@Content,AssignDate=@AssignDate,RequestDate=@RequestDate where TaskID=@TaskID",
-                "@TaskID", TaskID, "@Content", TaskContent, "@AssignDate", AssignDate, "@RequestDate", RequestDate);
+            SQLHelper.Save("XinfangTask", "TaskID", false, TaskColumns, TaskID, TaskContent, AssignDate, RequestDate);
         }
 
         public DataTable GetTaskbyID(Guid TaskID)

@@ -62,9 +62,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.XinfangOffice.ResolveAnti
         /// </summary>
         public DataTable SearchResolveAnti(string Question, string State, string SDate, string EDate, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable(Dissension + "and ifnull(r.Question,'') like '%'||@Question||'%' and (@State='' or r.State=@State) and (@S='' or date(r.Time)>=date(@S)) "
-                + "and (@E='' or date(r.Time)<=date(@E)) order by r.CreateDate desc",
-                "@Enterprise_ID", Enterprise_ID, "@Question", Question ?? "", "@State", State ?? "", "@S", SDate ?? "", "@E", EDate ?? "");
+            return SQLHelper.ExecuteDataTable(Dissension + "and ifnull(r.Question,'') like '%'||@Question||'%' and (@State='' or r.State=@State)"
+                + SQLHelper.DateBetween("r.Time") + " order by r.CreateDate desc",
+                "@Enterprise_ID", Enterprise_ID, "@Question", Question ?? "", "@State", State ?? "", "@Start", SDate ?? "", "@End", EDate ?? "");
         }
 
         /// <summary>

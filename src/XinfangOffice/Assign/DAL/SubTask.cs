@@ -11,16 +11,16 @@ namespace Quavador.BraroVan.BraroVanJTJOA.XinfangOffice.Assign.DAL
     /// </summary>
     public class SubTask
     {
+        private static readonly string[] Columns = { "ID", "Content", "AssignDate", "DemandDate" };
+
         public void Create(Guid ID, string content, DateTime AssignDate, DateTime DemandDate)
         {
-            SQLHelper.ExecuteNonQuery("insert into AssignSubTask(ID,Content,AssignDate,DemandDate) values(@ID,@Content,@AssignDate,@DemandDate)",
-                "@ID", ID, "@Content", content, "@AssignDate", AssignDate, "@DemandDate", DemandDate);
+            SQLHelper.Save("AssignSubTask", "ID", true, Columns, ID, content, AssignDate, DemandDate);
         }
 
         public void Change(SubTaskInfo subTaskInfo)
         {
-            SQLHelper.ExecuteNonQuery("update AssignSubTask set Content=@Content,AssignDate=@AssignDate,DemandDate=@DemandDate where ID=@ID",
-                "@ID", subTaskInfo.ID, "@Content", subTaskInfo.content, "@AssignDate", subTaskInfo.AssignDate, "@DemandDate", subTaskInfo.DemandDate);
+            SQLHelper.Save("AssignSubTask", "ID", false, Columns, subTaskInfo.ID, subTaskInfo.content, subTaskInfo.AssignDate, subTaskInfo.DemandDate);
         }
 
         /// <summary>

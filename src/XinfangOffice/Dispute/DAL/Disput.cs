@@ -13,17 +13,17 @@ namespace Quavador.BraroVan.BraroVanJTJOA.XinfangOffice.Dispute.DAL
     {
         public void Create(DisputeInfo disInfo)
         {
-            Save("insert into DisputeItem(D_ID,I_ID,C_ID,Content,Result) values(@D_ID,@I_ID,@C_ID,@Content,@Result)", disInfo);
+            Save(true, disInfo);
         }
 
         public void Update(DisputeInfo disInfo)
         {
-            Save("update DisputeItem set I_ID=@I_ID,C_ID=@C_ID,Content=@Content,Result=@Result where D_ID=@D_ID", disInfo);
+            Save(false, disInfo);
         }
 
-        private static void Save(string sql, DisputeInfo d)
+        private static void Save(bool add, DisputeInfo d)
         {
-            SQLHelper.ExecuteNonQuery(sql, "@D_ID", d.D_ID, "@I_ID", d.I_ID, "@C_ID", d.C_ID, "@Content", d.Content, "@Result", d.Result);
+            SQLHelper.Save("DisputeItem", "D_ID", add, new[] { "D_ID", "I_ID", "C_ID", "Content", "Result" }, d.D_ID, d.I_ID, d.C_ID, d.Content, d.Result);
         }
 
         public void Del(Guid DelID)
