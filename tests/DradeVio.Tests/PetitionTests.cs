@@ -393,5 +393,22 @@ namespace DradeVio.Tests
             Assert.Equal(3, tasks.SearchAllTaskByDate(me, 1, DateTime.Today, DateTime.Today).Rows.Count);
             Assert.Empty(tasks.SearchAllTaskByDate(me, 1, DateTime.Today.AddDays(-9), DateTime.Today.AddDays(-1)).Rows);
         }
+
+        [Fact]
+        public void TaskTypesAreAddedCheckedEditedAndDeleted()
+        {
+            StateBF states = new StateBF();
+            Guid a = Guid.NewGuid();
+            states.AddTypeName(a, "hot", 1);
+            states.AddTypeName(Guid.NewGuid(), "low", 1);
+            Assert.Equal(2, states.BindTypeName(1).Rows.Count);
+            Assert.Equal(1, states.CheckTypeName("hot", 1));
+            Assert.Equal(0, states.CheckTypeName("hot", 2));
+
+            states.EditTypeName(a, "top");
+            Assert.Equal("top", states.getTypeNameByID(a).Rows[0]["TypeName"]);
+            Assert.Equal(1, states.DeleteTypeName(a.ToString()));
+            Assert.Single(states.BindTypeName(1).Rows);
+        }
     }
 }
