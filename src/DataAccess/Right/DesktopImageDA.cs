@@ -13,8 +13,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public void UpdateImage(string image_id, string imagename, string imagepath, DateTime updatetime, int enterprise_id, int type)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into DesktopImage(Image_ID,ImageName,ImagePath,UpdateTime,Enterprise_ID,Type) values(@Image_ID,@ImageName,@ImagePath,@UpdateTime,@Enterprise_ID,@Type)",
-                "@Image_ID", image_id, "@ImageName", imagename, "@ImagePath", imagepath, "@UpdateTime", updatetime, "@Enterprise_ID", enterprise_id, "@Type", type);
+            SQLHelper.Replace("DesktopImage", new[] { "Image_ID", "ImageName", "ImagePath", "UpdateTime", "Enterprise_ID", "Type" }, image_id, imagename, imagepath, updatetime, enterprise_id, type);
         }
 
         public void DeleteImage(int Enterprise_ID, int Type)

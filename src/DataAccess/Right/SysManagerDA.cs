@@ -118,8 +118,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public void UpdateOnlineInfo(string StaffID, string HostAddr, string SessionID)
         {
-            SQLHelper.ExecuteNonQuery("insert or replace into SysOnline(StaffID,HostAddr,SessionID,UpdateTime) values(@StaffID,@HostAddr,@SessionID,@Now)",
-                "@StaffID", StaffID, "@HostAddr", HostAddr, "@SessionID", SessionID, "@Now", DateTime.Now);
+            SQLHelper.Replace("SysOnline", new[] { "StaffID", "HostAddr", "SessionID", "UpdateTime" }, StaffID, HostAddr, SessionID, DateTime.Now);
         }
 
         /// <summary>

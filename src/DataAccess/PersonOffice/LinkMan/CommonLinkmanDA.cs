@@ -10,11 +10,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
     {
         private const string List = "select * from CommonLinkman where Enterprise_ID=@E and Type_ID=@T and (@S='' or Staff_ID=@S)";
 
-        private static object[] Fields(string Linkman_ID, string Name, int Gender, string Age, string FamilyAddress, string FamilyTelephone, string Family_Zip, string UnitAddress, string UnitTelephone, string Unit_Zip, string Mobile, string Email, string Memo, string Staff_ID, int Enterprise_ID, int Type_ID)
-        {
-            return new object[] { "@ID", Linkman_ID, "@Name", Name, "@Gender", Gender, "@Age", Age, "@FamilyAddress", FamilyAddress, "@FamilyTelephone", FamilyTelephone, "@Family_Zip", Family_Zip,
-                "@UnitAddress", UnitAddress, "@UnitTelephone", UnitTelephone, "@Unit_Zip", Unit_Zip, "@Mobile", Mobile, "@Email", Email, "@Memo", Memo, "@S", Staff_ID, "@E", Enterprise_ID, "@T", Type_ID };
-        }
+        private static readonly string[] Columns = { "Linkman_ID", "Name", "Gender", "Age", "FamilyAddress", "FamilyTelephone", "Family_Zip", "UnitAddress", "UnitTelephone", "Unit_Zip",
+            "Mobile", "Email", "Memo", "Staff_ID", "Enterprise_ID", "Type_ID" };
 
         public DataTable GetAllLinkmanInformation(string Staff_ID, int Enterprise_ID, int Type_ID)
         {
@@ -33,15 +30,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
 
         public void AddLinkman(string Linkman_ID, string Name, int Gender, string Age, string FamilyAddress, string FamilyTelephone, string Family_Zip, string UnitAddress, string UnitTelephone, string Unit_Zip, string Mobile, string Email, string Memo, string Staff_ID, int Enterprise_ID, int Type_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into CommonLinkman values(@ID,@Name,@Gender,@Age,@FamilyAddress,@FamilyTelephone,@Family_Zip,@UnitAddress,@UnitTelephone,@Unit_Zip,@Mobile,@Email,@Memo,@S,@E,@T)",
-                Fields(Linkman_ID, Name, Gender, Age, FamilyAddress, FamilyTelephone, Family_Zip, UnitAddress, UnitTelephone, Unit_Zip, Mobile, Email, Memo, Staff_ID, Enterprise_ID, Type_ID));
+            SQLHelper.Save("CommonLinkman", "Linkman_ID", true, Columns, Linkman_ID, Name, Gender, Age, FamilyAddress, FamilyTelephone, Family_Zip, UnitAddress, UnitTelephone, Unit_Zip, Mobile, Email, Memo, Staff_ID, Enterprise_ID, Type_ID);
         }
 
         public void UpdateLinkmanInfo(string Linkman_ID, string Name, int Gender, string Age, string FamilyAddress, string FamilyTelephone, string Family_Zip, string UnitAddress, string UnitTelephone, string Unit_Zip, string Mobile, string Email, string Memo, string Staff_ID, int Enterprise_ID, int Type_ID)
         {
-            SQLHelper.ExecuteNonQuery("update CommonLinkman set Name=@Name,Gender=@Gender,Age=@Age,FamilyAddress=@FamilyAddress,FamilyTelephone=@FamilyTelephone,Family_Zip=@Family_Zip,UnitAddress=@UnitAddress,"
-                + "UnitTelephone=@UnitTelephone,Unit_Zip=@Unit_Zip,Mobile=@Mobile,Email=@Email,Memo=@Memo,Staff_ID=@S,Enterprise_ID=@E,Type_ID=@T where Linkman_ID=@ID",
-                Fields(Linkman_ID, Name, Gender, Age, FamilyAddress, FamilyTelephone, Family_Zip, UnitAddress, UnitTelephone, Unit_Zip, Mobile, Email, Memo, Staff_ID, Enterprise_ID, Type_ID));
+            SQLHelper.Save("CommonLinkman", "Linkman_ID", false, Columns, Linkman_ID, Name, Gender, Age, FamilyAddress, FamilyTelephone, Family_Zip, UnitAddress, UnitTelephone, Unit_Zip, Mobile, Email, Memo, Staff_ID, Enterprise_ID, Type_ID);
         }
 
         /// <summary>

@@ -12,16 +12,6 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
         private const string Custom = "select c.*,t.Type as TypeName from LinkmanCustom c left join LinkmanCustomType t on t.ID=c.TypeId where ";
         private const string Types = "select * from LinkmanCustomType where Staff_ID=@S and Enterprise_ID=@E";
 
-        private static object[] Fields(CustomLinkman c, params object[] more)
-        {
-            object[] p = { "@ID", c.ID, "@Name", c.Name, "@Sex", c.Sex, "@Company", c.Company, "@Duty", c.Duty, "@OfficePhone", c.OfficePhone,
-                "@Mobile", c.Mobile, "@Email", c.Email, "@Address", c.Address, "@Memo", c.Memo, "@TypeId", c.TypeId };
-            object[] all = new object[p.Length + more.Length];
-            p.CopyTo(all, 0);
-            more.CopyTo(all, p.Length);
-            return all;
-        }
-
         /// <summary>
         /// 员工的某自定义类别的联系人
         /// </summary>
@@ -45,8 +35,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
 
         public void UpdateCustomLinkman(CustomLinkman clinkman)
         {
-            SQLHelper.ExecuteNonQuery("update LinkmanCustom set Name=@Name,Sex=@Sex,Company=@Company,Duty=@Duty,OfficePhone=@OfficePhone,Mobile=@Mobile,Email=@Email,Address=@Address,Memo=@Memo,TypeId=@TypeId where ID=@ID",
-                Fields(clinkman));
+            CenterTraining.CentreRecordSql.Save("LinkmanCustom", clinkman, false);
         }
 
         /// <summary>
@@ -89,8 +78,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
         public string AddCustomLinkman(CustomLinkman clinkman, Guid staffid, int Enterprise_ID)
         {
             if (clinkman.ID == Guid.Empty) clinkman.ID = Guid.NewGuid();
-            SQLHelper.ExecuteNonQuery("insert into LinkmanCustom values(@ID,@Name,@Sex,@Company,@Duty,@OfficePhone,@Mobile,@Email,@Address,@Memo,@TypeId,@S,@E)",
-                Fields(clinkman, "@S", staffid, "@E", Enterprise_ID));
+            SQLHelper.Save("LinkmanCustom", "ID", true, new[] { "ID", "Name", "Sex", "Company", "Duty", "OfficePhone", "Mobile", "Email", "Address", "Memo", "TypeId", "ClientAddmanID", "Enterprise_ID" },
+                clinkman.ID, clinkman.Name, clinkman.Sex, clinkman.Company, clinkman.Duty, clinkman.OfficePhone, clinkman.Mobile, clinkman.Email, clinkman.Address, clinkman.Memo, clinkman.TypeId, staffid, Enterprise_ID);
             return clinkman.ID.ToString();
         }
 
