@@ -9,6 +9,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
     public class PositionDA
     {
         private const string PositionWithDepartment = "select p.*,d.Department_Name from Position p left join Department d on p.Department_ID=d.Department_ID ";
+        private const string Hold = "insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)";
 
         /// <summary>
         /// 添加职位，返回影响的行数
@@ -51,7 +52,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         public void PositionAddByStaff(Guid Position_ID, string StaffStr)
         {
             SQLHelper.ExecuteNonQuery("delete from StaffPosition where Position_ID=@Position_ID", "@Position_ID", Position_ID);
-            SQLHelper.ExecuteEach(StaffStr, "@Staff_ID", "insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)", "@Position_ID", Position_ID);
+            SQLHelper.ExecuteEach(StaffStr, "@Staff_ID", Hold, "@Position_ID", Position_ID);
         }
 
         public DataTable GetPositionByStaffID(Guid staff_id)
@@ -66,7 +67,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         public void AddPositionToStaff(Guid staff_id, string positionStr)
         {
             SQLHelper.ExecuteNonQuery("delete from StaffPosition where Staff_ID=@Staff_ID", "@Staff_ID", staff_id);
-            SQLHelper.ExecuteEach(positionStr, "@Position_ID", "insert into StaffPosition(Staff_ID,Position_ID) values(@Staff_ID,@Position_ID)", "@Staff_ID", staff_id);
+            SQLHelper.ExecuteEach(positionStr, "@Position_ID", Hold, "@Staff_ID", staff_id);
         }
 
         public DataTable GetPositionByDepartmentID(string Department_ID)

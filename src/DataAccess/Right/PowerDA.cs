@@ -8,6 +8,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
     /// </summary>
     public class PowerDA
     {
+        private const string Grant = "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)";
+
         /// <summary>
         /// 添加权限，并授予 PositionStr（逗号分隔的职位ID）
         /// </summary>
@@ -16,7 +18,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
             Guid powerId = Guid.NewGuid();
             SQLHelper.ExecuteNonQuery("insert into Power(Power_ID,Module_ID,Power_Name,Power_Desc,Power_Type,Power_No) values(@Power_ID,@Module_ID,@Name,@Desc,@Type,@No)",
                 "@Power_ID", powerId, "@Module_ID", Module_ID, "@Name", Power_Name, "@Desc", Power_Desc, "@Type", Power_Type, "@No", Power_No);
-            SQLHelper.ExecuteEach(PositionStr, "@Position_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Power_ID", powerId.ToString());
+            SQLHelper.ExecuteEach(PositionStr, "@Position_ID", Grant, "@Power_ID", powerId.ToString());
         }
 
         /// <summary>
@@ -27,7 +29,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
             SQLHelper.ExecuteNonQuery("update Power set Module_ID=@Module_ID,Power_Name=@Name,Power_Desc=@Desc,Power_No=@No,UserType_ID=@UserType_ID where Power_ID=@Power_ID",
                 "@Power_ID", Power_ID, "@Module_ID", Module_ID, "@Name", Power_Name, "@Desc", Power_Desc, "@No", Power_No, "@UserType_ID", UserType_ID);
             SQLHelper.ExecuteNonQuery("delete from PositionPower where Power_ID=@Power_ID", "@Power_ID", Power_ID);
-            SQLHelper.ExecuteEach(PositionStr, "@Position_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Power_ID", Power_ID);
+            SQLHelper.ExecuteEach(PositionStr, "@Position_ID", Grant, "@Power_ID", Power_ID);
         }
 
 
@@ -64,7 +66,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         public void PowerAddByPositionID(string Position_ID, string PowerStr)
         {
             SQLHelper.ExecuteNonQuery("delete from PositionPower where Position_ID=@Position_ID", "@Position_ID", Position_ID);
-            SQLHelper.ExecuteEach(PowerStr, "@Power_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Position_ID", Position_ID);
+            SQLHelper.ExecuteEach(PowerStr, "@Power_ID", Grant, "@Position_ID", Position_ID);
         }
 
         /// <summary>
@@ -74,7 +76,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         {
             SQLHelper.ExecuteNonQuery("delete from PositionPower where Position_ID=@Position_ID and Power_ID in (select Power_ID from Power where Module_ID=@Module_ID)",
                 "@Position_ID", Position_ID, "@Module_ID", Module_ID);
-            SQLHelper.ExecuteEach(PowerStr, "@Power_ID", "insert into PositionPower(Position_ID,Power_ID) values(@Position_ID,@Power_ID)", "@Position_ID", Position_ID);
+            SQLHelper.ExecuteEach(PowerStr, "@Power_ID", Grant, "@Position_ID", Position_ID);
         }
 
 

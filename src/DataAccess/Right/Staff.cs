@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 namespace Quavador.BraroVan.DradeVio.DataAccess.Right
 {
@@ -9,6 +10,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
     public class Staff
     {
         private const string StaffWithDepartment = "select s.*,d.Department_Name from Staff s left join Department d on s.Department_ID=d.Department_ID ";
+        private static readonly string[] Profile = { "Staff_ID", "Staff_Name", "RealName", "Sex", "Phone", "HomePhone", "Mobile", "Email", "Birthday", "Department_ID", "Enterprise_ID", "Password" };
 
         public void StaffAdd(string Staff_Name, string Password, string Realname, int Sex, string Phone, string HomePhone, string Mobile, string Email,
             string Email_Pwd, DateTime Birthday, Guid Department_ID, int enterprise_id, int IsFunctionary, int orderid)
@@ -63,11 +65,8 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
 
         public void StaffUpdate(Guid Staff_ID, string Staff_Name, string Realname, int Sex, string Phone, string HomePhone, string Mobile, string Email, DateTime Birthday, Guid Department_ID, int enterprise_ID, string passwrod, int IsFunctionary, int orderid)
         {
-            SQLHelper.ExecuteNonQuery("update Staff set Staff_Name=@Staff_Name,RealName=@RealName,Sex=@Sex,Phone=@Phone,HomePhone=@HomePhone,Mobile=@Mobile,Email=@Email,Birthday=@Birthday,"
-                + "Department_ID=@Department_ID,Enterprise_ID=@Enterprise_ID,Password=@Password,IsFunctionary=@IsFunctionary,OrderID=@OrderID where Staff_ID=@Staff_ID",
-                "@Staff_ID", Staff_ID, "@Staff_Name", Staff_Name, "@RealName", Realname, "@Sex", Sex, "@Phone", Phone, "@HomePhone", HomePhone, "@Mobile", Mobile,
-                "@Email", Email, "@Birthday", Birthday, "@Department_ID", Department_ID, "@Enterprise_ID", enterprise_ID, "@Password", passwrod,
-                "@IsFunctionary", IsFunctionary, "@OrderID", orderid);
+            SQLHelper.Save("Staff", "Staff_ID", false, Profile.Concat(new[] { "IsFunctionary", "OrderID" }).ToArray(),
+                Staff_ID, Staff_Name, Realname, Sex, Phone, HomePhone, Mobile, Email, Birthday, Department_ID, enterprise_ID, passwrod, IsFunctionary, orderid);
         }
 
         /// <summary>
@@ -75,10 +74,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public void StaffUpdateForSingle(Guid Staff_ID, string Staff_Name, string Realname, int Sex, string Phone, string HomePhone, string Mobile, string Email, DateTime Birthday, Guid Department_ID, int enterprise_ID, string passwrod)
         {
-            SQLHelper.ExecuteNonQuery("update Staff set Staff_Name=@Staff_Name,RealName=@RealName,Sex=@Sex,Phone=@Phone,HomePhone=@HomePhone,Mobile=@Mobile,Email=@Email,Birthday=@Birthday,"
-                + "Department_ID=@Department_ID,Enterprise_ID=@Enterprise_ID,Password=@Password where Staff_ID=@Staff_ID",
-                "@Staff_ID", Staff_ID, "@Staff_Name", Staff_Name, "@RealName", Realname, "@Sex", Sex, "@Phone", Phone, "@HomePhone", HomePhone, "@Mobile", Mobile,
-                "@Email", Email, "@Birthday", Birthday, "@Department_ID", Department_ID, "@Enterprise_ID", enterprise_ID, "@Password", passwrod);
+            SQLHelper.Save("Staff", "Staff_ID", false, Profile, Staff_ID, Staff_Name, Realname, Sex, Phone, HomePhone, Mobile, Email, Birthday, Department_ID, enterprise_ID, passwrod);
         }
 
         public DataTable GetStaffInfo()
@@ -209,7 +205,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
 
         public DataTable GetAllDepartment(int EnterPriseID)
         {
-            return SQLHelper.ExecuteDataTable("select * from Department where Enterprise_ID=@Enterprise_ID order by OrderID", "@Enterprise_ID", EnterPriseID);
+            return new DepartmentDA().GetDepartmentByEnterpriseID(EnterPriseID);
         }
 
         /// <summary>

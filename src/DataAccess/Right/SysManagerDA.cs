@@ -47,10 +47,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public DataTable Desktop_GetScheduleByStaffID(Guid Staff_ID, int Enterprise_ID, DateTime date)
         {
-            return SQLHelper.ExecuteDataTable("select e.*,t.EventTypeName,t.EventImage,t.EventColor from ScheduleEvent e left join ScheduleEventType t on t.TypeId=e.TypeId"
-                + " where (e.UserId=@U or e.EventId in (select EventId from ScheduleParticipant where UserId=@U))"
-                + " and datetime(e.FromDateTime)<datetime(@To) and datetime(e.ToDateTime)>datetime(@From) order by datetime(e.FromDateTime)",
-                "@U", Staff_ID, "@From", date.Date, "@To", date.Date.AddDays(1));
+            return SQLHelper.ExecuteDataTable(PersonalWork.PersonalSchedule.ScheduleDA.Events, "@U", Staff_ID, "@From", date.Date, "@To", date.Date.AddDays(1));
         }
 
         /// <summary>
@@ -67,8 +64,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public DataTable Desktop_GetMailByStaffID(Guid Staff_ID, int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select m.*,s.RealName as SenderName from PersonMail m left join Staff s on s.Staff_ID=m.SenderId "
-                + "where m.UserId=@Staff_ID and m.FolderType=1 and m.IsRead=0 order by m.SendDate desc", "@Staff_ID", Staff_ID);
+            return SQLHelper.ExecuteDataTable(PersonOffice.Mail.MailDA.Read + "m.UserId=@Staff_ID and m.FolderType=1 and m.IsRead=0 order by m.SendDate desc", "@Staff_ID", Staff_ID);
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.Mail
     /// </summary>
     public class MailDA
     {
-        private const string Read = "select m.*,s.RealName as SenderName from PersonMail m left join Staff s on s.Staff_ID=m.SenderId where ";
+        internal const string Read = "select m.*,s.RealName as SenderName from PersonMail m left join Staff s on s.Staff_ID=m.SenderId where ";
 
         /// <summary>
         /// 删除邮件（MailIDs 以逗号分隔）：在回收站（type 为 4）中的彻底删除，其他的移到回收站
@@ -78,7 +78,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.Mail
 
         public DataTable GetDepartmentList(int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from Department where Enterprise_ID=@E order by OrderID", "@E", Enterprise_ID);
+            return new Right.DepartmentDA().GetDepartmentByEnterpriseID(Enterprise_ID);
         }
     }
 }

@@ -9,14 +9,18 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonalWork.PersonalSchedule
     public class ScheduleDA
     {
         /// <summary>
-        /// 用户（本人的或参与的）与 [From, To) 相交的第一个事件，带事件类型的名称、图片、颜色
+        /// 用户 @U（本人的或参与的）与 [@From, @To) 相交的事件，带事件类型的名称、图片、颜色
+        /// </summary>
+        internal const string Events = "select e.*,t.EventTypeName,t.EventImage,t.EventColor from ScheduleEvent e left join ScheduleEventType t on t.TypeId=e.TypeId"
+            + " where (e.UserId=@U or e.EventId in (select EventId from ScheduleParticipant where UserId=@U))"
+            + " and datetime(e.FromDateTime)<datetime(@To) and datetime(e.ToDateTime)>datetime(@From) order by datetime(e.FromDateTime)";
+
+        /// <summary>
+        /// 用户与 [From, To) 相交的第一个事件
         /// </summary>
         public DataSet GetSingleEvent(Guid UserID, DateTime FromDateTime, DateTime ToDateTime)
         {
-            return SQLHelper.ExecuteDataSet("select e.*,t.EventTypeName,t.EventImage,t.EventColor from ScheduleEvent e left join ScheduleEventType t on t.TypeId=e.TypeId"
-                + " where (e.UserId=@U or e.EventId in (select EventId from ScheduleParticipant where UserId=@U))"
-                + " and datetime(e.FromDateTime)<datetime(@To) and datetime(e.ToDateTime)>datetime(@From) order by datetime(e.FromDateTime) limit 1",
-                "@U", UserID, "@From", FromDateTime, "@To", ToDateTime);
+            return SQLHelper.ExecuteDataSet(Events + " limit 1", "@U", UserID, "@From", FromDateTime, "@To", ToDateTime);
         }
 
         /// <summary>
