@@ -188,16 +188,12 @@ create table PersonMail (
     FolderType int,
     SenderId uniqueidentifier,
     Subject nvarchar(200),
-    Body ntext,
     SendDate datetime,
     IsRead bit not null default 0
 );
 create table PersonMailAttach (
     AttachID uniqueidentifier primary key,
-    MailID uniqueidentifier,
-    FileName nvarchar(200),
-    FilePath nvarchar(500),
-    FileSize int
+    MailID uniqueidentifier
 );
 create table WebMailSetting (
     ID integer primary key autoincrement,

@@ -146,13 +146,13 @@ namespace DradeVio.Tests
             MailBF bf = new MailBF();
             Guid m1 = Guid.NewGuid(), m2 = Guid.NewGuid(), att = Guid.NewGuid();
             SQLHelper.ExecuteNonQuery("insert into PersonMail(MailID,UserId,FolderType,SenderId,Subject,SendDate) values(@M1,@Z,1,@L,'一','2026-12-01'),(@M2,@Z,1,@L,'二','2026-12-02');"
-                + "insert into PersonMailAttach values(@A,@M1,'a.doc','/a.doc',10)", "@M1", m1, "@M2", m2, "@Z", zhang, "@L", li, "@A", att);
+                + "insert into PersonMailAttach values(@A,@M1)", "@M1", m1, "@M2", m2, "@Z", zhang, "@L", li, "@A", att);
             string me = zhang.ToString();
             Assert.Equal("李四", bf.GetMails(1, me).Rows[0]["SenderName"]);
             bf.SetMailIsRead(m1);
             Assert.True((bool)bf.GetMailCompleteInfoDbreader(m1).Rows[0]["IsRead"]);
             Assert.Single(bf.GetMailAttInfoDbreader(m1).Rows);
-            Assert.Equal("a.doc", bf.DeleteAttach(att.ToString()).Rows[0]["FileName"]);
+            Assert.Equal(att, bf.DeleteAttach(att.ToString()).Rows[0]["AttachID"]);
             Assert.Empty(bf.GetMailAttInfoDbreader(m1).Rows);
 
             Assert.True(bf.MailRemove(3, m1));
