@@ -17,6 +17,26 @@ namespace Quavador.BraroVan.DradeVio.DataAccess
         /// </summary>
         public static string ConnectionString = ConfigurationManager.AppSettings["ConnectionString"];
 
+        static SQLHelper()
+        {
+            SqliteFunction.RegisterFunction(typeof(DateFunction));
+        }
+
+        /// <summary>
+        /// 单参数的 date(x)：按 DateTime.TryParse 读 x，返回 yyyy-MM-dd，不是日期时返回 null；
+        /// 代替 SQLite 自带的单参数 date()，使 2026-7-1、2026/7/1 10:00 这类页面写法的日期也能比较；
+        /// 多参数的 date('now','localtime') 等仍为 SQLite 自带
+        /// </summary>
+        [SqliteFunction(Name = "date", Arguments = 1, FuncType = FunctionType.Scalar)]
+        private class DateFunction : SqliteFunction
+        {
+            public override object Invoke(object[] args)
+            {
+                DateTime value;
+                return DateTime.TryParse(Convert.ToString(args[0]), out value) ? value.ToString("yyyy-MM-dd") : null;
+            }
+        }
+
         /// <summary>
         /// 打开连接；数据库中还没有表时先建表（Schema.sql）
         /// </summary>

@@ -31,6 +31,8 @@ create table UserType (
     UserType_ID integer primary key autoincrement,
     UserType_Name nvarchar(50)
 );
+-- 初始数据
+insert into UserType(UserType_Name) values ('系统管理员'), ('企业管理员');
 create table SP_Department (
     DepartmentID nvarchar(50),
     DepartmentName nvarchar(100),
@@ -538,9 +540,10 @@ create table CarStyle (
 );
 create table CarLicenceType (
     LicenceTypeID integer primary key autoincrement,
-    LicenceType nvarchar(50),
-    Enterprise_ID int
+    LicenceType nvarchar(50)
 );
+-- 初始数据：机动车驾驶证准驾车型
+insert into CarLicenceType(LicenceType) values ('A1'), ('A2'), ('A3'), ('B1'), ('B2'), ('C1'), ('C2');
 create table CarDriverInfor (
     DriverID uniqueidentifier primary key,
     DriverName nvarchar(50),
@@ -776,6 +779,8 @@ create table XinfangSubUnit (
     SubUnitID integer primary key autoincrement,
     SubUnitName nvarchar(100)
 );
+-- 初始数据
+insert into XinfangSubUnit(SubUnitName) values ('办公室'), ('一分中心'), ('二分中心'), ('三分中心');
 create table MailOfficeItem (
     MailID uniqueidentifier primary key,
     Receive datetime,
@@ -858,6 +863,8 @@ create table DisputeCategory (
     C_ID integer primary key autoincrement,
     CategoryName nvarchar(100)
 );
+-- 初始数据：常见民间纠纷类别
+insert into DisputeCategory(CategoryName) values ('婚姻家庭'), ('邻里'), ('房屋宅基地'), ('合同'), ('生产经营'), ('损害赔偿'), ('劳动争议'), ('其他');
 create table DisputeInvestigation (
     I_ID uniqueidentifier primary key,
     UnitID int,

@@ -141,8 +141,7 @@ namespace DradeVio.Tests
             Is(car.GetCarType(1), "CarType", "bus");
             Is(car.GetCarStyple(1), "CarStyle", "Santana");
 
-            SQLHelper.ExecuteNonQuery("insert into CarLicenceType(LicenceType,Enterprise_ID) values('C1',1),('B2',1),('A1',2)");
-            Is(car.GetCarDriver(1), "LicenceType", "B2", "C1");
+            Is(car.GetCarDriver(1), "LicenceType", "A1", "A2", "A3", "B1", "B2", "C1", "C2");
         }
 
         [Fact]

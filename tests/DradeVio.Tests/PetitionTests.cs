@@ -242,12 +242,11 @@ namespace DradeVio.Tests
             sub.Cancel(t2);
             Assert.Empty(sub.GetSubTasks());
 
-            SQLHelper.ExecuteNonQuery("insert into XinfangSubUnit(SubUnitName) values('u1'),('u2')");
-            Assert.Equal(2, letters.GetAllSubUnit().Rows.Count);
+            Assert.Equal(4, letters.GetAllSubUnit().Rows.Count);
             Assign.SubUnitTask units = new Assign.SubUnitTask();
             units.Add(t1, 1);
             units.Add(t1, 2);
-            Assert.Equal("u2", units.GetUnitTasks(t1)[1].SubUnitName);
+            Assert.Equal("一分中心", units.GetUnitTasks(t1)[1].SubUnitName);
             units.Del(t1, 1);
             Assert.Single(units.GetUnitTasks(t1));
             units.Del(t1);
@@ -268,8 +267,7 @@ namespace DradeVio.Tests
         [Fact]
         public void DisputesOfAMonthlyInvestigation()
         {
-            SQLHelper.ExecuteNonQuery("insert into DisputeCategory(CategoryName) values('land'),('love')");
-            Assert.Equal("love", new Disputes.DisputeCategory().GetCategorys()[1].CategoryName);
+            Assert.Equal("邻里", new Disputes.DisputeCategory().GetCategorys()[1].CategoryName);
 
             Disputes.Investigation inves = new Disputes.Investigation();
             Guid march = Guid.NewGuid();
@@ -286,7 +284,7 @@ namespace DradeVio.Tests
             disputes.Update(a);
             DisputeInfo read = disputes.GetDispute(a.D_ID);
             Assert.Equal("ok", read.Result);
-            Assert.Equal("land", read.CategoryName);
+            Assert.Equal("婚姻家庭", read.CategoryName);
             disputes.Del(a.D_ID);
             Assert.Equal("b", disputes.GetDisputes(march).Single().Content);
         }

@@ -61,6 +61,7 @@ namespace DradeVio.Tests
 
             DataTable admins = staff.GetAdmin();
             Assert.Single(admins.Rows);
+            Assert.Equal("系统管理员", admins.Rows[0]["UserType_Name"]);
             staff.AdminDel(admins.Rows[0]["Staff_ID"].ToString());
             Assert.Empty(staff.GetAdmin().Rows);
             Assert.Single(staff.GetStaffInfo().Rows);
@@ -211,7 +212,7 @@ namespace DradeVio.Tests
             Assert.Empty(powers.PowerGetPostionByPower(p2).Rows);
             powers.PowerDele(p2);
             Assert.Single(powers.PowerGetInfoByModuleID(module).Rows);
-            Assert.Empty(powers.UserTypeGetAll().Rows);
+            Assert.Equal(2, powers.UserTypeGetAll().Rows.Count);
         }
 
         [Fact]

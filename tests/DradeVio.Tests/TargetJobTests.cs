@@ -44,6 +44,14 @@ namespace DradeVio.Tests
         }
 
         [Fact]
+        public void DatesAreComparedAsDatesHoweverAPageWritesThem()
+        {
+            targets.AddTargetName("信访稳定", "2026-7-1", "2026", 1, "");
+            Assert.Single(targets.SearchTargetName("2026/6/1", "2026-12-31", "", "", 1, "").Rows);
+            Assert.Empty(targets.SearchTargetName("2026/7/2", "", "", "", 1, "").Rows);
+        }
+
+        [Fact]
         public void ProjectsDetailsAndSummary()
         {
             targets.AddTargetName("安全生产", "2026-03-01", "2026", 1, "");

@@ -221,11 +221,11 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.CarManage
         }
 
         /// <summary>
-        /// 驾照类型
+        /// 驾照类型：准驾车型为各企业共用
         /// </summary>
         public DataTable GetCarDriver(int Enterprise_ID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CarLicenceType where Enterprise_ID=@E order by LicenceType", "@E", Enterprise_ID);
+            return SQLHelper.ExecuteDataTable("select * from CarLicenceType order by LicenceType");
         }
         #endregion
 
