@@ -138,6 +138,7 @@ create table LinkmanTypeRelation (
 );
 insert into LinkmanTypeRelation values (1, '内部员工'), (2, '自定义联系人');
 create table LinkmanList (
+    ID uniqueidentifier primary key,
     Type int,
     Linkman_ID uniqueidentifier,
     Staff_ID uniqueidentifier,
@@ -190,12 +191,16 @@ create table PersonMail (
     FolderType int,
     SenderId uniqueidentifier,
     Subject nvarchar(200),
+    Body ntext,
     SendDate datetime,
     IsRead bit not null default 0
 );
 create table PersonMailAttach (
     AttachID uniqueidentifier primary key,
-    MailID uniqueidentifier
+    MailID uniqueidentifier,
+    FileName nvarchar(200),
+    FilePath nvarchar(500),
+    FileSize int
 );
 create table WebMailSetting (
     ID integer primary key autoincrement,
@@ -1172,6 +1177,7 @@ create table SysOnline (
 );
 create table SysStaffType (
     StaffTypeID int,
-    StaffID nvarchar(50)
+    StaffID nvarchar(50),
+    primary key (StaffTypeID, StaffID)
 );
 

@@ -59,6 +59,7 @@ namespace DradeVio.Tests
             Assert.Contains("PopupEditSchedule('-1','2026-12-10','9:00','9:30'", week);
             Assert.Contains("访客", week);
             Assert.DoesNotContain("别人的", week);
+            Assert.Equal("&nbsp;9&nbsp;", Schedule.TimeFmt(new DateTime(2026, 12, 9, 9, 0, 0), "E"));
         }
 
         [Fact]
@@ -111,11 +112,13 @@ namespace DradeVio.Tests
 
             bf.AddLinkmanToList(1, li, zhang, 1);
             bf.AddLinkmanToList(2, id, zhang, 1);
+            bf.AddLinkmanToList(1, li, li, 1);
             Assert.True(bf.HaveInList(1, zhang, li));
             Assert.Equal("李四", bf.GetMyLinkman(1, zhang, 1).Rows.Cast<DataRow>().Single()["Name"]);
             Assert.Equal("王五", bf.GetMyLinkman(2, zhang, 1).Rows.Cast<DataRow>().Single()["Name"]);
-            bf.DelLinkmanFromList(li);
+            bf.DelLinkmanFromList((Guid)bf.GetMyLinkman(1, zhang, 1).Rows[0]["ID"]);
             Assert.False(bf.HaveInList(1, zhang, li));
+            Assert.True(bf.HaveInList(1, li, li));
             Assert.Equal(2, bf.GetLinkmanTypeRelation().Rows.Count);
 
             string position = bf.GetPositionByUserId(li.ToString()).Rows[0]["Position_ID"].ToString();
@@ -146,13 +149,13 @@ namespace DradeVio.Tests
             MailBF bf = new MailBF();
             Guid m1 = Guid.NewGuid(), m2 = Guid.NewGuid(), att = Guid.NewGuid();
             SQLHelper.ExecuteNonQuery("insert into PersonMail(MailID,UserId,FolderType,SenderId,Subject,SendDate) values(@M1,@Z,1,@L,'一','2026-12-01'),(@M2,@Z,1,@L,'二','2026-12-02');"
-                + "insert into PersonMailAttach values(@A,@M1)", "@M1", m1, "@M2", m2, "@Z", zhang, "@L", li, "@A", att);
+                + "insert into PersonMailAttach values(@A,@M1,'a.doc','/a.doc',10)", "@M1", m1, "@M2", m2, "@Z", zhang, "@L", li, "@A", att);
             string me = zhang.ToString();
             Assert.Equal("李四", bf.GetMails(1, me).Rows[0]["SenderName"]);
             bf.SetMailIsRead(m1);
             Assert.True((bool)bf.GetMailCompleteInfoDbreader(m1).Rows[0]["IsRead"]);
             Assert.Single(bf.GetMailAttInfoDbreader(m1).Rows);
-            Assert.Equal(att, bf.DeleteAttach(att.ToString()).Rows[0]["AttachID"]);
+            Assert.Equal("a.doc", bf.DeleteAttach(att.ToString()).Rows[0]["FileName"]);
             Assert.Empty(bf.GetMailAttInfoDbreader(m1).Rows);
 
             Assert.True(bf.MailRemove(3, m1));

@@ -96,16 +96,17 @@ namespace DradeVio.Tests
         {
             Guid office = AddDepartment("办公室");
             AddStaff("zhang", "张三", office);
-            foreach (DataRow row in staff.GetStaffInfoForOther().Rows)
-                staff.OtherStaffAdd(row["Staff_ID"].ToString(), (string)row["RealName"], row["DepartmentID"].ToString(), 1, 1);
+            foreach (DataRow row in staff.GetStaffInfoByEnterpriseID(1).Rows)
+                staff.OtherStaffAdd(row["Staff_ID"].ToString(), (string)row["RealName"], row["Department_ID"].ToString(), 1, 1);
             staff.OtherDepartmentAdd(office.ToString(), "办公室", 1, 1);
 
             Assert.Single(staff.GetOtherStaffByEnterprise(1).Rows);
             Assert.Single(staff.GetOtherStaffByDepartment(office).Rows);
+            Assert.Equal("张三", staff.GetStaffInfoForOther().Rows[0]["RealName"]);
             Assert.Single(departments.GetDepartmentForOther().Rows);
             staff.DelOtherDepartmentSatff(1);
             staff.DelOtherDepartment(1);
-            Assert.Empty(staff.GetOtherStaffByEnterprise(1).Rows);
+            Assert.Empty(staff.GetStaffInfoForOther().Rows);
             Assert.Empty(staff.GetOtherDepartMentByEnterprise(1).Rows);
         }
 

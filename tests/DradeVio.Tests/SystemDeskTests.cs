@@ -119,6 +119,7 @@ namespace DradeVio.Tests
             desk.AddStaffByType(1, zhang.ToString());
             desk.AddStaffByType(1, li.ToString());
             desk.AddStaffByType(2, li.ToString());
+            desk.AddStaffByType(1, zhang.ToString());
 
             Assert.Equal(new[] { "张三", "李四" }.OrderBy(s => s), Column(desk.GetAllStaffByType(1), "RealName"));
             desk.DelStaffByType(1, li.ToString());

@@ -87,7 +87,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
         /// </summary>
         public DataTable GetStaffInfoForOther()
         {
-            return SQLHelper.ExecuteDataTable("select Staff_ID,RealName,Department_ID as DepartmentID,Enterprise_ID as EnterpriseID,OrderID from Staff order by Enterprise_ID,OrderID");
+            return SQLHelper.ExecuteDataTable("select * from SP_Staff order by EnterpriseID,OrderID");
         }
 
         public DataTable GetStaffById(Guid staff_id)

@@ -137,7 +137,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.Right
 
         public void AddStaffByType(int StaffTypeID, string StaffID)
         {
-            SQLHelper.ExecuteNonQuery("insert into SysStaffType(StaffTypeID,StaffID) values(@StaffTypeID,@StaffID)", "@StaffTypeID", StaffTypeID, "@StaffID", StaffID);
+            SQLHelper.ExecuteNonQuery("insert or ignore into SysStaffType(StaffTypeID,StaffID) values(@StaffTypeID,@StaffID)", "@StaffTypeID", StaffTypeID, "@StaffID", StaffID);
         }
 
         public void DelStaffByType(int StaffTypeID, string StaffID)

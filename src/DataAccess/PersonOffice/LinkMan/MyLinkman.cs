@@ -69,7 +69,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
 
         public void AddLinkmanToList(int type, Guid id, Guid staffid, int Enterprise_ID)
         {
-            SQLHelper.ExecuteNonQuery("insert into LinkmanList(Type,Linkman_ID,Staff_ID,Enterprise_ID) values(@T,@ID,@S,@E)", "@T", type, "@ID", id, "@S", staffid, "@E", Enterprise_ID);
+            SQLHelper.ExecuteNonQuery("insert into LinkmanList(ID,Type,Linkman_ID,Staff_ID,Enterprise_ID) values(@Key,@T,@ID,@S,@E)", "@Key", Guid.NewGuid(), "@T", type, "@ID", id, "@S", staffid, "@E", Enterprise_ID);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.PersonOffice.LinkMan
 
         public void DelLinkmanFromList(Guid linkmanid)
         {
-            SQLHelper.ExecuteNonQuery("delete from LinkmanList where Linkman_ID=@ID", "@ID", linkmanid);
+            SQLHelper.ExecuteNonQuery("delete from LinkmanList where ID=@ID", "@ID", linkmanid);
         }
 
         /// <summary>

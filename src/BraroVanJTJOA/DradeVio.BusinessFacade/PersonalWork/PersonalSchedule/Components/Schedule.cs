@@ -60,13 +60,13 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             switch (fmt)
             {
                 default:
-                    strTmp = (tm.Minute == 0 ? tm.ToString("H") : "");
+                    strTmp = (tm.Minute == 0 ? tm.ToString("%H") : "");
                     break;
                 case "F":
                     strTmp = tm.ToString("H:mm");
                     break;
                 case "E":
-                    strTmp = (tm.Minute == 0 ? tm.ToString("H") : "");
+                    strTmp = (tm.Minute == 0 ? tm.ToString("%H") : "");
                     break;
                 case "B":
                     strTmp = (tm.Minute == 0 ? tm.ToString("h tt", System.Globalization.DateTimeFormatInfo.InvariantInfo).ToLower() : tm.ToString("mm", System.Globalization.DateTimeFormatInfo.InvariantInfo));
