@@ -322,8 +322,6 @@ create table CenterDocPostil (
     PostilContent ntext, PostilType int, PostilTime datetime
 );
 create table CenterDocFile (File_ID nvarchar(50) primary key, Doc_ID nvarchar(50), FileName nvarchar(200), FileSize int, FilePath nvarchar(300));
-create table CenterDocShortcut (Shortcut_ID integer primary key autoincrement, Staff_ID uniqueidentifier, CreateTime datetime);
-create table CenterDocWeituo (RestStaff_ID uniqueidentifier, DoStaff_ID uniqueidentifier);
 -- 收文：State 0 登记 1 流转中 2 办结；FromDoc_ID 不为空的是发文转来的外部文件
 create table CenterReciveDoc (
     ReciveID nvarchar(50) primary key, ReciveNo nvarchar(50), ReciveStatus int, ReciveDate datetime, ComeUnits nvarchar(200),

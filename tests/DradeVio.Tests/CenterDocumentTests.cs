@@ -39,6 +39,18 @@ namespace DradeVio.Tests
         }
 
         [Fact]
+        public void DelegationsAndPhrasesAreThoseTheUnitiveFlowWrites()
+        {
+            string zhang = Staff("张三"), li = Staff("李四"), wang = Staff("王五");
+            var unitive = new Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx.SentDocBF();
+            unitive.AddWeiTuoThing(zhang, li);
+            unitive.AddWeiTuoThing(wang, li);
+            unitive.Addshortcut("同意", DateTime.Now, zhang);
+            Assert.Equal(new[] { "张三", "王五" }, Col(sent.GetWeituoRestStaff(li), "RealName"));
+            Assert.Equal(new[] { "同意" }, Col(sent.Getshortcut(zhang), "Dis"));
+        }
+
+        [Fact]
         public void SentDocumentsAreDraftedSentPostiledAndDeleted()
         {
             string zhang = Staff("张三"), li = Staff("李四"), wang = Staff("王五", 1);
@@ -260,6 +272,8 @@ namespace DradeVio.Tests
 
             info.UpdateReturnManagement(a.ID, "2026-04-01", "在库", 1);
             Assert.Equal(2, info.SearchArchivalInfo("", "在库", 1).Rows.Count);
+            Assert.Equal("2026-04-01", info.GetLendManagementById(a.ID, "在库", 1).Rows[0]["ReturnDate"]);
+            info.UpdateLendManagement(lend, a.ID, a.RollName, "李四", "60天", 1, "王五", "2026-03-05", "在库", 1);
             Assert.Equal("2026-04-01", info.GetLendManagementById(a.ID, "在库", 1).Rows[0]["ReturnDate"]);
             info.DelLendManagement(lend);
             Assert.Empty(info.GetLendManagementById(a.ID, "", 1).Rows);

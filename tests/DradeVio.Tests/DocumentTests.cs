@@ -117,6 +117,11 @@ namespace DradeVio.Tests
             Assert.Single(sent.GetMydDocument(Li).Rows);
             Assert.Single(sent.GetMydDocument(Wang).Rows);
             Assert.Empty(sent.GetMydDocument(Zhao).Rows);
+            sent.AddStep(2, Wang, "flow", "签发", Zhao, d);
+            sent.SendDocument(d, Zhao, 2, 1, 1);
+            Assert.Equal(0, sent.GetDocumentStatusByStaff(Zhao, d));
+            Assert.Empty(sent.GetMydDocument(Li).Rows);
+            Assert.Single(sent.GetStep(d, 2).Rows);
 
             sent.FinishDocument(d);
             Assert.Empty(sent.GetMydDocument(Wang).Rows);

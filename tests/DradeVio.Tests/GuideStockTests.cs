@@ -211,8 +211,6 @@ namespace DradeVio.Tests
             bf.UpdateState(r, "2008-01-06", wang.ToString(), "", "", "", 1, "2", wang.ToString());
             Assert.Single(bf.GetAuditing(1, li, 1).Rows);
             Assert.Equal(r, One(bf.GetAuditing(1, wang, 2))["ID"]);
-            bf.State(r.ToString(), 3);
-            Assert.Equal("3", bf.GetByRID(r, 1).Rows[0]["State"]);
 
             bf.Update(other, "退餐费", "钱七", "女", "2008-02-05", "多收", 60m, "张三", li, "", "", "1", li);
             Assert.Equal(60m, Convert.ToDecimal(bf.GetByRID(other, 1).Rows[0]["RefundmentMoney"]));
@@ -220,6 +218,8 @@ namespace DradeVio.Tests
             Assert.Single(bf.GetByChargeID("C1", 1).Rows);
             new RoomPaymentBF().AddRoomPaymentRecord("C1", "001", 1, "300", "101", "300", "2008-01-01", "2008-01-31", 1, "P1", 1);
             Assert.Equal("101", One(bf.GetAllRoomPaymentRecord1("C1", 1))["RecordRoomNo"]);
+            bf.State("C1", 3);
+            Assert.Equal(3, Convert.ToInt32(One(bf.GetAllRoomPaymentRecord1("C1", 1))["RecordState"]));
             bf.DeleteRefundRecord(other, 1);
             Assert.Single(bf.GetAllRefundByID(1, zhang.ToString()).Rows);
         }

@@ -256,6 +256,8 @@ namespace DradeVio.Tests
             reports.Add(new SubUnitReportInfo { TaskID = t1, UnitID = 1, Content = "done", ReportDate = day });
             reports.AddAtt(t1, 1, "1.doc", new byte[] { 1, 2, 3 }, "doc");
             reports.AddAtt(t1, 2, "2.xls", new byte[] { 4 }, "xls");
+            reports.Add(new SubUnitReportInfo { TaskID = t1, UnitID = 2, Content = "late", ReportDate = day });
+            Assert.Equal("late", reports.GetReport(t1, 2).Content);
             SubUnitReportInfo report = reports.GetReport(t1, 1);
             Assert.Equal("done", report.Content);
             Assert.Equal(new byte[] { 1, 2, 3 }, report.Att);

@@ -65,12 +65,14 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.ArchivesManagemen
         }
 
         /// <summary>
-        /// 保存借出记录 ManageID（调用者给出），档案改为 State
+        /// 保存借出记录 ManageID（调用者给出）：已有时修改，没有时新增；档案改为 State
         /// </summary>
         public void UpdateLendManagement(string ManageID, string ID, string RollName, string LendPeople, string LendPeriod, int Amount, string LendOperator, string LendDate, string State, int EnterPrise_ID)
         {
-            SQLHelper.Replace("CenterArchivesLend", "ManageID,ID,RollName,LendPeople,LendPeriod,Amount,LendOperator,LendDate,State,EnterPrise_ID".Split(','),
-                ManageID, ID, RollName, LendPeople, LendPeriod, Amount, LendOperator, LendDate, State, EnterPrise_ID);
+            string[] columns = "ManageID,ID,RollName,LendPeople,LendPeriod,Amount,LendOperator,LendDate,State,EnterPrise_ID".Split(',');
+            object[] values = { ManageID, ID, RollName, LendPeople, LendPeriod, Amount, LendOperator, LendDate, State, EnterPrise_ID };
+            if (SQLHelper.Save("CenterArchivesLend", "ManageID", false, columns, values) == 0)
+                SQLHelper.Save("CenterArchivesLend", "ManageID", true, columns, values);
             SQLHelper.ExecuteNonQuery("update CenterArchives set State=@State where ID=@ID", "@ID", ID, "@State", State);
         }
 

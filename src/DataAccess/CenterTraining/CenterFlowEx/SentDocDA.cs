@@ -126,7 +126,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
 
         public DataTable Getshortcut(string StaffID)
         {
-            return SQLHelper.ExecuteDataTable("select * from CenterDocShortcut where Staff_ID=@ID order by CreateTime desc", "@ID", StaffID);
+            return SQLHelper.ExecuteDataTable("select * from DocFlowShortcut where Staff_ID=@ID order by CreateTime desc", "@ID", StaffID);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.CenterFlowEx
         /// </summary>
         public DataTable GetWeituoRestStaff(string UserID)
         {
-            return SQLHelper.ExecuteDataTable("select w.*,s.RealName from CenterDocWeituo w left join Staff s on s.Staff_ID=w.RestStaff_ID where w.DoStaff_ID=@ID", "@ID", UserID);
+            return SQLHelper.ExecuteDataTable("select w.*,s.RealName from DocFlowWeituo w left join Staff s on s.Staff_ID=w.RestStaff where w.DoStaff=@ID", "@ID", UserID);
         }
 
         /// <summary>

@@ -269,9 +269,12 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
                 ID, OneTime, TwoLeader, TwoTime, ThreeLeader, ThreeTime, Enterprise_ID, State, NowLeader);
         }
 
+        /// <summary>
+        /// 退费所对应的住宿缴费记录（ChargeID 即 RecordID）改为 RecordState
+        /// </summary>
         public void State(string RecordID, int RecordState)
         {
-            SQLHelper.ExecuteNonQuery("update StockRefund set State=@State where ID=@ID", "@ID", RecordID, "@State", RecordState.ToString());
+            SQLHelper.ExecuteNonQuery("update RoomPaymentRecord set RecordState=@State where RecordID=@ID", "@ID", RecordID, "@State", RecordState);
         }
 
         /// <summary>

@@ -109,10 +109,10 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
                 "@D", DocID, "@S", StaffID);
         }
 
-        /// <summary>退回到第 step 步，该步接收人重新待处理</summary>
+        /// <summary>退回到第 step 步：删去其后的步骤和接收人，该步接收人重新待处理</summary>
         public void BackDocument(string DocID, int step)
         {
-            SQLHelper.ExecuteNonQuery("update DocFlowDocument set Step_ID=@S,Doc_Status=1 where Doc_ID=@D; update DocFlowReceiver set IsRead=0 where Doc_ID=@D and Step_ID=@S", "@D", DocID, "@S", step);
+            SQLHelper.ExecuteNonQuery("delete from DocFlowReceiver where Doc_ID=@D and Step_ID>@S; delete from DocFlowStep where Doc_ID=@D and Step_ID>@S; update DocFlowDocument set Step_ID=@S,Doc_Status=1 where Doc_ID=@D; update DocFlowReceiver set IsRead=0 where Doc_ID=@D and Step_ID=@S", "@D", DocID, "@S", step);
         }
 
         public void FaileDocument(string DocID)

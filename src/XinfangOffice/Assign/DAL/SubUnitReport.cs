@@ -11,9 +11,13 @@ namespace Quavador.BraroVan.BraroVanJTJOA.XinfangOffice.Assign.DAL
     /// </summary>
     public class SubUnitReport
     {
+        /// <summary>
+        /// 写入单位的报告，已有时修改；模型不带附件时保留 AddAtt 存的附件
+        /// </summary>
         public void Add(SubUnitReportInfo repInfo)
         {
-            SQLHelper.ExecuteNonQuery("insert into AssignSubUnitReport(TaskID,UnitID,Content,ReportDate,FileName,Att,AttType) values(@TaskID,@UnitID,@Content,@ReportDate,@FileName,@Att,@AttType)",
+            SQLHelper.ExecuteNonQuery("insert or ignore into AssignSubUnitReport(TaskID,UnitID) values(@TaskID,@UnitID); "
+                + "update AssignSubUnitReport set Content=@Content,ReportDate=@ReportDate,FileName=ifnull(@FileName,FileName),Att=ifnull(@Att,Att),AttType=ifnull(@AttType,AttType) where TaskID=@TaskID and UnitID=@UnitID",
                 "@TaskID", repInfo.TaskID, "@UnitID", repInfo.UnitID, "@Content", repInfo.Content, "@ReportDate", repInfo.ReportDate,
                 "@FileName", repInfo.FileName, "@Att", repInfo.Att, "@AttType", repInfo.AttType);
         }
