@@ -231,7 +231,7 @@ namespace DradeVio.Tests
         public void MeetingsAreCountedByTimeAndAddressForAllAndForOne()
         {
             AddMeeting("m1", "2024-03-01", "3F", "u1,u2", "u9", 2);
-            AddMeeting("m2", "2024-03-15", "3F", "u2");
+            AddMeeting("m2", "2024-03-15", "3F", "u2, u10");
             AddMeeting("m3", "2024-03-31 17:00", "4F", "u3", "u1");
             AddMeeting("m4", "2024-04-02", "4F", "u1");
             meeting.SetmeetingAsdel(AddMeeting("void", "2024-03-10", "4F", "u1"));

@@ -29,7 +29,7 @@ namespace DradeVio.Tests
 
         private static long Event(Guid user, string title, string from, string to)
         {
-            return (long)SQLHelper.ExecuteScalar("insert into ScheduleEvent(UserId,TypeId,Title,Comments,FromDateTime,ToDateTime) values(@U,1,@T,'',@F,@To); select last_insert_rowid()",
+            return (long)SQLHelper.ExecuteScalar("insert into ScheduleEvent(UserId,TypeId,Title,Comments,FromDateTime,ToDateTime) values(@U,1,@T,@T,@F,@To); select last_insert_rowid()",
                 "@U", user, "@T", title, "@F", DateTime.Parse("2026-12-09 " + from), "@To", DateTime.Parse("2026-12-09 " + to));
         }
 
@@ -38,7 +38,7 @@ namespace DradeVio.Tests
         {
             SQLHelper.ExecuteNonQuery("insert into ScheduleEventType(EventTypeName,EventImage,EventColor) values('会议','meet.gif','#FFCC00')");
             long meeting = Event(zhang, "晨会", "9:00", "10:00");
-            Event(zhang, "访客", "14:00", "14:30");
+            Event(zhang, "访客 <王总> \"VIP\"", "14:00", "14:30");
             Event(li, "别人的", "11:00", "12:00");
             long shared = Event(li, "共同的", "15:00", "15:30");
             SQLHelper.ExecuteNonQuery("insert into ScheduleParticipant values(@E,@U)", "@E", shared, "@U", zhang);
@@ -52,12 +52,15 @@ namespace DradeVio.Tests
             Assert.Contains("PopupEditSchedule('-1','2026-12-09','11:00','11:30','" + zhang + "')", day);
             Assert.Single(day.Split(new[] { "RejectButton" }, StringSplitOptions.None).Skip(1));
             Assert.Contains("<td width=\"5%\" align=\"right\" nowrap><input id=\"RejectButton\"", day);
+            Assert.Contains("title=\"注释：访客 &lt;王总&gt; &quot;VIP&quot;\">", day);
+            Assert.Contains("> 访客 &lt;王总&gt; &quot;VIP&quot;</td>", day);
 
             string week = WeeklyView.Generate("2026-12-09", zhang);
             Assert.Contains("PopupEditSchedule('" + meeting + "','2026-12-09','9:00','10:00'", week);
             Assert.DoesNotContain("PopupEditSchedule('-1','2026-12-09','9:", week);
             Assert.Contains("PopupEditSchedule('-1','2026-12-10','9:00','9:30'", week);
-            Assert.Contains("访客", week);
+            Assert.Contains("title=\"注释：访客 &lt;王总&gt; &quot;VIP&quot;\" onclick", week);
+            Assert.Contains(">访客 &lt;王总&gt; &quot;VIP&quot;</td>", week);
             Assert.DoesNotContain("别人的", week);
             Assert.Equal("&nbsp;9&nbsp;", Schedule.TimeFmt(new DateTime(2026, 12, 9, 9, 0, 0), "E"));
         }
@@ -219,6 +222,7 @@ namespace DradeVio.Tests
                     bf.AddMailSeting("z@x.cn", "127.0.0.1", pop.Port, "", 25, "zhang", "pw", DateTime.Now, me, 1);
                     bf.ReceiveMails("zhang", HttpContext.Current.Server, Convert.ToInt32(bf.GetAllMailSeting(me).Rows[0]["ID"]));
                 }
+                Assert.ThrowsAny<Exception>(() => bf.ReceiveMails("zhang", HttpContext.Current.Server, Convert.ToInt32(bf.GetAllMailSeting(me).Rows[0]["ID"])));
                 DataRow[] inbox = bf.GetAllWebMailList(1, me).Rows.Cast<DataRow>().OrderBy(r => r["MailSubject"]).ToArray();
                 Assert.Equal(new[] { "Files", "Hello" }, inbox.Select(r => r["MailSubject"]));
                 Assert.Equal("Li", inbox[1]["MailSender"]);

@@ -270,8 +270,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                                 for (int j = 0; j < JMails.Count; j++)//循环附件
                                 {
                                     JMail = JMails[j];
-                                    Random ran = new Random();
-                                    string Per_UploadFile = ran.Next(10000, 99999).ToString();
+                                    string Per_UploadFile = Guid.NewGuid().ToString("N");
                                     string FileRandomName = Per_UploadFile + "_" + System.IO.Path.GetFileName(JMail.Name);
                                         string FileVisualPath = "/" + Username + "/" + FileRandomName;
                                         //判断这个用户存不存在
@@ -295,7 +294,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 				{
 					POP3.Disconnect() ;
 					POP3 = null;
-					return;
+					throw;
 				}
                 finally
                 {

@@ -9,7 +9,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.MeetingManage
     public class Meeting
     {
         private const string Live = "select * from Meeting where IsDel=0 and Enterprise_ID=@E ";
-        private const string Mine = "and (UserNameID=@Staff or MeetingPerson like '%'||@Staff||'%') ";
+        private const string Mine = "and (UserNameID=@Staff or ','||replace(MeetingPerson,' ','')||',' like '%,'||@Staff||',%') ";
         private const string InTime = "and date(StartTime) between date(@Start) and date(@End) ";
         private const string AtAddr = "and ifnull(MeetingAddr,'') like '%'||@Addr||'%' ";
         private const string Stat = "select MeetingAddr,count(*) MeetingCount from Meeting where IsDel=0 and Enterprise_ID=@E ";

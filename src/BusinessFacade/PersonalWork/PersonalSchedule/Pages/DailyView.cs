@@ -136,7 +136,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
                                                                                                 + fromTime + "','"
                                                                                                 + toTime + "','"
                                                                                                 + UserID + "')\"");
-                stb.Append("title=\"注释：" + Settings.CutString(SingleEventDT.Rows[0]["Comments"].ToString(), 200) + "\">");
+                stb.Append("title=\"注释：" + System.Web.HttpUtility.HtmlEncode(Settings.CutString(SingleEventDT.Rows[0]["Comments"].ToString(), 200)) + "\">");
                 if (Convert.ToBoolean(SingleEventDT.Rows[0]["IsReoccurringEvents"]))
                 {
                     stb.Append("<img border=\"0\" style=\"cursor:hand;\" title=\"重复事件\" src=\"../../images/Schedule/Reoccur.gif\" >");
@@ -146,7 +146,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
                     stb.Append("<img border=\"0\" style=\"cursor:hand;\" title=\"脱离重复事件\" src=\"../../images/Schedule/Notreoccur.gif\" >");
                 }
                 stb.Append("<img border='0' style=\"cursor:hand;\" title=\"类型：" + SingleEventDT.Rows[0]["EventTypeName"].ToString() + "\" src='../../images/Schedule/" + eventImage + "'> ");
-                stb.Append(Settings.CutString(SingleEventDT.Rows[0]["Title"].ToString(), 70));
+                stb.Append(System.Web.HttpUtility.HtmlEncode(Settings.CutString(SingleEventDT.Rows[0]["Title"].ToString(), 70)));
                 stb.Append("</td>");
 
                 if (SingleEventDT.Rows[0]["UserId"].ToString() != UserID.ToString())

@@ -124,6 +124,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
 
             for (int i = 0; i <= 6; i++)
             {
+                if (TimeInterval.ScheduleWorkDay[i] != 1) continue;
                 s.Append("<td width=\"13%\" height=\"25\" class=\"TDBorder_Right_Bottom\" style=\"background-color: #DEE6EF; font-size: 12px; \" align=\"center\"> ");
                 s.Append("<a href=\"javascript:GotoDailyView('" + Date.AddDays(i).ToString("yyyy-MM-dd") + "')\" title=\"转到" + Date.AddDays(i).ToString("MM月dd日") + "\"><u>" + GetDayNameAndDate(Date.AddDays(i)) + "</u></a></td>");
             }
@@ -156,8 +157,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
                 s.Append("<img border=\"0\" style=\" cursor:hand;\" title=\"类型：" + SingleEventDT.Rows[0]["EventTypeName"].ToString() + "\" src=\"../../images/Schedule/" + EventImage + "\" >");
                 s.Append("</td>");
 
-                s.Append("<td valign=\"bottom\" title=\"注释：" + Settings.CutString(SingleEventDT.Rows[0]["Comments"].ToString(), 200) + "\" onclick=\"PopupEditSchedule('" + EventId + "','" + theDate + "','" + fromTime + "','" + toTime + "','" + UserID + "')\" style=\"cursor:hand; font-size: 12px;\">");
-                s.Append(Settings.CutString(SingleEventDT.Rows[0]["Title"].ToString(), 20));
+                s.Append("<td valign=\"bottom\" title=\"注释：" + HttpUtility.HtmlEncode(Settings.CutString(SingleEventDT.Rows[0]["Comments"].ToString(), 200)) + "\" onclick=\"PopupEditSchedule('" + EventId + "','" + theDate + "','" + fromTime + "','" + toTime + "','" + UserID + "')\" style=\"cursor:hand; font-size: 12px;\">");
+                s.Append(HttpUtility.HtmlEncode(Settings.CutString(SingleEventDT.Rows[0]["Title"].ToString(), 20)));
                 s.Append("</td>");
 
                 s.Append("</tr>");
