@@ -18,7 +18,3 @@ namespace Quavador.BraroVan.DradeVio.Log
         }
     }
 }
-
-namespace Quavador.BraroVan.DradeVio.DataAccess.Common
-{
-}

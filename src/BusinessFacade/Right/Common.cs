@@ -1,4 +1,3 @@
-using Quavador.BraroVan.DradeVio.DataAccess.Common;
 using System.Web;
 using Quavador.BraroVan.DradeVio.Log;
 

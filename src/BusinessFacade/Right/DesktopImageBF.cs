@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Quavador.BraroVan.DradeVio.Model.Right;
 using Quavador.BraroVan.DradeVio.DataAccess.Right;
 
 namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
