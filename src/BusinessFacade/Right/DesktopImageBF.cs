@@ -7,7 +7,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
     public class DesktopImageBF
     {
         private DesktopImageDA da;
-        DesktopImageDA rda = new DesktopImageDA();
         public DesktopImageBF()
         {
             da = new DesktopImageDA();
@@ -57,11 +56,9 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
         /// <returns>图片表</returns>
         public DataTable GetImages(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
             try
             {
-                dt = da.GetImages(Enterprise_ID);
-                return dt;
+                return da.GetImages(Enterprise_ID);
             }
             catch (Exception ex)
             {

@@ -97,9 +97,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
                 return false;
 
             string sStaffID = System.Web.HttpContext.Current.Session["Staff_ID"].ToString();
-            DataTable dt = new DataTable();
-
-            dt = db.GetPowerByStaffID(sStaffID);
+            DataTable dt = db.GetPowerByStaffID(sStaffID);
 
             if (dt.Rows.Count > 0)
             {

@@ -359,7 +359,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
         #region 组合查询
         public DataTable SearchStaff(string realName, string departmentID, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {

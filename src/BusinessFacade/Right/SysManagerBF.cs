@@ -92,7 +92,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
         }
         public string CheckUpdate(string StaffID, string SessionID, string IsReadSm)
         {
-            string re = string.Empty;
+            string re;
             try
             {
                 re = db.CheckUpdate(StaffID, SessionID, IsReadSm);
@@ -106,7 +106,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
         //返回在线人员编号
         public DataTable GetOnlinePerson()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = db.GetOnlinePerson();
@@ -142,7 +142,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
         }
         public DataTable GetAllStaffByType(int StaffTypeID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = db.GetAllStaffByType(StaffTypeID);

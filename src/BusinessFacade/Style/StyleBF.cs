@@ -44,7 +44,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Style
         /// <param name="Id">主类的ID</param>
         public void DeleteMainStyle(int Id)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DeleteMainStyle(Id);
@@ -61,7 +60,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Style
         /// <param name="Name">主类的名字</param>
         public void UpdateMainStyle(int Id,string Name)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateMainStyle(Id, Name);
@@ -79,7 +77,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Style
 
         public DataTable GetMainStyleById(int Id)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMainStyleById(Id);
