@@ -72,8 +72,8 @@ namespace DradeVio.Tests
         {
             Guid zhang = AddStaff("zhang", "张三", AddDepartment("办公室"));
 
-            DataTable row = staff.Login("zhang", "pw-zhang", 1);
-            Assert.Equal(zhang, row.Rows[0]["Staff_ID"]);
+            DataTable login = staff.Login("zhang", "pw-zhang", 1);
+            Assert.Equal(zhang, login.Rows[0]["Staff_ID"]);
             Assert.Empty(staff.Login("zhang", "wrong", 1).Rows);
             Assert.Empty(staff.Login("zhang", "pw-zhang", 2).Rows);
         }
