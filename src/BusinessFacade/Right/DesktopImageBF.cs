@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Quavador.BraroVan.DradeVio.Model.Right;
 using Quavador.BraroVan.DradeVio.DataAccess.Right;
 
 namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
@@ -8,7 +7,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
     public class DesktopImageBF
     {
         private DesktopImageDA da;
-        DesktopImageDA rda = new DesktopImageDA();
         public DesktopImageBF()
         {
             da = new DesktopImageDA();
@@ -58,11 +56,9 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Right
         /// <returns>图片表</returns>
         public DataTable GetImages(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
             try
             {
-                dt = da.GetImages(Enterprise_ID);
-                return dt;
+                return da.GetImages(Enterprise_ID);
             }
             catch (Exception ex)
             {
