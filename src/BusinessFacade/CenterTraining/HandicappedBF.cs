@@ -101,8 +101,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
 
         public void DeleteHandicappedUnits(Guid FormId)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DeleteHandicappedUnits(FormId);

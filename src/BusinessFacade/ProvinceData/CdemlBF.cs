@@ -14,7 +14,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void Citizeninfo_Add(string CitizenInfoID,string OldId,string IdCardNo,string Name,string Gender,string Nationality,string MarriageStatus,string BirthDate,string HomeTown,string EducationDegree,string RegisterAddress,string PresentAddress,string ZipCode,string PhoneNumber,string Photo,string HouseholdKind,string CreateTime,string CityId,string Memo)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Citizeninfo_Add(CitizenInfoID,OldId,IdCardNo,Name,Gender,Nationality,MarriageStatus,BirthDate,HomeTown,EducationDegree,RegisterAddress,PresentAddress,ZipCode,PhoneNumber,Photo,HouseholdKind,CreateTime,CityId,Memo);
@@ -27,7 +26,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void DeleteAll()
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DeleteAll();
@@ -40,7 +38,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void VisionDisabilityAdd(string VisionDisabilityID,string OldId,string DisabilityLevel,string DisabilityReason,string LeftEyeRectify,string RightEyeRectify,string LeftEyeShot,string RightEyeShot,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.VisionDisabilityAdd(VisionDisabilityID,OldId,DisabilityLevel,DisabilityReason,LeftEyeRectify,RightEyeRectify,LeftEyeShot,RightEyeShot,CitizenInfoID);
@@ -55,7 +52,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void HearingDisabilityAdd(string HearingDisabilityID,string OldId,string DisabilityLevel,string DisabilityReason,string Memo,string BasicNoise,string AverageLoss,string Speech,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.HearingDisabilityAdd(HearingDisabilityID,OldId,DisabilityLevel,DisabilityReason,Memo,BasicNoise,AverageLoss,Speech,CitizenInfoID);
@@ -70,7 +66,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void SpeechDisabilityAdd(string SpeechDisabilityID,string OldId,string DisabilityLevel,string DisabilityReason,string Memo,string HindranceType,string SpeechClearance,string SpeechAbility,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.SpeechDisabilityAdd(SpeechDisabilityID,OldId,DisabilityLevel,DisabilityReason,Memo,HindranceType,SpeechClearance,SpeechAbility,CitizenInfoID);
@@ -85,7 +80,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void IQDisabilityAdd(string IQDisabilityID,string OldId,string DisabilityLevel,string DisabilityReason,string Memo,string StableIQDegree,string IQDegree,string DevelopingIQDegree,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.IQDisabilityAdd(IQDisabilityID,OldId,DisabilityLevel,DisabilityReason,Memo,StableIQDegree,IQDegree,DevelopingIQDegree,CitizenInfoID);
@@ -100,7 +94,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
              
         public void BodyDisabilityAdd(string BodyDisabilityID, string OldId,string DisabilityLevel,string DisabilityReason,string BodyDetail,string Memo,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.BodyDisabilityAdd(BodyDisabilityID, OldId,DisabilityLevel,DisabilityReason,BodyDetail,Memo,CitizenInfoID);
@@ -116,7 +109,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void MentalDisabilityAdd(string MentalDisabilityID,string OldId,string DisabilityLevel,string DisabilityReason,string Memo,string DASIIValue,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.MentalDisabilityAdd(MentalDisabilityID,OldId,DisabilityLevel,DisabilityReason,Memo,DASIIValue,CitizenInfoID);
@@ -131,7 +123,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void EvaluationDisabilityInfoAdd(string EvaluationDisabilityInfoID,string DisabilityNo,string OperationPersonName,string FillPersonName,string FillDate,string Memo,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.EvaluationDisabilityInfoAdd(EvaluationDisabilityInfoID,DisabilityNo,OperationPersonName,FillPersonName,FillDate,Memo,CitizenInfoID);
@@ -146,7 +137,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void AuthenticationInfoAdd(string AuthenticationInfoID,string Opioion,string Pattern,string DisabilityLevel,string DisabilityType,string PersonName,string AuthenticationTime,string Hospital,string EvaluationDisabilityInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AuthenticationInfoAdd(AuthenticationInfoID,Opioion,Pattern,DisabilityLevel,DisabilityType,PersonName,AuthenticationTime,Hospital,EvaluationDisabilityInfoID);
@@ -161,7 +151,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void CheckInfoAdd(string CheckInfoID,string InitalCheckTime,string InitalCheckPerson,string RecheckTime,string RecheckPerson,string EvaluationDisabilityInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.CheckInfoAdd(CheckInfoID,InitalCheckTime,InitalCheckPerson,RecheckTime,RecheckPerson,EvaluationDisabilityInfoID);
@@ -176,7 +165,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void ExtensionMetaAdd(string ExtensionMetaID,string MetaName,string MetaValue,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.ExtensionMetaAdd(ExtensionMetaID,MetaName,MetaValue,CitizenInfoID);
@@ -190,7 +178,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
         }
         public void MetaInfoAdd(string MetaInfoID,string UpdateTime,string DeleteFlag,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.MetaInfoAdd(MetaInfoID,UpdateTime,DeleteFlag,CitizenInfoID);
@@ -205,7 +192,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
 
         public void GuardianAdd(string GuardianID,string GuardianName,string GuardianPhoneNumber,string GuardianRelation,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.GuardianAdd(GuardianID,GuardianName,GuardianPhoneNumber,GuardianRelation,CitizenInfoID);
@@ -219,7 +205,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
         }
         public void WorkUnitAdd(string WorkUnitID,string WorkUnitName,string WorkUnitType,string CitizenInfoID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.WorkUnitAdd(WorkUnitID,WorkUnitName,WorkUnitType,CitizenInfoID);
@@ -241,7 +226,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
         /// <param name="HearingDisabilityID">听力残疾ID</param>
         public void LeftEarHearingAdd(string LeftEarHearingID,string HearingType,string LeftEarHearing,string HearingDisabilityID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.LeftEarHearingAdd(LeftEarHearingID, HearingType, LeftEarHearing, HearingDisabilityID);
@@ -261,7 +245,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.ProvinceData
         /// <param name="HearingDisabilityID">听力残疾ID</param>
         public void RightEarHearingAdd(string RightEarHearingID,string HearingType,string RightEarHearing,string HearingDisabilityID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.RightEarHearingAdd(RightEarHearingID, HearingType, RightEarHearing, HearingDisabilityID);

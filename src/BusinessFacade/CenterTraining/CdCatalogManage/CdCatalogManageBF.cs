@@ -40,7 +40,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CdCatalogMana
 		/// <param name="StaffID"></param>
 		public void AddCdCatalogMaster(Guid ID,string CD_Content,string Remark, int Enterprise_ID,string StaffID)
 		{
-			DataSet ds= new DataSet();
 			try
 			{
 				da.AddCdCatalogMaster(ID,CD_Content,Remark,Enterprise_ID,StaffID);
@@ -58,7 +57,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CdCatalogMana
 		/// <param name="ID_Slave"></param>
 		public void AddCdCatalogSlave(string CD_Name,string CD_Number,string ID_Slave)
 		{
-			DataSet ds= new DataSet();
 			try
 			{
 				da.AddCdCatalogSlave(CD_Name,CD_Number,ID_Slave);
@@ -74,7 +72,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CdCatalogMana
 		/// <param name="ID"></param>
         public void DelCdCatalogMaster(string ID)
 		{
-			DataSet ds= new DataSet();
 			try
 			{
 				da.DelCdCatalogMaster(ID);
@@ -90,7 +87,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CdCatalogMana
 		/// <param name="SID"></param>
 		public void DelCdCatalogSlave(string SID)
 		{
-			DataSet ds= new DataSet();
 			try
 			{
 				da.DelCdCatalogSlave(SID);
@@ -164,7 +160,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CdCatalogMana
 		/// <param name="StaffID"></param>
         public void UpdateCdCatalogMaster(string ID, string CD_Content, string Remark, int Enterprise_ID, string StaffID)
 		{
-			DataSet ds= new DataSet();
 			try
 			{
                 da.UpdateCdCatalogMaster(ID, CD_Content, Remark, Enterprise_ID, StaffID);
@@ -182,7 +177,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CdCatalogMana
 		/// <param name="CD_Number"></param>
 		public void UpdateCdCatalogSlave(string SID, string CD_Name,string CD_Number)
 		{
-			DataSet ds= new DataSet();
 			try
 			{
 				da.UpdateCdCatalogSlave(SID,CD_Name,CD_Number);

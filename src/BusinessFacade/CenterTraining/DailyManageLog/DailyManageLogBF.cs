@@ -35,7 +35,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.DailyManageLo
         public void Update(Guid LogId,string CreateDate,string Recorder,int Turnout,int Absent,int Sum,string Ratio,
             string Remark,string AffairLog)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Update(LogId,CreateDate,Recorder,Turnout,Absent,Sum,Ratio,
@@ -65,7 +64,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.DailyManageLo
         //删除
         public void Delete(string LogId)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Delete(LogId);

@@ -18,7 +18,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GetClass
         string FourName,string FourClass,string FourPlace,string FiveName,string FiveClass,string FivePlace, 
         string SixName,string SixClass,string SixPlace,string ArrangePeo,string StaffID,string ClassDate)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Add(CreateDate, Enterprise_ID, Teacher, OneName, OneClass, OnePlace,
@@ -48,7 +47,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GetClass
         //删除
         public void Del(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Del(ID);
@@ -80,7 +78,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GetClass
              string FourName, string FourClass, string FourPlace, string FiveName, string FiveClass, string FivePlace, 
              string SixName, string SixClass, string SixPlace, string ArrangePeo,string ClassDate)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Update(ID, Teacher, OneName, OneClass, OnePlace,
@@ -104,7 +101,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GetClass
             string Cone, string Ctwo, string Cthree, string Cfour, string Cfive, string Csix, string Cseven, string Ceight, string Cnine, string Cten, string Celeven,
             string Month, string Remark, string Year)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddStat(Enterprise_ID, StaffID, CreateDate, Name, Type,
@@ -124,7 +120,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GetClass
             string Cone, string Ctwo, string Cthree, string Cfour, string Cfive, string Csix, string Cseven, string Ceight, string Cnine, string Cten, string Celeven,
             string Month, string Remark, string Year)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateStat(ID, Name,
@@ -171,7 +166,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GetClass
 
         public void DelStat(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelStat(ID);

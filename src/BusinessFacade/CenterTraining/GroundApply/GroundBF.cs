@@ -58,7 +58,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GroundApply
         /// <param name="EndDate"></param>
         public void UpdateGroundApply(string ID, string CampaignName, string GroundName, string State, string Proposer, string ApplyTime, string ApplyReason, int ApplyPeoNum, string Captain, string TwoLeader, string NowLeader, string StartDate, string EndDate)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateGroundApply(ID, CampaignName, GroundName, State, Proposer, ApplyTime, ApplyReason, ApplyPeoNum, Captain, TwoLeader, NowLeader, StartDate, EndDate);
@@ -146,7 +145,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GroundApply
         }
         public void UpExamineState(string ID, int Enterprise_ID, string State, string TwoTime)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpExamineState(ID, Enterprise_ID, State, TwoTime);
@@ -158,7 +156,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GroundApply
         }
         public void UpFactPeoNum(string ID, int Enterprise_ID, int FactPeoNum)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpFactPeoNum(ID, Enterprise_ID, FactPeoNum);
@@ -171,7 +168,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GroundApply
         }
         public void UpExamineState0(string ID, int Enterprise_ID, string State, string TwoTime)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpExamineState0(ID, Enterprise_ID, State, TwoTime);

@@ -17,7 +17,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.LogisticsMana
 
 		public void AddEquipmentManage(string ID,string FacilityName,string Putlocated,string Users,string OutDate,string PutDate,int EnterPrise_ID)
 		{
-			DataSet ds = new DataSet();
 			try
 			{
 				da.AddEquipmentManage(ID,FacilityName,Putlocated,Users,OutDate,PutDate,EnterPrise_ID);		
@@ -30,7 +29,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.LogisticsMana
 
 		public void DelEquipmentManage(string ID)
 		{
-			DataSet ds = new DataSet();
 			try
 			{
 				da.DelEquipmentManage(ID);
@@ -44,7 +42,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.LogisticsMana
 
 		public void UpdateEquipmentManage(string ID,string FacilityName,string Putlocated,string Users,string OutDate,string PutDate,int EnterPrise_ID)
 		{
-			DataSet ds = new DataSet();
 			try
 			{
 				da.UpdateEquipmentManage(ID,FacilityName,Putlocated,Users,OutDate,PutDate,EnterPrise_ID);
@@ -87,7 +84,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.LogisticsMana
 
 		public void AddRoomInfo(string ID,string RoomNumber,string Regional,string Users,string ApplicationType,string Notes,string Occupancy,string Usage,string Maintenance,string Safeguard,string Type,int EnterPrise_ID)
 		{
-			DataSet ds = new DataSet();
 			try
 			{
 				da.AddRoomInfo(ID,RoomNumber,Regional,Users,ApplicationType,Notes,Occupancy,Usage,Maintenance,Safeguard,Type,EnterPrise_ID);
@@ -100,7 +96,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.LogisticsMana
 
 		public void DelRoomInfo(string ID)
 		{
-			DataSet ds = new DataSet();
 			try
 			{
 				da.DelRoomInfo(ID);
@@ -114,7 +109,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.LogisticsMana
 
 		public void UpdateRoomInfo(string ID,string RoomNumber,string Regional,string Users,string ApplicationType,string Notes,string Occupancy,string Usage,string Maintenance,string Safeguard,string Type,int EnterPrise_ID)
 		{
-			DataSet ds = new DataSet();
 			try
 			{
 				da.UpdateRoomInfo(ID,RoomNumber,Regional,Users,ApplicationType,Notes,Occupancy,Usage,Maintenance,Safeguard,Type,EnterPrise_ID);

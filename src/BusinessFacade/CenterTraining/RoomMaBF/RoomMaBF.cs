@@ -126,8 +126,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomMaBF
         /// <param name="Enterprise_ID"></param>
         public void UpdateUseState(string RoomID, string UseState, int Enterprise_ID,string CheckIn,string CheckOut)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateUseState(RoomID, UseState, Enterprise_ID, CheckIn, CheckOut);
@@ -155,8 +153,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomMaBF
         /// <param name="BedRemark"></param>
         public void AddBed(string BedNum, string RoomID, string BedLocation, string SunShine, string Expense, string BedState, string BedRemark, string CreatDate)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.AddBed(BedNum, RoomID, BedLocation, SunShine, Expense, BedState, BedRemark, CreatDate);
@@ -181,8 +177,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomMaBF
         /// <param name="BedRemark"></param>
         public void UpdateBed(string BedID, string BedNum, string BedLocation, string SunShine, decimal Expense, string BedState, string BedRemark)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateBed(BedID, BedNum, BedLocation, SunShine, Expense, BedState, BedRemark);
@@ -222,8 +216,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomMaBF
         /// <param name="BedID"></param>
         public void DeleteBed(string BedID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DeleteBed(BedID);
@@ -268,8 +260,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomMaBF
         /// <param name="CheckOut"></param>
         public void UpdateBedSdate(string BedID, string BedState, string CheckIn, string CheckOut)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateBedSdate(BedID, BedState, CheckIn, CheckOut);
@@ -291,8 +281,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomMaBF
         /// <param name="RoomID"></param>
         public void DeleteRoom(string RoomID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DeleteRoom(RoomID);

@@ -12,7 +12,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
         #region PaymentInfo
         public void AddRoomPaymentInfo(string PayID, string PayName, int PaySex, string PayAge, string PayParentName, string PayParentPhone, string PayParentMobile, string PayParentAddress, string PayBeginDate, int PayState, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddRoomPaymentInfo(PayID, PayName, PaySex, PayAge, PayParentName, PayParentPhone, PayParentMobile, PayParentAddress, PayBeginDate, PayState, EnterPrise_ID);
@@ -25,7 +24,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
         }
         public void AddRoomPaymentRecord(string RecordID, string SerialNo, int RecordLayout, string RecordRent, string RecordRoomNo, string RecordPaymentRent, string RecordPaymentDate, string RecordPaymentEndDate, int RecordState, string PayID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddRoomPaymentRecord(RecordID, SerialNo, RecordLayout, RecordRent, RecordRoomNo, RecordPaymentRent, RecordPaymentDate, RecordPaymentEndDate, RecordState, PayID, EnterPrise_ID);
@@ -38,7 +36,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
         }
         public void DelRoomPaymentInfo(string PayID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelRoomPaymentInfo(PayID);
@@ -50,7 +47,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
         }
         public void DelRoomPaymentRecord(string RecordID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelRoomPaymentRecord(RecordID);
@@ -62,7 +58,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
         }
         public void UpdateRoomPaymentInfo(string PayID, string PayName, int PaySex, string PayAge, string PayParentName, string PayParentPhone, string PayParentMobile, string PayParentAddress, string PayBeginDate, int PayState, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateRoomPaymentInfo(PayID, PayName, PaySex, PayAge, PayParentName, PayParentPhone, PayParentMobile, PayParentAddress, PayBeginDate, PayState, EnterPrise_ID);
@@ -75,7 +70,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
         }
         public void UpdateRoomPaymentRecord(string RecordID, string SerialNo, int RecordLayout, string RecordRent, string RecordRoomNo, string RecordPaymentRent, string RecordPaymentDate, string RecordPaymentEndDate, int RecordState, string PayID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateRoomPaymentRecord(RecordID, SerialNo, RecordLayout, RecordRent, RecordRoomNo, RecordPaymentRent, RecordPaymentDate, RecordPaymentEndDate, RecordState, PayID, EnterPrise_ID);
@@ -232,7 +226,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.RoomPayment
 
         public void UpdatePaymentInfo(int ID, decimal DayHost, decimal DayEat, decimal DaySum, decimal WeekHost, decimal WeekEat, decimal WeekSum, decimal MonthHost, decimal MonthEat, decimal MonthSum, decimal CDayHost, decimal CDayEat, decimal CDaySum, decimal CWeekHost, decimal CWeekEat, decimal CWeekSum)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdatePaymentInfo(ID, DayHost, DayEat, DaySum, WeekHost, WeekEat, WeekSum, MonthHost, MonthEat, MonthSum, CDayHost, CDayEat, CDaySum, CWeekHost, CWeekEat, CWeekSum);

@@ -62,7 +62,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeachLog
         /// <param name="Enterprise_ID">企业ID</param>
         public void Update(Guid TeachLogId, string CreateDate, string Week, string CourseNumber, string CourseName, string ClassName, string Address, string Teacher, string Assistant, string Student, string LogContent, string Remark, string Recorder, int Enterprise_ID,Guid StaffID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Update(TeachLogId, CreateDate, Week, CourseNumber, CourseName, ClassName, Address, Teacher, Assistant, Student, LogContent, Remark, Recorder, Enterprise_ID, StaffID);
@@ -101,7 +100,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeachLog
         /// <param name="TeachLogId">教学日志ID</param>
         public void Del(Guid TeachLogId)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.Del(TeachLogId);

@@ -17,7 +17,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeamManage
 
 		public void AddTeamInfo(string TeamID,string TeamName,string TeamKind,string TeamSize,string Leader,string Phone,string Note,int EnterPrise_ID)
 		{
-			DataSet ds=new DataSet();
 			try
 			{
 				da.AddTeamInfo(TeamID,TeamName,TeamKind,TeamSize,Leader,Phone,Note,EnterPrise_ID);
@@ -33,7 +32,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeamManage
 			string DisabilityNo,int DisabilityLevel,int DisabilityType,string Causes,string Site,string Guardian,string Phone,
 			string MedicalKind,string Features,string UnitAndDuty,string AssnAndDuty,string TeamID,int EnterPrise_ID)
 		{
-			DataSet ds=new DataSet();
 			try
 			{
 				da.AddTeamStaffInfo(StaffID,StaffName,StaffSex,StaffAge,Nation,Birthday,
@@ -49,7 +47,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeamManage
 
 		public void DelTeamInfo(string TeamID)
 		{
-			DataSet ds=new DataSet();
 			try
 			{
 				da.DelTeamInfo(TeamID);
@@ -62,7 +59,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeamManage
 
 		public void DelTeamStaffInfo(string StaffID)
 		{
-			DataSet ds=new DataSet();
 			try
 			{
 				da.DelTeamStaffInfo(StaffID);
@@ -75,7 +71,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeamManage
 
 		public void UpdateTeamInfo(string TeamID,string TeamName,string TeamKind,string TeamSize,string Leader,string Phone,string Note,int EnterPrise_ID)
 		{
-			DataSet ds=new DataSet();
 			try
 			{
 				da.UpdateTeamInfo(TeamID,TeamName,TeamKind,TeamSize,Leader,Phone,Note,EnterPrise_ID);
@@ -91,7 +86,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TeamManage
 			string DisabilityNo,int DisabilityLevel,int DisabilityType,string Causes,string Site,string Guardian,string Phone,
 			string MedicalKind,string Features,string UnitAndDuty,string AssnAndDuty,string TeamID,int EnterPrise_ID)
 		{
-			DataSet ds=new DataSet();
 			try
 			{
 				da.UpdateTeamStaffInfo(StaffID,StaffName,StaffSex,StaffAge,Nation,Birthday,

@@ -15,8 +15,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainCourse
             string TuesdaySecondCourse, string TuesdayThirdCourse, string TuesdayFourthCourse, string WedFirstCourse, string WedSecondCourse, string WedThirdCourse, string WedFourthCourse, string ThurFirstCourse,
             string ThurSecondCourse, string ThurThirdCourse, string ThurFourthCourse, string FriFirstCourse, string FriSecondCourse, string FriThirdCourse, string FriFourthCourse, string Class, int Enterprise_ID, string CourseID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.Add(MonFirstCourse, MonSecondCourse, MonThirdCourse, MonFourthCourse, TuesdayFirstCourse, TuesdaySecondCourse, TuesdayThirdCourse, TuesdayFourthCourse,
@@ -36,8 +34,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainCourse
             string TuesdaySecondCourse, string TuesdayThirdCourse, string TuesdayFourthCourse, string WedFirstCourse, string WedSecondCourse, string WedThirdCourse, string WedFourthCourse, string ThurFirstCourse,
             string ThurSecondCourse, string ThurThirdCourse, string ThurFourthCourse, string FriFirstCourse, string FriSecondCourse, string FriThirdCourse, string FriFourthCourse, string Class, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.Update(CourseID,MonFirstCourse, MonSecondCourse, MonThirdCourse, MonFourthCourse, TuesdayFirstCourse, TuesdaySecondCourse, TuesdayThirdCourse, TuesdayFourthCourse,
@@ -75,8 +71,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainCourse
         /// <returns></returns>
         public void Delete(string CourseID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.Delete( CourseID);

@@ -14,7 +14,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingManag
             string Remark,string TrainingCrePerson,
             string Pigeonhole,string Number,int Enterprise_ID,string StaffID,string EditOrAdd)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddTrainingManage(TrainingID, TrainingLession, TrainingTeacher, DutyDepartment,
@@ -43,8 +42,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingManag
         }
         public void DelTrainingManage(string TrainingID)
         {
-            
-            DataSet ds = new DataSet();
             try
             {
                 da.DelTrainingManage(TrainingID);

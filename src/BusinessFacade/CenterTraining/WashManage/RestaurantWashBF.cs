@@ -14,7 +14,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.WashManage
         /// <param name="wash"></param>
         public void AddRestaurantWashInfo(RestaurantWashModel wash)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddRestaurantWashInfo(wash);
@@ -31,7 +30,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.WashManage
         /// <param name="ID"></param>
         public void DelRestaurantWashInfo(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelRestaurantWashInfo(ID);
@@ -48,7 +46,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.WashManage
         /// <param name="wash"></param>
         public void UpdateRestaurantWashInfo(RestaurantWashModel wash)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateRestaurantWashInfo(wash);
