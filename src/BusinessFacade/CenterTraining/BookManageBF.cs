@@ -22,9 +22,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
         {
             try
             {
-                DataTable table = new DataTable();
-                table = da.GetAllBook(Convert.ToInt32(Enterprise_ID));
-                return table;
+                return da.GetAllBook(Convert.ToInt32(Enterprise_ID));
             }
             catch (Exception e)
             {
@@ -63,9 +61,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
         {
             try
             {
-                DataTable table = new DataTable();
-                table = da.GetBookById(ID, Enterprise_ID);
-                return table;
+                return da.GetBookById(ID, Enterprise_ID);
             }
             catch (Exception e)
             {
@@ -77,9 +73,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
         {
             try
             {
-                DataTable table = new DataTable();
-                table = da.GetBookManage(ID, Enterprise_ID);
-                return table;
+                return da.GetBookManage(ID, Enterprise_ID);
             }
             catch (Exception e)
             {
@@ -121,9 +115,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
         {
             try
             {
-                DataTable table = new DataTable();
-                table = da.SearchBook(BookID, BookName, Enterprise_ID, BookSort, BookAuthor);
-                return table;
+                return da.SearchBook(BookID, BookName, Enterprise_ID, BookSort, BookAuthor);
             }
             catch (Exception e)
             {
@@ -137,9 +129,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
         {
             try
             {
-                DataTable table = new DataTable();
-                table = da.SearchBook(BookID, BookName, Enterprise_ID, State);
-                return table;
+                return da.SearchBook(BookID, BookName, Enterprise_ID, State);
             }
             catch (Exception e)
             {

@@ -241,8 +241,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GroundApply
         {
             try
             {
-                int id = da.DeleteTypeName(Typenameid);
-                return id;
+                return da.DeleteTypeName(Typenameid);
             }
             catch (Exception ex)
             {
@@ -273,8 +272,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.GroundApply
         {
             try
             {
-                int i = da.CheckTypeName(TypeName, Enterprise_ID);
-                return i;
+                return da.CheckTypeName(TypeName, Enterprise_ID);
             }
             catch (Exception ex)
             {

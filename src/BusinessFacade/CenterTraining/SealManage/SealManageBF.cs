@@ -60,12 +60,10 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.SealManage
         /// <returns></returns>
         public DataTable GetAllSealManage(int Id, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
             SealManageDA sealda = new SealManageDA();
             try
             {
-                dt = sealda.GetAllSealManage(Id, Enterprise_ID);
-                return dt;
+                return sealda.GetAllSealManage(Id, Enterprise_ID);
             }
             catch (Exception ex)
             {
