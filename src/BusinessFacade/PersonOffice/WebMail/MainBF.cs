@@ -234,8 +234,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		{
 			jmail.Message Msg = new jmail.MessageClass() ;
 			jmail.POP3 POP3 = new jmail.POP3Class();
-            jmail.Attachments JMails;
-            jmail.Attachment JMail;
+            jmail.Attachments MailAttachments;
+            jmail.Attachment MailAttachment;
 
             string MailPopserver = string.Empty, MailAddress = string.Empty, MailUserName = string.Empty, MailPassWord = string.Empty;
 
@@ -261,17 +261,17 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                         Msg.Charset = "GB2312";//设置邮件的字符集
                         Msg.Encoding = "Base64";
                         Msg.ISOEncodeHeaders = false;
-                        JMails = Msg.Attachments;
+                        MailAttachments = Msg.Attachments;
                         DateTime ReceiveWebMailTime = Msg.Date;//返回邮件的日期
                         string WebMailID = POP3.GetMessageUID(i);//返回邮件唯一标示
                         int MailID = SaveExtMail(Msg, Username, User_id, MailAddress, WebMailID);//保存邮件标题内容到数据库
-                            if (JMails.Count >= 1)
+                            if (MailAttachments.Count >= 1)
                             {//附件
-                                for (int j = 0; j < JMails.Count; j++)//循环附件
+                                for (int j = 0; j < MailAttachments.Count; j++)//循环附件
                                 {
-                                    JMail = JMails[j];
+                                    MailAttachment = MailAttachments[j];
                                     string Per_UploadFile = Guid.NewGuid().ToString("N");
-                                    string FileRandomName = Per_UploadFile + "_" + System.IO.Path.GetFileName(JMail.Name);
+                                    string FileRandomName = Per_UploadFile + "_" + System.IO.Path.GetFileName(MailAttachment.Name);
                                         string FileVisualPath = "/" + Username + "/" + FileRandomName;
                                         //判断这个用户存不存在
                                         if (!System.IO.Directory.Exists(Server.MapPath(@"~/UpLoad/WebMail/" + Username)))
@@ -283,8 +283,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                                         {
                                             System.IO.File.Delete(Server.MapPath(@"~/UpLoad/WebMail/" + Username + "/" + FileRandomName));
                                         }
-                                    JMail.SaveToFile(Server.MapPath(@"~/UpLoad/WebMail/" + Username + "/" + FileRandomName));//接收邮件附件的储存路径
-                                    ReceiveWebMailFile(WebMailID, JMail, FileVisualPath, FileRandomName, MailID);//保存附件
+                                    MailAttachment.SaveToFile(Server.MapPath(@"~/UpLoad/WebMail/" + Username + "/" + FileRandomName));//接收邮件附件的储存路径
+                                    ReceiveWebMailFile(WebMailID, MailAttachment, FileVisualPath, FileRandomName, MailID);//保存附件
                                 }
                             }
                         }                        

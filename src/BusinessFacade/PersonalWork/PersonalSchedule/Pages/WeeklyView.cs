@@ -133,7 +133,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             return s.ToString();
         }
 
-        private string BindEvents(string bgcolors, int tdrows, int special, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
+        private string BindEvents(string bgcolors, int tdrows, int weekDay, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder();
             string EventId = "-1";
@@ -169,7 +169,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
 
                 s.Append("<td width=\"" + colwidth + "\" class=\"TDBorder_Right_Bottom\" onclick=\"PopupEditSchedule('-1','" + theDate + "','" + fromTime + "','" + toTime + "','" + UserID + "')\" ");
 
-                if (special > 5)
+                if (weekDay > 5)
                     s.Append("style=\"background-color: #A0B0E0; cursor:hand;\" ");
                 else
                     s.Append("style=\"background-color: " + bgcolors + "; cursor:hand;\" ");
