@@ -6,7 +6,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.VideoOnline
     public class VideoOnlineBF
     {
         private Quavador.BraroVan.DradeVio.DataAccess.VideoOnline.VideoOnlineDA da;
-        private Quavador.BraroVan.DradeVio.DataAccess.VideoOnline.VideoOnlineDA rda = new Quavador.BraroVan.DradeVio.DataAccess.VideoOnline.VideoOnlineDA();
 
         public VideoOnlineBF()
         {

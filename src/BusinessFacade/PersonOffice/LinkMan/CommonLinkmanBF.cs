@@ -9,7 +9,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.LinkMan
 	public class CommonLinkmanBF
 	{
 		private CommonLinkmanDA da;
-		private CommonLinkmanDA rda = new CommonLinkmanDA();
 
 		public CommonLinkmanBF()
 		{

@@ -13,7 +13,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
     /// </summary>
     public class DailyView
     {
-        private StringBuilder textRenderer = new StringBuilder(30000);
         /// <summary>
         /// 显示日程表
         /// </summary>

@@ -19,8 +19,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             return tempWeeklyView.Process(theDate, UserID);
         }
 
-        private System.Text.StringBuilder s = new System.Text.StringBuilder(30000);
-
         private string Process(string theDate, Guid UserID)
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder();
