@@ -232,18 +232,16 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		/// <param name="EmailID"></param>
 		public void ReceiveMails(string Username ,System.Web.HttpServerUtility Server,int EmailID)
 		{
-			jmail.Message Msg = new jmail.MessageClass() ;
+			jmail.Message Msg;
 			jmail.POP3 POP3 = new jmail.POP3Class();
             jmail.Attachments MailAttachments;
             jmail.Attachment MailAttachment;
 
-            string MailPopserver = string.Empty, MailAddress = string.Empty, MailUserName = string.Empty, MailPassWord = string.Empty;
+            string MailPopserver, MailAddress, MailUserName, MailPassWord;
 
             string User_id = System.Web.HttpContext.Current.Session["Staff_ID"].ToString();
 			
-			DataTable MailConnect = new DataTable();
-			
-			MailConnect = GetAllMailSeting1(User_id,EmailID);
+			DataTable MailConnect = GetAllMailSeting1(User_id,EmailID);
 			if (MailConnect.Rows.Count>0)//读取邮件配置
 			{
 				MailAddress  = MailConnect.Rows[0]["MailAddress"].ToString();
@@ -332,7 +330,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 				try{MailImportance=JMsg.Priority.ToString();}catch{MailImportance="";}
 				try{MailIntactSize=JMsg.Size;}catch{MailIntactSize=0;}
 
-            int AddMailID = 0;
+            int AddMailID;
 
 			try
 			{

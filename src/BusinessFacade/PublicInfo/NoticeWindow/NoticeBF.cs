@@ -15,7 +15,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// </summary>
         public DataTable GetAllIfo(string staffid, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllIfo(staffid, Enterprise_ID);
@@ -34,7 +34,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// <param name="Type">文件类型</param>
         public DataTable GetAllFiles(int Type, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllFiles(Type, Enterprise_ID);
@@ -53,7 +53,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// <param name="Type">文件类型</param>
         public DataTable GetAllFilesAll(int Type)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllFilesAll(Type);
@@ -73,7 +73,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// <param name="Type">文件类型</param> 
         public DataTable GetCreateBy(int Type, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetCreateBy(Type, Enterprise_ID);
@@ -211,7 +211,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// </summary>
         public DataTable GetSingeFiles(string DatumFilesID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingeFiles(DatumFilesID, Enterprise_ID);
@@ -224,7 +224,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         }
         public DataTable GetSingeFilesALL(string DatumFilesID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingeFilesALL(DatumFilesID);
@@ -240,7 +240,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// </summary>
         public DataTable SearchGetAllFiles(string Tile, string startdate, string enddate, string NameID, int type, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchGetAllFiles(Tile, startdate, enddate, NameID, type, Enterprise_ID);
@@ -256,7 +256,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PublicInfo.NoticeWindow
         /// </summary>
         public DataTable SearchGetAllFiles(string Tile, string startdate, string enddate, int type, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchGetAllFiles(Tile, startdate, enddate, type, Enterprise_ID);

@@ -56,7 +56,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         //把日期时间显示为17 pm这种格式
         public static string TimeFmt(DateTime tm, string fmt)
         {
-            string strTmp = "";
+            string strTmp;
             switch (fmt)
             {
                 default:
@@ -194,7 +194,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         public static DateTime GetFirstDayOfWeek(DateTime dt)
         {
             int i = Convert.ToInt32(dt.DayOfWeek);
-            DateTime fd = new DateTime();
+            DateTime fd;
             //取得本周的第一天
             if (i == 0)
             {

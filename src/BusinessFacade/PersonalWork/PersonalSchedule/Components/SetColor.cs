@@ -10,7 +10,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
 
         public static string SetBGColor(int row, DateTime dt)
         {
-            String strReturn = "#F2F5F9";           
+            String strReturn;           
 
             if ( dt >= Convert.ToDateTime(dt.ToString("yyyy-MM-dd") + " " + TimeInterval.ScheduleWorkSiestaTime[0]) &&
                 dt < Convert.ToDateTime(dt.ToString("yyyy-MM-dd") + " " + TimeInterval.ScheduleWorkSiestaTime[1])

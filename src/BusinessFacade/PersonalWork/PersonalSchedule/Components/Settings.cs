@@ -62,7 +62,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             dt.Columns.Add("Value", typeof(string));
 
             int[] min = TimeInterval.RemindAheadMinutes;
-            DataRow dr = null;
+            DataRow dr;
             for (int i = 0; i < min.Length; i++)
             {
                 dr = dt.NewRow();

@@ -27,7 +27,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             StringBuilder stb = new StringBuilder();
             #region Declare
             int SpanRows = 1;
-            string bgcolor = "";
+            string bgcolor;
             ScheduleDA SchDA = new ScheduleDA();
             DateTime FromTime;
             DateTime ToTime;
@@ -122,7 +122,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         private string BindEvents(string bgcolors, int tdrows, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
         {
             StringBuilder stb = new StringBuilder();
-            string eventId = "-1";
+            string eventId;
             if (SingleEventDT.Rows.Count > 0)
             {
                 eventId = SingleEventDT.Rows[0]["EventId"].ToString();

@@ -29,7 +29,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             DateTime StartDate = Schedule.GetFirstDayOfWeek(Convert.ToDateTime(theDate));
             DateTime EndDate = Schedule.GetLastDayOfWeek(Convert.ToDateTime(theDate));
             int[] TempDaySpan = new int[7] { 1, 1, 1, 1, 1, 1, 1 };
-            string bgcolors = "";
+            string bgcolors;
 
             string[] scheduleWorkTime = Schedule.GetTimeList(Convert.ToDateTime(theDate), TimeInterval.ScheduleWorkTime);
             int[] scheduleWorkDay = TimeInterval.ScheduleWorkDay;
@@ -134,7 +134,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         private string BindEvents(string bgcolors, int tdrows, int weekDay, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder();
-            string EventId = "-1";
+            string EventId;
             string EventImage;
 
             if (SingleEventDT.Rows.Count > 0)
