@@ -268,8 +268,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                                 for (int j = 0; j < MailAttachments.Count; j++)//循环附件
                                 {
                                     MailAttachment = MailAttachments[j];
-                                    string Per_UploadFile = Guid.NewGuid().ToString("N");
-                                    string FileRandomName = Per_UploadFile + "_" + System.IO.Path.GetFileName(MailAttachment.Name);
+                                    string FileRandomName = Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(MailAttachment.Name);
                                         string FileVisualPath = "/" + Username + "/" + FileRandomName;
                                         //判断这个用户存不存在
                                         if (!System.IO.Directory.Exists(Server.MapPath(@"~/UpLoad/WebMail/" + Username)))
@@ -358,9 +357,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		/// <param name="MailID"></param>
 		public void ReceiveWebMailFile(string WebMailID,jmail.Attachment att,string FileVisualPath,string FileRandomName, int MailID)
 		{
-			string filename = att.Name.ToString();
-			int intactSize = att.Size;
-			da.ReceiveWebMailFile(MailID,WebMailID,filename,intactSize,FileRandomName,FileVisualPath);
+			da.ReceiveWebMailFile(MailID,WebMailID,att.Name.ToString(),att.Size,FileRandomName,FileVisualPath);
 		}
 		#endregion
 	}

@@ -90,8 +90,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         //把日期时间拆分成时间段
         public static void GetTime(ref int timCnt , ref string[] arrTim , DateTime schdt , string scheduleTime, string scheduleEndTime, string dispinterval)
         {
-            string[] scheduleList = { scheduleTime, scheduleEndTime, dispinterval };
-            System.Data.DataTable tim = BuildTime(scheduleList[0], scheduleList[1], Convert.ToInt32(scheduleList[2]));
+            System.Data.DataTable tim = BuildTime(scheduleTime, scheduleEndTime, Convert.ToInt32(dispinterval));
             int j = -1; timCnt = j;
             int n = arrTim.GetUpperBound(0);
             System.Data.DataRow dr;
@@ -154,11 +153,9 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         public static string[] GetTimeList(DateTime schdt, string[] scheduleList)
         {
             System.Text.StringBuilder tmp = new System.Text.StringBuilder();
-            string str_fromtime = scheduleList[0];
-            string str_totime = scheduleList[1];
             int interval = Convert.ToInt32(scheduleList[2]);
-            DateTime fromtime = Convert.ToDateTime(str_fromtime);
-            DateTime totime = Convert.ToDateTime(str_totime);
+            DateTime fromtime = Convert.ToDateTime(scheduleList[0]);
+            DateTime totime = Convert.ToDateTime(scheduleList[1]);
             DateTime time = fromtime;
             if (time > totime)
             {
@@ -211,9 +208,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         public static DateTime GetLastDayOfWeek(DateTime dt)
         {
             int i = Convert.ToInt32(dt.DayOfWeek);
-            DateTime ld = new DateTime();
-            ld = dt.AddDays(i == 0 ? 0 : 7 - i);
-            return ld;
+            return dt.AddDays(i == 0 ? 0 : 7 - i);
         }
 
     }

@@ -18,8 +18,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         /// </summary>
         public static string Generate(string theDate, Guid UserID)
         {
-            DailyView dailyView = new DailyView();
-            return dailyView.Process(theDate, UserID);
+            return new DailyView().Process(theDate, UserID);
         }
         #region Main Function
         private string Process(string theDate, Guid UserID)

@@ -15,8 +15,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
     {
         public static string Generate(string theDate, Guid UserID)
         {
-            WeeklyView tempWeeklyView = new WeeklyView();
-            return tempWeeklyView.Process(theDate, UserID);
+            return new WeeklyView().Process(theDate, UserID);
         }
 
         private string Process(string theDate, Guid UserID)
