@@ -260,7 +260,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                         Msg.Encoding = "Base64";
                         Msg.ISOEncodeHeaders = false;
                         MailAttachments = Msg.Attachments;
-                        DateTime ReceiveWebMailTime = Msg.Date;//返回邮件的日期
                         string WebMailID = POP3.GetMessageUID(i);//返回邮件唯一标示
                         int MailID = SaveExtMail(Msg, Username, User_id, MailAddress, WebMailID);//保存邮件标题内容到数据库
                             if (MailAttachments.Count >= 1)
@@ -317,15 +316,12 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		/// <returns></returns>
 		public int SaveExtMail(jmail.Message JMsg,string Username,string User_id,string Email, string WebMailID)
 		{
-            string MailHeader, MailSubject, MailBody, MailHTMLBody, MailFromName, MailFrom, MailImportance;
+            string MailSubject, MailBody, MailHTMLBody, MailFromName, MailImportance;
             int MailIntactSize;
-            DataTable dt=new DataTable();
-				if(JMsg.Headers!=null)MailHeader=JMsg.Headers.ToString();else MailHeader="";
 				if(JMsg.HTMLBody!=null)MailHTMLBody=JMsg.HTMLBody.ToString();else MailHTMLBody="";
 				if(JMsg.Subject!=null)MailSubject=JMsg.Subject.ToString();else MailSubject="无";
 				if(JMsg.Body!=null)MailBody=JMsg.Body.ToString();else MailBody="";
 				if(JMsg.FromName!=null)MailFromName=JMsg.FromName.ToString();else MailFromName="";
-				if(JMsg.From!=null)MailFrom=JMsg.From.ToString();else MailFrom="";
 				try{MailImportance=JMsg.Priority.ToString();}catch{MailImportance="";}
 				try{MailIntactSize=JMsg.Size;}catch{MailIntactSize=0;}
 

@@ -26,7 +26,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             TimeSpan ts;
             DateTime BeginDT, EndDT;
             DateTime StartDate = Schedule.GetFirstDayOfWeek(Convert.ToDateTime(theDate));
-            DateTime EndDate = Schedule.GetLastDayOfWeek(Convert.ToDateTime(theDate));
             int[] TempDaySpan = new int[7] { 1, 1, 1, 1, 1, 1, 1 };
             string bgcolors;
 
