@@ -34,7 +34,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             int rLen = 0; //结果集字符串长度  
             foreach (char chr in restr)
             {
-                if ((int)chr > 127)
+                if (chr > 127)
                     nLen += 2;
                 else
                     nLen++;

@@ -63,7 +63,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
                 
                 if (i + 1 == TimeArr.Length)
                 {
-                    EndDateTime = Convert.ToDateTime(TimeArr[i]).AddMinutes((double)Convert.ToInt32(TimeInterval.ScheduleWorkTime[2]));
+                    EndDateTime = Convert.ToDateTime(TimeArr[i]).AddMinutes(Convert.ToInt32(TimeInterval.ScheduleWorkTime[2]));
                 }
                 else
                 {
