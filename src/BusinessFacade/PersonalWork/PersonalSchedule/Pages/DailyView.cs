@@ -13,14 +13,12 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
     /// </summary>
     public class DailyView
     {
-        private StringBuilder textRenderer = new StringBuilder(30000);
         /// <summary>
         /// 显示日程表
         /// </summary>
         public static string Generate(string theDate, Guid UserID)
         {
-            DailyView dailyView = new DailyView();
-            return dailyView.Process(theDate, UserID);
+            return new DailyView().Process(theDate, UserID);
         }
         #region Main Function
         private string Process(string theDate, Guid UserID)
@@ -28,7 +26,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             StringBuilder stb = new StringBuilder();
             #region Declare
             int SpanRows = 1;
-            string bgcolor = "";
+            string bgcolor;
             ScheduleDA SchDA = new ScheduleDA();
             DateTime FromTime;
             DateTime ToTime;
@@ -65,7 +63,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
                 
                 if (i + 1 == TimeArr.Length)
                 {
-                    EndDateTime = Convert.ToDateTime(TimeArr[i]).AddMinutes((double)Convert.ToInt32(TimeInterval.ScheduleWorkTime[2]));
+                    EndDateTime = Convert.ToDateTime(TimeArr[i]).AddMinutes(Convert.ToInt32(TimeInterval.ScheduleWorkTime[2]));
                 }
                 else
                 {
@@ -123,7 +121,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
         private string BindEvents(string bgcolors, int tdrows, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
         {
             StringBuilder stb = new StringBuilder();
-            string eventId = "-1";
+            string eventId;
             if (SingleEventDT.Rows.Count > 0)
             {
                 eventId = SingleEventDT.Rows[0]["EventId"].ToString();

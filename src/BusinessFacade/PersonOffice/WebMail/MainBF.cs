@@ -232,18 +232,16 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		/// <param name="EmailID"></param>
 		public void ReceiveMails(string Username ,System.Web.HttpServerUtility Server,int EmailID)
 		{
-			jmail.Message Msg = new jmail.MessageClass() ;
+			jmail.Message Msg;
 			jmail.POP3 POP3 = new jmail.POP3Class();
-            jmail.Attachments JMails;
-            jmail.Attachment JMail;
+            jmail.Attachments MailAttachments;
+            jmail.Attachment MailAttachment;
 
-            string MailPopserver = string.Empty, MailAddress = string.Empty, MailUserName = string.Empty, MailPassWord = string.Empty;
+            string MailPopserver, MailAddress, MailUserName, MailPassWord;
 
             string User_id = System.Web.HttpContext.Current.Session["Staff_ID"].ToString();
 			
-			DataTable MailConnect = new DataTable();
-			
-			MailConnect = GetAllMailSeting1(User_id,EmailID);
+			DataTable MailConnect = GetAllMailSeting1(User_id,EmailID);
 			if (MailConnect.Rows.Count>0)//读取邮件配置
 			{
 				MailAddress  = MailConnect.Rows[0]["MailAddress"].ToString();
@@ -261,17 +259,15 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                         Msg.Charset = "GB2312";//设置邮件的字符集
                         Msg.Encoding = "Base64";
                         Msg.ISOEncodeHeaders = false;
-                        JMails = Msg.Attachments;
-                        DateTime ReceiveWebMailTime = Msg.Date;//返回邮件的日期
+                        MailAttachments = Msg.Attachments;
                         string WebMailID = POP3.GetMessageUID(i);//返回邮件唯一标示
                         int MailID = SaveExtMail(Msg, Username, User_id, MailAddress, WebMailID);//保存邮件标题内容到数据库
-                            if (JMails.Count >= 1)
+                            if (MailAttachments.Count >= 1)
                             {//附件
-                                for (int j = 0; j < JMails.Count; j++)//循环附件
+                                for (int j = 0; j < MailAttachments.Count; j++)//循环附件
                                 {
-                                    JMail = JMails[j];
-                                    string Per_UploadFile = Guid.NewGuid().ToString("N");
-                                    string FileRandomName = Per_UploadFile + "_" + System.IO.Path.GetFileName(JMail.Name);
+                                    MailAttachment = MailAttachments[j];
+                                    string FileRandomName = Guid.NewGuid().ToString("N") + "_" + System.IO.Path.GetFileName(MailAttachment.Name);
                                         string FileVisualPath = "/" + Username + "/" + FileRandomName;
                                         //判断这个用户存不存在
                                         if (!System.IO.Directory.Exists(Server.MapPath(@"~/UpLoad/WebMail/" + Username)))
@@ -283,8 +279,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
                                         {
                                             System.IO.File.Delete(Server.MapPath(@"~/UpLoad/WebMail/" + Username + "/" + FileRandomName));
                                         }
-                                    JMail.SaveToFile(Server.MapPath(@"~/UpLoad/WebMail/" + Username + "/" + FileRandomName));//接收邮件附件的储存路径
-                                    ReceiveWebMailFile(WebMailID, JMail, FileVisualPath, FileRandomName, MailID);//保存附件
+                                    MailAttachment.SaveToFile(Server.MapPath(@"~/UpLoad/WebMail/" + Username + "/" + FileRandomName));//接收邮件附件的储存路径
+                                    ReceiveWebMailFile(WebMailID, MailAttachment, FileVisualPath, FileRandomName, MailID);//保存附件
                                 }
                             }
                         }                        
@@ -320,19 +316,16 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		/// <returns></returns>
 		public int SaveExtMail(jmail.Message JMsg,string Username,string User_id,string Email, string WebMailID)
 		{
-            string MailHeader, MailSubject, MailBody, MailHTMLBody, MailFromName, MailFrom, MailImportance;
+            string MailSubject, MailBody, MailHTMLBody, MailFromName, MailImportance;
             int MailIntactSize;
-            DataTable dt=new DataTable();
-				if(JMsg.Headers!=null)MailHeader=JMsg.Headers.ToString();else MailHeader="";
 				if(JMsg.HTMLBody!=null)MailHTMLBody=JMsg.HTMLBody.ToString();else MailHTMLBody="";
 				if(JMsg.Subject!=null)MailSubject=JMsg.Subject.ToString();else MailSubject="无";
 				if(JMsg.Body!=null)MailBody=JMsg.Body.ToString();else MailBody="";
 				if(JMsg.FromName!=null)MailFromName=JMsg.FromName.ToString();else MailFromName="";
-				if(JMsg.From!=null)MailFrom=JMsg.From.ToString();else MailFrom="";
 				try{MailImportance=JMsg.Priority.ToString();}catch{MailImportance="";}
 				try{MailIntactSize=JMsg.Size;}catch{MailIntactSize=0;}
 
-            int AddMailID = 0;
+            int AddMailID;
 
 			try
 			{
@@ -360,9 +353,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonOffice.WebMail
 		/// <param name="MailID"></param>
 		public void ReceiveWebMailFile(string WebMailID,jmail.Attachment att,string FileVisualPath,string FileRandomName, int MailID)
 		{
-			string filename = att.Name.ToString();
-			int intactSize = att.Size;
-			da.ReceiveWebMailFile(MailID,WebMailID,filename,intactSize,FileRandomName,FileVisualPath);
+			da.ReceiveWebMailFile(MailID,WebMailID,att.Name.ToString(),att.Size,FileRandomName,FileVisualPath);
 		}
 		#endregion
 	}

@@ -15,11 +15,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
     {
         public static string Generate(string theDate, Guid UserID)
         {
-            WeeklyView tempWeeklyView = new WeeklyView();
-            return tempWeeklyView.Process(theDate, UserID);
+            return new WeeklyView().Process(theDate, UserID);
         }
-
-        private System.Text.StringBuilder s = new System.Text.StringBuilder(30000);
 
         private string Process(string theDate, Guid UserID)
         {
@@ -29,9 +26,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             TimeSpan ts;
             DateTime BeginDT, EndDT;
             DateTime StartDate = Schedule.GetFirstDayOfWeek(Convert.ToDateTime(theDate));
-            DateTime EndDate = Schedule.GetLastDayOfWeek(Convert.ToDateTime(theDate));
             int[] TempDaySpan = new int[7] { 1, 1, 1, 1, 1, 1, 1 };
-            string bgcolors = "";
+            string bgcolors;
 
             string[] scheduleWorkTime = Schedule.GetTimeList(Convert.ToDateTime(theDate), TimeInterval.ScheduleWorkTime);
             int[] scheduleWorkDay = TimeInterval.ScheduleWorkDay;
@@ -133,10 +129,10 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             return s.ToString();
         }
 
-        private string BindEvents(string bgcolors, int tdrows, int special, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
+        private string BindEvents(string bgcolors, int tdrows, int weekDay, string colwidth, string theDate, string fromTime, string toTime, Guid UserID, DataTable SingleEventDT)
         {
             System.Text.StringBuilder s = new System.Text.StringBuilder();
-            string EventId = "-1";
+            string EventId;
             string EventImage;
 
             if (SingleEventDT.Rows.Count > 0)
@@ -169,7 +165,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
 
                 s.Append("<td width=\"" + colwidth + "\" class=\"TDBorder_Right_Bottom\" onclick=\"PopupEditSchedule('-1','" + theDate + "','" + fromTime + "','" + toTime + "','" + UserID + "')\" ");
 
-                if (special > 5)
+                if (weekDay > 5)
                     s.Append("style=\"background-color: #A0B0E0; cursor:hand;\" ");
                 else
                     s.Append("style=\"background-color: " + bgcolors + "; cursor:hand;\" ");

@@ -34,7 +34,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             int rLen = 0; //结果集字符串长度  
             foreach (char chr in restr)
             {
-                if ((int)chr > 127)
+                if (chr > 127)
                     nLen += 2;
                 else
                     nLen++;
@@ -62,7 +62,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.PersonalWork.PersonalSchedul
             dt.Columns.Add("Value", typeof(string));
 
             int[] min = TimeInterval.RemindAheadMinutes;
-            DataRow dr = null;
+            DataRow dr;
             for (int i = 0; i < min.Length; i++)
             {
                 dr = dt.NewRow();
