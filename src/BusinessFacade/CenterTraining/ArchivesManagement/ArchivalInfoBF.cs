@@ -126,8 +126,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void AddArchivalInfo(Quavador.BraroVan.DradeVio.Model.ArichivalModel Archival)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.AddArchivalInfo(Archival);
@@ -144,8 +142,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void UpdateArchivalInfo(Quavador.BraroVan.DradeVio.Model.ArichivalModel Archival)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateArchivalInfo(Archival);
@@ -162,8 +158,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void UpdateLendManagement(string ManageID, string ID, string RollName, string LendPeople, string LendPeriod, int Amount, string LendOperator, string LendDate, string State, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateLendManagement(ManageID ,ID , RollName ,LendPeople ,LendPeriod ,Amount ,LendOperator ,LendDate ,State,EnterPrise_ID);
@@ -180,8 +174,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void UpdateReturnManagement(string ID, string ReturnDate, string State, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateReturnManagement(ID,ReturnDate,State,EnterPrise_ID);
@@ -198,8 +190,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void DelArchivalInfo(string ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DelArchivalInfo(ID);
@@ -216,8 +206,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void DelLendManagement(string ManageID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DelLendManagement(ManageID);

@@ -433,7 +433,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         }
         public void DelAllNoUse()
         {
-            System.Data.DataSet ds = new System.Data.DataSet();
             try
             {
                 da.DelAllNoUse();
@@ -622,7 +621,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpDateMyThings(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpDateMyThings(ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit);
@@ -666,7 +664,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void AddMyThings1(Guid ThingsID, Guid StockApplyID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.AddMyThings1(ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -684,7 +681,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void AddMyThings2(Guid ThingsID, Guid StockApplyID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.AddMyThings2(ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -706,7 +702,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteThingsByID(Guid ThingsID)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteThingsByID(ThingsID);
@@ -724,7 +719,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteThingsByID2(Guid ThingsID)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteThingsByID2(ThingsID);
@@ -788,7 +782,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteTemporaryThings()
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteTemporaryThings();
@@ -805,7 +798,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// </summary>
         public void SelectInToTemporary()
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.SelectInToTemporary();
@@ -826,7 +818,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpdateMyThings1(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, DateTime CreateDate, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpdateMyThings1(ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -844,7 +835,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpdateMyThings2(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, DateTime CreateDate, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpdateMyThings2(ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -907,7 +897,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void AddRefundRecord(Guid ID, string Title, string Name, string Sex, string RefundmentTime, string Cause, decimal RefundmentMoney, string RefundmentPeople, Guid Staff_ID, Guid OneLeader, int Enterprise_ID, string StartDate, string EndDate, string State, string ChargeID, Guid NowLeader)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.AddRefundRecord(ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, Staff_ID, OneLeader, Enterprise_ID, StartDate, EndDate, State, ChargeID, NowLeader);
@@ -949,7 +938,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void Update(Guid ID, string Title, string Name, string Sex, string RefundmentTime, string Cause, decimal RefundmentMoney, string RefundmentPeople, Guid OneLeader, string StartDate, string EndDate, string State, Guid NowLeader)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.Update(ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, OneLeader, StartDate, EndDate, State, NowLeader);
@@ -992,7 +980,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteRefundRecord(Guid ID, int Enterprise_ID)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteRefundRecord(ID, Enterprise_ID);
@@ -1033,7 +1020,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpdateState(Guid ID, string OneTime, string TwoLeader, string TwoTime, string ThreeLeader, string ThreeTime, int Enterprise_ID, string State, string NowLeader)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpdateState(ID, OneTime, TwoLeader, TwoTime, ThreeLeader, ThreeTime, Enterprise_ID, State, NowLeader);
@@ -1051,7 +1037,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void State(string RecordID, int RecordState)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.State(RecordID, RecordState);

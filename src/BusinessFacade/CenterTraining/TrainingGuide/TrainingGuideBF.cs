@@ -12,7 +12,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         #region Child Bulky Action
         public void AddChildBulkyAction(ChildBulkyActionModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildBulkyAction(model);
@@ -25,7 +24,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildCognition(ChildCognitionModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildCognition(model);
@@ -38,7 +36,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildFeeling(ChildFeelingModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildFeeling(model);
@@ -51,7 +48,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildFineAction(ChildFineActionModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildFineAction(model);
@@ -64,7 +60,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildInfo(ChildInfoModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildInfo(model);
@@ -77,7 +72,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildLifeSelf(ChildLifeSelfModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildLifeSelf(model);
@@ -90,7 +84,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildSociabilityDomain(ChildSociabilityDomainModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildSociabilityDomain(model);
@@ -103,7 +96,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildSpeechCommunication(ChildSpeechCommunicationModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildSpeechCommunication(model);
@@ -116,7 +108,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildWholeDevelop(ChildWholeDevelopModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildWholeDevelop(model);
@@ -129,7 +120,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildBulkyAction(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildBulkyAction(ID);
@@ -141,7 +131,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildCognition(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildCognition(ID);
@@ -153,7 +142,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildFeeling(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildFeeling(ID);
@@ -165,7 +153,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildFineAction(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildFineAction(ID);
@@ -177,7 +164,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildInfo(string ChildID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildInfo(ChildID);
@@ -189,7 +175,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildLifeSelf(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildLifeSelf(ID);
@@ -201,7 +186,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildSociabilityDomain(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildSociabilityDomain(ID);
@@ -213,7 +197,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildSpeechCommunication(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildSpeechCommunication(ID);
@@ -225,7 +208,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildWholeDevelop(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildWholeDevelop(ID);
@@ -237,7 +219,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildBulkyAction(ChildBulkyActionModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildBulkyAction(model);
@@ -250,7 +231,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildCognition(ChildCognitionModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildCognition(model);
@@ -263,7 +243,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildFeeling(ChildFeelingModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildFeeling(model);
@@ -276,7 +255,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildFineAction(ChildFineActionModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildFineAction(model);
@@ -289,7 +267,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildInfo(ChildInfoModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildInfo(model);
@@ -302,7 +279,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildLifeSelf(ChildLifeSelfModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildLifeSelf(model);
@@ -315,7 +291,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildSociabilityDomain(ChildSociabilityDomainModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildSociabilityDomain(model);
@@ -328,7 +303,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildSpeechCommunication(ChildSpeechCommunicationModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildSpeechCommunication(model);
@@ -341,7 +315,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildWholeDevelop(ChildWholeDevelopModel model)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildWholeDevelop(model);
@@ -622,7 +595,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         #region Child Train
         public void AddChildTrainLong(string ID, string ChildName, string Gender, string Birthday, string StartDate, string AimDate, string Aim, string SetTeacher, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildTrainLong(ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
@@ -635,7 +607,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildTrainMonth(string ID, string FrameDate, string MonthGoal, string ChildName, string WorkTeacher, string WorkContent, string Way, string Theory, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildTrainMonth(ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
@@ -648,7 +619,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void AddChildTrainRecord(string ID, string ChildName, string TrainTime, string TrainForm, string TrainPlace, string TrainContent, string TrainProcess, string HomeWork, string TeacherSign, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildTrainRecord(ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
@@ -661,7 +631,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildTrainLong(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildTrainLong(ID);
@@ -673,7 +642,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildTrainMonth(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildTrainMonth(ID);
@@ -685,7 +653,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildTrainPlan(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildTrainPlan(ID);
@@ -697,7 +664,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void DelChildTrainRecord(string ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.DelChildTrainRecord(ID);
@@ -709,7 +675,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildTrainLong(string ID, string ChildName, string Gender, string Birthday, string StartDate, string AimDate, string Aim, string SetTeacher, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildTrainLong(ID, ChildName, Gender, Birthday, StartDate, AimDate, Aim, SetTeacher, ChildID, EnterPrise_ID);
@@ -722,7 +687,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildTrainMonth(string ID, string FrameDate, string MonthGoal, string ChildName, string WorkTeacher, string WorkContent, string Way, string Theory, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildTrainMonth(ID, FrameDate, MonthGoal, ChildName, WorkTeacher, WorkContent, Way, Theory, ChildID, EnterPrise_ID);
@@ -735,7 +699,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildTrainRecord(string ID, string ChildName, string TrainTime, string TrainForm, string TrainPlace, string TrainContent, string TrainProcess, string HomeWork, string TeacherSign, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildTrainRecord(ID, ChildName, TrainTime, TrainForm, TrainPlace, TrainContent, TrainProcess, HomeWork, TeacherSign, ChildID, EnterPrise_ID);
@@ -861,7 +824,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         #region Child Plan
         public void AddChildTrainPlan(string ID, string TableTime, string TrainContent1, string TrainTime1, string TrainTeacher1, string TrainOffice1, string TrainContent2, string TrainTime2, string TrainTeacher2, string TrainOffice2, string TrainContent3, string TrainTime3, string TrainTeacher3, string TrainOffice3, string TrainContent4, string TrainTime4, string TrainTeacher4, string TrainOffice4, string TrainContent5, string TrainTime5, string TrainTeacher5, string TrainOffice5, string TrainContent6, string TrainTime6, string TrainTeacher6, string TrainOffice6, string TrainContent7, string TrainTime7, string TrainTeacher7, string TrainOffice7, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddChildTrainPlan(ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
@@ -874,7 +836,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.TrainingGuide
         }
         public void UpdateChildTrainPlan(string ID, string TableTime, string TrainContent1, string TrainTime1, string TrainTeacher1, string TrainOffice1, string TrainContent2, string TrainTime2, string TrainTeacher2, string TrainOffice2, string TrainContent3, string TrainTime3, string TrainTeacher3, string TrainOffice3, string TrainContent4, string TrainTime4, string TrainTeacher4, string TrainOffice4, string TrainContent5, string TrainTime5, string TrainTeacher5, string TrainOffice5, string TrainContent6, string TrainTime6, string TrainTeacher6, string TrainOffice6, string TrainContent7, string TrainTime7, string TrainTeacher7, string TrainOffice7, string ChildID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.UpdateChildTrainPlan(ID, TableTime, TrainContent1, TrainTime1, TrainTeacher1, TrainOffice1, TrainContent2, TrainTime2, TrainTeacher2, TrainOffice2, TrainContent3, TrainTime3, TrainTeacher3, TrainOffice3, TrainContent4, TrainTime4, TrainTeacher4, TrainOffice4, TrainContent5, TrainTime5, TrainTeacher5, TrainOffice5, TrainContent6, TrainTime6, TrainTeacher6, TrainOffice6, TrainContent7, TrainTime7, TrainTeacher7, TrainOffice7, ChildID, EnterPrise_ID);
