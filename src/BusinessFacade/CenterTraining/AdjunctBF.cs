@@ -48,7 +48,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
 
         public DataTable GetAllAdjunctID(string AdjunctID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllAdjunctID(AdjunctID);
@@ -62,7 +62,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining
 
         public DataTable GetSingleAdjunct(string CenterTrainingKey)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleAdjunct(CenterTrainingKey);

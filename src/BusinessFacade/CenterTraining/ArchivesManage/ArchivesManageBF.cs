@@ -24,7 +24,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns>返回DataTable</returns>
         public DataTable GetAllArchivesManage(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllArchivesManage(Enterprise_ID);
@@ -50,7 +50,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         public DataTable GetSingleArchivesManage(string ID)
         {
 
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleArchivesManage(ID);

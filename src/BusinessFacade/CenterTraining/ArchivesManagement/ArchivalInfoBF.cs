@@ -13,7 +13,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetArchivalInfo(int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -32,7 +32,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable SearchArchivalInfo(string RollName, string State, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -50,7 +50,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetArchivalInfoByState(string ID, string State, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -69,7 +69,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetArchivalInfoById(string ID, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -88,7 +88,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetLendManagement(string RollName,string LendPeople,string LendDate, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -107,7 +107,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetLendManagementById(string ID, string State, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -222,7 +222,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetSingleReportAttach(string id)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {

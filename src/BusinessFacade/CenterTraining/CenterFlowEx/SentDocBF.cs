@@ -27,7 +27,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetDocument(string Doc_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDocument(Doc_ID);
@@ -47,7 +47,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetOneFiles(string File_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOneFiles(File_ID);
@@ -85,7 +85,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetAllFiles(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllFiles(DocID);
@@ -209,7 +209,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetSumStepStaffByDocID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSumStepStaffByDocID(DocID);
@@ -228,7 +228,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns>员工部门联系表</returns>
         public DataTable GetFunctionary(string Staff_ID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetFunctionary(Staff_ID, Enterprise_ID);
@@ -247,7 +247,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetMyDraft(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyDraft(StaffID);
@@ -303,7 +303,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetStaffByDocID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStaffByDocID(DocID);
@@ -324,7 +324,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetPostilByStepIDForShow(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepIDForShow(DocID, StepID);
@@ -343,7 +343,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetStepForBack(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStepForBack(DocID, StepID);
@@ -363,7 +363,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable Getshortcut(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.Getshortcut(StaffID);
@@ -451,7 +451,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetMyPostil(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyPostil(StaffID);
@@ -466,7 +466,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
 
         public DataTable GetWeituoRestStaff(string UserID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetWeituoRestStaff(UserID);
@@ -485,7 +485,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetMyAllPostil(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyAllPostil(StaffID);
@@ -506,7 +506,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetStep(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStep(DocID, StepID);
@@ -527,7 +527,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetReceivTimeAndSentTime(int Step, string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetReceivTimeAndSentTime(Step, DocID);
@@ -548,7 +548,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetReceiver(string DocID, int Step)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetReceiver(DocID, Step);
@@ -569,7 +569,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetPostiler(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostiler(DocID, StepID);
@@ -588,7 +588,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetAllManagerDoc()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllManagerDoc();
@@ -606,7 +606,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable GetMydDocument(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMydDocument(StaffID);
@@ -617,7 +617,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
 
         public DataTable GetPostiledDocument(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostiledDocument(StaffID);
@@ -635,7 +635,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.CenterFlowEx
         /// <returns></returns>
         public DataTable SearchEndDoc(int Enterprise_ID, string StartTime, string EndTime, string DocNo)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchEndDoc(Enterprise_ID, StartTime, EndTime, DocNo);

@@ -100,7 +100,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetAllDocOutSide()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllDocOutSide();
@@ -120,7 +120,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetSingleDocInfo(string ReciveID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleDocInfo(ReciveID);
@@ -138,7 +138,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetAllDocInfo()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllDocInfo();
@@ -174,7 +174,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetNextStep(string ReciveID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetNextStep(ReciveID);
@@ -194,7 +194,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetMyPostil(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyPostil(StaffID);
@@ -214,7 +214,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetNextStaffstr(string ReciveID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetNextStaffstr(ReciveID, StepID);
@@ -233,7 +233,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetSumStepStaffByDocID(string ReciveID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSumStepStaffByDocID(ReciveID);
@@ -291,7 +291,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetMydDocument(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMydDocument(StaffID);
@@ -310,7 +310,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetMyPostiled(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyPostiled(StaffID);
@@ -329,7 +329,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetPostiledDocument(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostiledDocument(StaffID);
@@ -348,7 +348,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetAllRuningDoc(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllRuningDoc(Enterprise_ID);
@@ -368,7 +368,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetPostilByStepID(string ReciveID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepID(ReciveID, StepID);
@@ -422,7 +422,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetAllBackStep(string ReciveID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllBackStep(ReciveID);
@@ -441,7 +441,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetStep(string ReciveID,int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStep(ReciveID, StepID);
@@ -480,7 +480,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetReceiver(string ReciveID, int Step)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetReceiver(ReciveID, Step);
@@ -500,7 +500,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetPostiler(string ReciveID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostiler(ReciveID, StepID);
@@ -519,7 +519,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetAllFiles(string ReciveID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllFiles(ReciveID);
@@ -588,7 +588,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetSingleFiles(string FileID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleFiles(FileID);
@@ -608,7 +608,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
         /// <returns></returns>
         public DataTable GetStaffByStepID(string ReciveID, int Step)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStaffByStepID(ReciveID,Step);
@@ -643,7 +643,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ReciveDoc
             if (EventID =="" || EventID == null) {
                 EventID = "00000000-0000-0000-0000-000000000000";
             }
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllDocByEventID(EventID);

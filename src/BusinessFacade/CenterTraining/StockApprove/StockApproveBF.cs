@@ -25,7 +25,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable with StaffName,Staff_ID</returns>
         public DataTable GetAllStaff(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 //调用方法
@@ -46,7 +46,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable with StaffName,Staff_ID</returns>
         public DataTable GetAllDirector(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 //调用方法
@@ -110,7 +110,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable bindThingsName(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.bindThingsName(Enterprise_ID);
@@ -148,7 +148,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable getTypeNameByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeNameByID(typeid);
@@ -224,7 +224,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable bindStockUnit(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.bindStockUnit(Enterprise_ID);
@@ -244,7 +244,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable getTypeUnitByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeUnitByID(typeid);
@@ -379,7 +379,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAllStock(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStock(Enterprise_ID);
@@ -399,7 +399,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetSingleAllStock(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleAllStock(Enterprise_ID);
@@ -419,7 +419,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAllStockByStaffId(int Enterprise_ID, string Staff_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStockByStaffId(Enterprise_ID, Staff_ID);
@@ -451,7 +451,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetStockByStaffID(int Enterprise_ID, Guid Staff_ID, int snum)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStockByStaffID(Enterprise_ID, Staff_ID, snum);
@@ -474,7 +474,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetByStockApplyID(int Enterprise_ID, Guid StockApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetByStockApplyID(Enterprise_ID, StockApplyID);
@@ -494,7 +494,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetDepartment(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDepartment(typeid);
@@ -514,7 +514,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetThingsByStockApplyID(Guid StockApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThingsByStockApplyID(StockApplyID);
@@ -534,7 +534,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetThingsByStockApplyID2(Guid StockApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThingsByStockApplyID2(StockApplyID);
@@ -643,9 +643,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.SearchStock(Enterprise_ID, ApplicationName, Motif, STime, ETime);
-                return dt;
+                return da.SearchStock(Enterprise_ID, ApplicationName, Motif, STime, ETime);
             }
             catch (Exception ex)
             {
@@ -739,7 +737,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetSingle(Guid ThingsID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingle(ThingsID);
@@ -759,7 +757,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetSingle2(Guid ThingsID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingle2(ThingsID);
@@ -856,7 +854,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetByChargeID(string ChargeID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetByChargeID(ChargeID, Enterprise_ID);
@@ -876,7 +874,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回dt</returns>
         public DataTable GetAllRoomPaymentRecord1(string ChargeID, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllRoomPaymentRecord1(ChargeID, EnterPrise_ID);
@@ -916,7 +914,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetByRID(Guid ID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetByRID(ID, Enterprise_ID);
@@ -958,7 +956,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAllRefundByID(int Enterprise_ID, string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllRefundByID(Enterprise_ID, StaffID);
@@ -1000,7 +998,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAuditing(int Enterprise_ID, Guid Staff_ID, int snum)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAuditing(Enterprise_ID, Staff_ID, snum);
@@ -1056,7 +1054,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable tui_Search(string title, string name, string SDate, string EDate, string state_droplist, string ChargeID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.tui_Search(title, name, SDate, EDate, state_droplist, ChargeID, Enterprise_ID);
@@ -1081,7 +1079,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable GetAllStockByEnterpriseId(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStockByEnterpriseId(Enterprise_ID);
@@ -1101,7 +1099,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable GetAllManage(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllManage(Enterprise_ID);
