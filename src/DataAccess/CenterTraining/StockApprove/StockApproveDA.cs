@@ -173,9 +173,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.CenterTraining.StockApprove
             SQLHelper.Save(Temp, "ThingsID", false, ThingsUpdateCols, ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
         }
 
-        private static DataTable Things(string table, string where, Guid id)
+        private static DataTable Things(string table, string column, Guid id)
         {
-            return SQLHelper.ExecuteDataTable(string.Format(ThingsSelect, table) + "where t." + where + "=@ID order by t.CreateDate", "@ID", id);
+            return SQLHelper.ExecuteDataTable(string.Format(ThingsSelect, table) + "where t." + column + "=@ID order by t.CreateDate", "@ID", id);
         }
 
         public void DeleteThingsByID(Guid ThingsID) { CentreRecordSql.Del("StockThings", "ThingsID", ThingsID); }
