@@ -25,7 +25,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable with StaffName,Staff_ID</returns>
         public DataTable GetAllStaff(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 //调用方法
@@ -46,7 +46,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable with StaffName,Staff_ID</returns>
         public DataTable GetAllDirector(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 //调用方法
@@ -110,7 +110,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable bindThingsName(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.bindThingsName(Enterprise_ID);
@@ -148,7 +148,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable getTypeNameByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeNameByID(typeid);
@@ -224,7 +224,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable bindStockUnit(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.bindStockUnit(Enterprise_ID);
@@ -244,7 +244,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable getTypeUnitByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeUnitByID(typeid);
@@ -379,7 +379,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAllStock(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStock(Enterprise_ID);
@@ -399,7 +399,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetSingleAllStock(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleAllStock(Enterprise_ID);
@@ -419,7 +419,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAllStockByStaffId(int Enterprise_ID, string Staff_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStockByStaffId(Enterprise_ID, Staff_ID);
@@ -433,7 +433,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         }
         public void DelAllNoUse()
         {
-            System.Data.DataSet ds = new System.Data.DataSet();
             try
             {
                 da.DelAllNoUse();
@@ -452,7 +451,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetStockByStaffID(int Enterprise_ID, Guid Staff_ID, int snum)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStockByStaffID(Enterprise_ID, Staff_ID, snum);
@@ -475,7 +474,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetByStockApplyID(int Enterprise_ID, Guid StockApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetByStockApplyID(Enterprise_ID, StockApplyID);
@@ -495,7 +494,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetDepartment(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDepartment(typeid);
@@ -515,7 +514,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetThingsByStockApplyID(Guid StockApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThingsByStockApplyID(StockApplyID);
@@ -535,7 +534,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetThingsByStockApplyID2(Guid StockApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThingsByStockApplyID2(StockApplyID);
@@ -622,7 +621,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpDateMyThings(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpDateMyThings(ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit);
@@ -645,9 +643,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.SearchStock(Enterprise_ID, ApplicationName, Motif, STime, ETime);
-                return dt;
+                return da.SearchStock(Enterprise_ID, ApplicationName, Motif, STime, ETime);
             }
             catch (Exception ex)
             {
@@ -666,7 +662,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void AddMyThings1(Guid ThingsID, Guid StockApplyID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.AddMyThings1(ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -684,7 +679,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void AddMyThings2(Guid ThingsID, Guid StockApplyID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.AddMyThings2(ThingsID, StockApplyID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -706,7 +700,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteThingsByID(Guid ThingsID)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteThingsByID(ThingsID);
@@ -724,7 +717,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteThingsByID2(Guid ThingsID)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteThingsByID2(ThingsID);
@@ -745,7 +737,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetSingle(Guid ThingsID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingle(ThingsID);
@@ -765,7 +757,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetSingle2(Guid ThingsID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingle2(ThingsID);
@@ -788,7 +780,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteTemporaryThings()
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteTemporaryThings();
@@ -805,7 +796,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// </summary>
         public void SelectInToTemporary()
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.SelectInToTemporary();
@@ -826,7 +816,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpdateMyThings1(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, DateTime CreateDate, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpdateMyThings1(ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -844,7 +833,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpdateMyThings2(Guid ThingsID, Guid ThingsName, decimal UnitPrise, int ThingsNum, Guid ThingsUnit, DateTime CreateDate, int FactNum, decimal FactValue, DateTime FactGotDate, string Purpose, string BankrollFrom, string Remark, decimal PlanValue)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpdateMyThings2(ThingsID, ThingsName, UnitPrise, ThingsNum, ThingsUnit, CreateDate, FactNum, FactValue, FactGotDate, Purpose, BankrollFrom, Remark, PlanValue);
@@ -866,7 +854,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetByChargeID(string ChargeID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetByChargeID(ChargeID, Enterprise_ID);
@@ -886,7 +874,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回dt</returns>
         public DataTable GetAllRoomPaymentRecord1(string ChargeID, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllRoomPaymentRecord1(ChargeID, EnterPrise_ID);
@@ -907,7 +895,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void AddRefundRecord(Guid ID, string Title, string Name, string Sex, string RefundmentTime, string Cause, decimal RefundmentMoney, string RefundmentPeople, Guid Staff_ID, Guid OneLeader, int Enterprise_ID, string StartDate, string EndDate, string State, string ChargeID, Guid NowLeader)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.AddRefundRecord(ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, Staff_ID, OneLeader, Enterprise_ID, StartDate, EndDate, State, ChargeID, NowLeader);
@@ -927,7 +914,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetByRID(Guid ID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetByRID(ID, Enterprise_ID);
@@ -949,7 +936,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void Update(Guid ID, string Title, string Name, string Sex, string RefundmentTime, string Cause, decimal RefundmentMoney, string RefundmentPeople, Guid OneLeader, string StartDate, string EndDate, string State, Guid NowLeader)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.Update(ID, Title, Name, Sex, RefundmentTime, Cause, RefundmentMoney, RefundmentPeople, OneLeader, StartDate, EndDate, State, NowLeader);
@@ -970,7 +956,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAllRefundByID(int Enterprise_ID, string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllRefundByID(Enterprise_ID, StaffID);
@@ -992,7 +978,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void DeleteRefundRecord(Guid ID, int Enterprise_ID)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.DeleteRefundRecord(ID, Enterprise_ID);
@@ -1013,7 +998,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable GetAuditing(int Enterprise_ID, Guid Staff_ID, int snum)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAuditing(Enterprise_ID, Staff_ID, snum);
@@ -1033,7 +1018,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void UpdateState(Guid ID, string OneTime, string TwoLeader, string TwoTime, string ThreeLeader, string ThreeTime, int Enterprise_ID, string State, string NowLeader)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.UpdateState(ID, OneTime, TwoLeader, TwoTime, ThreeLeader, ThreeTime, Enterprise_ID, State, NowLeader);
@@ -1051,7 +1035,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>无</returns>
         public void State(string RecordID, int RecordState)
         {
-            System.Data.DataSet dt = new System.Data.DataSet();
             try
             {
                 da.State(RecordID, RecordState);
@@ -1071,7 +1054,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回DataTable</returns>
         public DataTable tui_Search(string title, string name, string SDate, string EDate, string state_droplist, string ChargeID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.tui_Search(title, name, SDate, EDate, state_droplist, ChargeID, Enterprise_ID);
@@ -1096,7 +1079,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable GetAllStockByEnterpriseId(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStockByEnterpriseId(Enterprise_ID);
@@ -1116,7 +1099,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.StockApprove
         /// <returns>返回Datatable</returns>
         public DataTable GetAllManage(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllManage(Enterprise_ID);

@@ -13,7 +13,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetArchivalInfo(int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -32,7 +32,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable SearchArchivalInfo(string RollName, string State, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -50,7 +50,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetArchivalInfoByState(string ID, string State, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -69,7 +69,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetArchivalInfoById(string ID, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -88,7 +88,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetLendManagement(string RollName,string LendPeople,string LendDate, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -107,7 +107,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetLendManagementById(string ID, string State, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
@@ -126,8 +126,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void AddArchivalInfo(Quavador.BraroVan.DradeVio.Model.ArichivalModel Archival)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.AddArchivalInfo(Archival);
@@ -144,8 +142,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void UpdateArchivalInfo(Quavador.BraroVan.DradeVio.Model.ArichivalModel Archival)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateArchivalInfo(Archival);
@@ -162,8 +158,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void UpdateLendManagement(string ManageID, string ID, string RollName, string LendPeople, string LendPeriod, int Amount, string LendOperator, string LendDate, string State, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateLendManagement(ManageID ,ID , RollName ,LendPeople ,LendPeriod ,Amount ,LendOperator ,LendDate ,State,EnterPrise_ID);
@@ -180,8 +174,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void UpdateReturnManagement(string ID, string ReturnDate, string State, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.UpdateReturnManagement(ID,ReturnDate,State,EnterPrise_ID);
@@ -198,8 +190,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void DelArchivalInfo(string ID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DelArchivalInfo(ID);
@@ -216,8 +206,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public void DelLendManagement(string ManageID)
         {
-            DataSet ds = new DataSet();
-
             try
             {
                 da.DelLendManagement(ManageID);
@@ -234,7 +222,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CenterTraining.ArchivesManag
         /// <returns></returns>
         public DataTable GetSingleReportAttach(string id)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
 
             try
             {
