@@ -1,6 +1,5 @@
 // Stand-in for the w3 JMail COM component (jmail.Message): only the members MainBF uses,
 // read from a MimeKit MimeMessage. Charset, Encoding and ISOEncodeHeaders are kept but change nothing.
-using System;
 using System.Linq;
 using MimeKit;
 
@@ -10,10 +9,6 @@ namespace jmail
     {
         private readonly MimeMessage message;
         private readonly int size;
-
-        public Message() : this(new MimeMessage(), 0)
-        {
-        }
 
         internal Message(MimeMessage message, int size)
         {
@@ -28,16 +23,6 @@ namespace jmail
         public Attachments Attachments
         {
             get { return new Attachments(message.Attachments.Select(a => new Attachment(a)).ToList()); }
-        }
-
-        public DateTime Date
-        {
-            get { return message.Date.LocalDateTime; }
-        }
-
-        public object Headers
-        {
-            get { return string.Join("\r\n", message.Headers.Select(h => h.ToString())); }
         }
 
         public string HTMLBody
@@ -60,11 +45,6 @@ namespace jmail
             get { MailboxAddress from = message.From.Mailboxes.FirstOrDefault(); return from == null ? null : from.Name; }
         }
 
-        public string From
-        {
-            get { MailboxAddress from = message.From.Mailboxes.FirstOrDefault(); return from == null ? null : from.Address; }
-        }
-
         /// <summary>
         /// 1 (highest) to 5 (lowest), 3 when the message names none.
         /// </summary>
@@ -80,9 +60,5 @@ namespace jmail
         {
             get { return size; }
         }
-    }
-
-    public class MessageClass : Message
-    {
     }
 }
