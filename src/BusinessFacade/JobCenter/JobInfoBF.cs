@@ -1,7 +1,6 @@
 using System;
 using Quavador.BraroVan.DradeVio.DataAccess.JobCenter;
 using System.Data;
-using Quavador.BraroVan.DradeVio.Model.JobCenter;
 
 using System.Data.SqlClient;
 using System.Data.Common;

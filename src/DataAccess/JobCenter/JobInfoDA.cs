@@ -193,7 +193,3 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
         }
     }
 }
-
-namespace Quavador.BraroVan.DradeVio.Model.JobCenter
-{
-}
