@@ -576,7 +576,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
 
         public void AddReportAttach(string RandomName,string ReportID,string TrueName)
         {
-            DataSet ds = new DataSet();
             try
             {
                 da.AddReportAttach(RandomName, ReportID, TrueName);

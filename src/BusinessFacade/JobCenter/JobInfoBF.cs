@@ -23,7 +23,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
             , string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum
             , string LackNum, string Fines, string PayAmount, string ActualPayment, string Notes, string InputName, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 //调用添加企业信息
@@ -40,7 +39,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         public void AddWorkersInfo(string WorkerID, string WorkerName, int WorkerSex, int WorkerAge, string CertificateNo, int DisabilityType
             , string JobTime, string Duty, string Address, string UnitYear, string UnitID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 //调用添加人员信息
@@ -58,7 +56,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelUnitInfo(string UnitID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelUnitInfo(UnitID);
@@ -72,7 +69,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelWorkersInfo(string WorkerID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelWorkersInfo(WorkerID);
@@ -91,7 +87,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
             , string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum
             , string LackNum, string Fines, string PayAmount, string ActualPayment, string Notes, string InputName, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.UpdateUnitInfo(UnitID, UnitName, ManageNo, UnitAddress, RegistType, ChargeOffice, Legal, LegalPhone, Linkman, LinkmanPhone, UnitYear,
@@ -337,7 +332,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void AddYearInfo(string JObYear, string Salary, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.AddYearInfo(JObYear, Salary, EnterPrise_ID);
@@ -351,7 +345,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelYearInfo(int ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelYearInfo(ID);
@@ -365,7 +358,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void UpdateYearInfo(int ID, string JObYear, string Salary, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.UpdateYearInfo(ID, JObYear, Salary, EnterPrise_ID);
@@ -425,7 +417,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelWorksInfoByUnitID(string UnitID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelWorksInfoByUnitID(UnitID);
