@@ -321,8 +321,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         {
             try
             {
-                int id = da.DeleteTypeName(Typenameid);
-                return id;
+                return da.DeleteTypeName(Typenameid);
             }
             catch (Exception ex)
             {
@@ -336,8 +335,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         {
             try
             {
-                int id = da.DeleteTypeUnit(Typenameid);
-                return id;
+                return da.DeleteTypeUnit(Typenameid);
             }
             catch (Exception ex)
             {
@@ -351,8 +349,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public int CheckTypeName(string TypeName, int Enterprise_ID)
         {
-            int i = da.CheckTypeName(TypeName,Enterprise_ID);
-            return i;
+            return da.CheckTypeName(TypeName,Enterprise_ID);
         }
 
         /// <summary>
@@ -361,8 +358,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public int CheckTypeUnit(string TypeName, int Enterprise_ID)
         {
-            int i = da.CheckTypeUnit(TypeName, Enterprise_ID);
-            return i;
+            return da.CheckTypeUnit(TypeName, Enterprise_ID);
         }
 
         /// <summary>

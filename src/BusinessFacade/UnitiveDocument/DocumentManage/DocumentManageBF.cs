@@ -146,8 +146,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.DocumentMana
 
         public DataTable GetPrincipalInfo(string Department)
         {
-            Guid deptid = new Guid(Department);
-            return da.GetPrincipalInfo(deptid);
+            return da.GetPrincipalInfo(new Guid(Department));
         }
 
         public DataTable SearchFiles(string doc_num, string title,
