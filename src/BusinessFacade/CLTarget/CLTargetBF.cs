@@ -327,7 +327,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="Project_ID">项目Id</param>
         public DataTable GetAllDetail(int EnterPrise_ID, string Project_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                dt= da.GetAllDetail(EnterPrise_ID, Project_ID);
@@ -344,7 +344,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// </summary>
         public DataTable GetOneDetail(string TestDetail_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOneDetail(TestDetail_ID);
@@ -367,7 +367,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         public DataTable SearchDetail(string beginDate, string endDate, string name
             , int EnterPrise_ID, string Project_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchDetail(beginDate, endDate, name, EnterPrise_ID, Project_ID);
@@ -389,7 +389,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="EnterPrise_ID">企业Id</param>
         public DataTable GetAllInfos(int EnterPrise_ID, string TargetNameID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllInfos(EnterPrise_ID, TargetNameID);
@@ -473,7 +473,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="TestDatailid">考核Id</param>
         public DataTable GetAllTargetReport(int EnterPrise_ID, string TestDatailid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllTargetReport(EnterPrise_ID, TestDatailid);
@@ -490,7 +490,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// </summary>
         public DataTable GetOneTargetReport(string Report_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOneTargetReport(Report_ID);
@@ -508,7 +508,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="ReportID">Id</param>
         public DataTable GetAttchNumByReportId(string ReportID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                dt= da.GetAttchNumByReportId(ReportID);
@@ -546,7 +546,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// </summary>
         public DataTable GetSingleReportAttach(string AttachID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleReportAttach(AttachID);
@@ -589,7 +589,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
 
         public DataTable GetAllReportAttach(string ReportID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllReportAttach(ReportID);
@@ -606,7 +606,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// </summary>
         public DataTable GetTargetPersonInfo(string DepartmentID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetTargetPersonInfo(DepartmentID);
@@ -624,7 +624,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="TestDetail_ID">考核项Id</param>
         public DataTable GetAttchByDetailId(string TestDetail_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAttchByDetailId(TestDetail_ID);
@@ -642,7 +642,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="Project_ID">绩效项目Id</param>
         public DataTable GetAttchByProjectId(string Project_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAttchByProjectId(Project_ID);
@@ -660,7 +660,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.CLTarget
         /// <param name="TargetName_ID">绩效目标Id</param>
         public DataTable GetAttchByTargetNameId(string TargetName_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAttchByTargetNameId(TargetName_ID);

@@ -103,7 +103,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet GetAllUnitInfo(string UnitName, string UnitYear, string ManageNo, string Legal, string ActualPayment, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -116,7 +116,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
 
         public DataSet GetAllUnitInfoPage(int startindex, int endindex, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -140,7 +140,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet SearchUnitInfoPage(string UnitName, string UnitYear, string ManageNo, string Legal, string ActualPayment, int startindex, int endindex, int EnterPrise_ID, string Area)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.SearchUnitInfoPage(UnitName, UnitYear, ManageNo, Legal, ActualPayment, startindex, endindex, EnterPrise_ID, Area);
@@ -162,7 +162,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet SearchRentInfoPage(string UnitName, string UnitYear, string ManageNo, string Legal, string Address, int startindex, int endindex, string Area)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.SearchRentInfoPage(UnitName, UnitYear, ManageNo, Legal, Address, startindex, endindex, Area);
@@ -180,7 +180,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleUnitInfo(string UnitID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 //调用通过ID罗取单个单位信息
@@ -198,7 +198,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetWorkersInfoById(string UnitID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetWorkersInfoById(UnitID);
@@ -213,7 +213,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet GetAllRentInfo(int startindex, int endindex, string ManageNo)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -231,7 +231,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleRentInfo(string ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleRentInfo(ID);
@@ -247,7 +247,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetRentInfoByManageNo(string ManageNo)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetRentInfoByManageNo(ManageNo);
@@ -264,7 +264,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleWorkersInfoByCertificateNo(string CertificateNo, string UnitYear)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleWorkersInfoByCertificateNo(CertificateNo, UnitYear);
@@ -281,7 +281,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleUnitInfoByManageNo(string ManageNo, string UnitYear)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleUnitInfoByManageNo(ManageNo, UnitYear);
@@ -298,7 +298,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetUnitInfoByYear(string ManageNo)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetUnitInfoByYear(ManageNo);
@@ -317,7 +317,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable CheckYear(string Year, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.CheckYear(Year, EnterPrise_ID);
@@ -370,7 +370,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetAllYearInfo(int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetAllYearInfo(EnterPrise_ID);
@@ -384,7 +384,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleYearInfo(int ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleYearInfo(ID);
@@ -399,7 +399,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleYearInfoByJobYear(string JobYear, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleYearInfoByJobYear(JobYear, EnterPrise_ID);
@@ -433,7 +433,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet GetAllRentBackInfo(int startindex, int endindex, string ManageNo)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -450,7 +450,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleRentBackInfo(string ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt=da.GetSingleRentBackInfo(ID);
@@ -472,7 +472,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet SearchRentBackInfo_Page(string PayerName, string ManageNo, string InDate, int startindex, int endindex, string Area)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.SearchRentBackInfo_Page(PayerName, ManageNo, InDate, startindex, endindex, Area);

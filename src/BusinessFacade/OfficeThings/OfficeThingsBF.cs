@@ -20,7 +20,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetThingsApply(string Applyman)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThingsApply(Applyman);
@@ -39,7 +39,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetOldThingsApply(int Enterprise_ID, int status, int sueful)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOldThingsApply(Enterprise_ID, status, sueful);
@@ -57,7 +57,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetDepartment(string name)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDepartment(name);
@@ -76,7 +76,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetAllProposer(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllProposer(Enterprise_ID);
@@ -95,7 +95,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetAllStaff(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStaff(Enterprise_ID);
@@ -114,7 +114,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetAllDirector(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllDirector(Enterprise_ID);
@@ -133,7 +133,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable bindOfficeName(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.bindOfficeName(Enterprise_ID);
@@ -151,7 +151,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable getTypeNameByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeNameByID(typeid);
@@ -169,7 +169,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable bindOfficeUnit(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.bindOfficeUnit(Enterprise_ID);
@@ -187,7 +187,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable getTypeUnitByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeUnitByID(typeid);
@@ -205,7 +205,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetOfficeStaff(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOfficeStaff(Enterprise_ID);
@@ -429,7 +429,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetThingsApplyByID(string ApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThingsApplyByID(ApplyID);
@@ -447,7 +447,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetThings(string ApplyID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetThings(ApplyID);
@@ -510,7 +510,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable SearchGetMyAllpy(Guid StaffID, Guid ExaminemanID, string STime, string ETime, string title)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchGetMyAllpy(StaffID, ExaminemanID, STime, ETime, title);
@@ -528,7 +528,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable SearchGetMyAllpyBy(int StaffID, Guid ExaminemanID, string STime, string ETime, string title, int sueful, int examinestatus)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchGetMyAllpyBy(StaffID, ExaminemanID, STime, ETime, title, sueful, examinestatus);
@@ -590,7 +590,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetAllOfficeDirector(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllOfficeDirector(Enterprise_ID);
@@ -609,7 +609,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.OfficeThings
         /// <returns></returns>
         public DataTable GetAllOfficeExamine(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllOfficeExamine(Enterprise_ID);

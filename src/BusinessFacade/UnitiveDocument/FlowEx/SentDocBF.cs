@@ -45,7 +45,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable UpdateIsReadOther(string ID, string EDitTime)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.UpdateIsReadOther(ID, EDitTime);
@@ -70,7 +70,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetMyDraft(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyDraft(StaffID);
@@ -83,7 +83,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetMydDocument(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMydDocument(StaffID);
@@ -119,7 +119,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable AddSignType(string Doc_ID, string Staffstr, string StepName)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.AddSignType(Doc_ID, Staffstr, StepName);
@@ -143,7 +143,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetMyPostil(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyPostil(StaffID);
@@ -156,7 +156,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetweiTuoStaff(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetweiTuoStaff(StaffID);
@@ -213,7 +213,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStrUpStep(string Doc_ID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStrUpStep(Doc_ID, StepID);
@@ -226,7 +226,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetMyAllPostil(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetMyAllPostil(StaffID);
@@ -262,7 +262,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         
         public DataTable GetFlowExOther(int DrpID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetFlowExOther(DrpID);
@@ -275,7 +275,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataSet GetFlowExOtherForJB(int DrpID)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.GetFlowExOtherForJB(DrpID);
@@ -288,7 +288,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetWeituoRestStaff(string UserID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetWeituoRestStaff(UserID);
@@ -413,7 +413,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetDocument(string Doc_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDocument(Doc_ID);
@@ -426,7 +426,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetDocInfo(string Doc_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDocInfo(Doc_ID);
@@ -439,7 +439,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetUnSignIner(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetUnSignIner(DocID);
@@ -452,7 +452,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetSignIner(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSignIner(DocID);
@@ -465,7 +465,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostiler(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostiler(DocID, StepID);
@@ -478,7 +478,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetReceiver(string DocID, int Step)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetReceiver(DocID, Step);
@@ -491,7 +491,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStaffInStep(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStaffInStep(DocID);
@@ -504,7 +504,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostiledDocument(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostiledDocument(StaffID);
@@ -517,7 +517,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStepByStaffID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStepByStaffID(DocID);
@@ -530,7 +530,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetDocumentPostil(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetDocumentPostil(DocID);
@@ -543,7 +543,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public string GetFlowTitle(string FlowID)
         {
-            string s = string.Empty;
+            string s;
             try
             {
                 s = da.GetFlowTitle(FlowID);
@@ -556,7 +556,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStep(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStep(DocID,StepID);
@@ -569,7 +569,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetOtherUnitByDocID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOtherUnitByDocID(DocID);
@@ -582,7 +582,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStepForBack(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStepForBack(DocID, StepID);
@@ -595,7 +595,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable UpdateForOther(string DocID, string StaffIDStr, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.UpdateForOther(DocID, StaffIDStr, StepID);
@@ -608,7 +608,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetReceivTimeAndSentTime(int Step, string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetReceivTimeAndSentTime(Step, DocID);
@@ -621,7 +621,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public int GetStepIDByDocID(string DocID)
         {
-            int i = 0;
+            int i;
             try
             {
                 i = da.GetStepIDByDocID(DocID);
@@ -645,7 +645,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetOneTemplate(string TemplateID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOneTemplate(TemplateID);
@@ -735,7 +735,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetAllFilesAndZW(string DocID, string Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllFilesAndZW(DocID, Enterprise_ID);
@@ -748,7 +748,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetAllFiles(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllFiles(DocID);
@@ -761,7 +761,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataSet GetAllFilesForJB(string DocID)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.GetAllFilesForJB(DocID);
@@ -774,7 +774,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetOneFiles(string File_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetOneFiles(File_ID);
@@ -795,7 +795,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStaffByDocID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStaffByDocID(DocID);
@@ -808,7 +808,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetFunctionary(string Staff_ID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetFunctionary(Staff_ID, Enterprise_ID);
@@ -833,7 +833,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         
         public DataTable GetAllManagerDoc()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllManagerDoc();
@@ -846,7 +846,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetAllManagerDocGui()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllManagerDocGui();
@@ -859,7 +859,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetAllTemplate()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllTemplate();
@@ -872,7 +872,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable Getshortcut(string StaffID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.Getshortcut(StaffID);
@@ -885,7 +885,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetStaffIsFunctionary()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetStaffIsFunctionary();
@@ -898,7 +898,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetSumStepStaffByDocID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSumStepStaffByDocID(DocID);
@@ -911,7 +911,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable SearchEndDoc(string HeadType, int Enterprise_ID, string StartTime, string EndTime, string DocNo, string Department_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchEndDoc(HeadType, Enterprise_ID, StartTime, EndTime, DocNo, Department_ID);
@@ -924,7 +924,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetAllDoingDoc(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllDoingDoc(Enterprise_ID);
@@ -937,7 +937,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetNextHQStaff(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetNextHQStaff(DocID);
@@ -961,7 +961,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetSingleSecSign(string SecSignID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleSecSign(SecSignID);
@@ -974,7 +974,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetAllSecSign()
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllSecSign();
@@ -998,7 +998,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostilByStepID(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepID(DocID, StepID);
@@ -1011,7 +1011,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostilByStepIDDeger0(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepIDDeger0(DocID, StepID);
@@ -1024,7 +1024,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostilByStepIDForShow(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepIDForShow(DocID, StepID);
@@ -1037,7 +1037,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostilByStepIDLastOne(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepIDLastOne(DocID, StepID);
@@ -1050,7 +1050,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetHuiqian(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetHuiqian(DocID);
@@ -1063,7 +1063,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetSingleSignTypeByDocID(string DocID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingleSignTypeByDocID(DocID);
@@ -1076,7 +1076,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
         }
         public DataTable GetPostilByStepIDBack(string DocID, int StepID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetPostilByStepIDBack(DocID, StepID);
@@ -1098,7 +1098,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
 
         public DataTable GetDocByEventID(string EventID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             if (EventID == "" || EventID == null)
             {
                 EventID = "00000000-0000-0000-0000-000000000000";

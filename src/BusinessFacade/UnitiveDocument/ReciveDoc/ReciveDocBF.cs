@@ -86,7 +86,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetAllDocOutSide(int Enterprise_ID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllDocOutSide(Enterprise_ID);
@@ -103,7 +103,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetAllHDocOutSide(int Enterprise_ID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllHDocOutSide(Enterprise_ID);
@@ -120,7 +120,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetSingleDocInfo(string ReciveID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetSingleDocInfo(ReciveID);
@@ -137,7 +137,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetAllDocInfo()
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllDocInfo();
@@ -171,7 +171,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetNextStep(string ReciveID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetNextStep(ReciveID);
@@ -189,7 +189,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetMyPostil(string StaffID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetMyPostil(StaffID);
@@ -208,7 +208,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetNextStaffstr(string ReciveID,int StepID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetNextStaffstr(ReciveID,StepID);
@@ -226,7 +226,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetSumStepStaffByDocID(string ReciveID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetSumStepStaffByDocID(ReciveID);
@@ -283,7 +283,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetMydDocument(string StaffID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetMydDocument(StaffID);
@@ -301,7 +301,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetMyPostiled(string StaffID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetMyPostiled(StaffID);
@@ -319,7 +319,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetPostiledDocument(string StaffID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetPostiledDocument(StaffID);
@@ -336,7 +336,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetAllRuningDoc(int Enterprise_ID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllRuningDoc(Enterprise_ID);
@@ -355,7 +355,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetPostilByStepID(string ReciveID, int StepID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetPostilByStepID(ReciveID,StepID);
@@ -408,7 +408,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetAllBackStep(string ReciveID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllBackStep(ReciveID);
@@ -427,7 +427,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetStep(string ReciveID,int StepID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetStep(ReciveID,StepID);
@@ -446,7 +446,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public int GetStepIDByDocID(string ReciveID)
 		{
-			int StepID=0;
+			int StepID;
 			try
 			{
 				StepID=da.GetStepIDByDocID(ReciveID);
@@ -465,7 +465,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetReceiver(string ReciveID,int Step)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetReceiver(ReciveID,Step);
@@ -484,7 +484,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetPostiler(string ReciveID,int StepID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetPostiler(ReciveID,StepID);
@@ -502,7 +502,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetAllFiles(string ReciveID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllFiles(ReciveID);
@@ -569,7 +569,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetSingleFiles(string FileID)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetSingleFiles(FileID);
@@ -586,7 +586,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		/// <returns></returns>
 		public DataTable GetStaffByStepID(string ReciveID, int Step)
 		{
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetStaffByStepID(ReciveID,Step);
@@ -620,7 +620,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 			{
 				EventID="00000000-0000-0000-0000-000000000000";
 			}
-			DataTable dt=new DataTable();
+			DataTable dt;
 			try
 			{
 				dt=da.GetAllDocByEventID(EventID);
