@@ -1101,7 +1101,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.FlowEx
             DataTable dt;
             if (EventID == "" || EventID == null)
             {
-                EventID = "00000000-0000-0000-0000-000000000000";
+                EventID = Guid.Empty.ToString();
             }
             try
             {

@@ -618,7 +618,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.UnitiveDocument.ReciveDoc
 		{
 			if(EventID==""||EventID==null)
 			{
-				EventID="00000000-0000-0000-0000-000000000000";
+				EventID=Guid.Empty.ToString();
 			}
 			DataTable dt;
 			try
