@@ -72,7 +72,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
         {
             return SQLHelper.ExecuteDataSet(UnitSearch + Page, "@EnterPrise_ID", EnterPrise_ID, "@UnitName", UnitName ?? "", "@UnitYear", UnitYear ?? "",
                 "@ManageNo", ManageNo ?? "", "@Legal", Legal ?? "", "@ActualPayment", ActualPayment ?? "", "@Area", Area ?? "",
-                "@StartIndex", (long)startindex, "@EndIndex", (long)endindex);
+                "@StartIndex", startindex, "@EndIndex", endindex);
         }
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
             return SQLHelper.ExecuteDataSet("select * from JobRentInfo where ifnull(UnitName,'') like '%'||@UnitName||'%' and (@UnitYear='' or UnitYear=@UnitYear) and ifnull(ManageNo,'') like '%'||@ManageNo||'%' "
                 + "and ifnull(Legal,'') like '%'||@Legal||'%' and ifnull(Address,'') like '%'||@Address||'%' and (@Area='' or Area=@Area) order by UnitYear desc,ManageNo" + Page,
                 "@UnitName", UnitName ?? "", "@UnitYear", UnitYear ?? "", "@ManageNo", ManageNo ?? "", "@Legal", Legal ?? "", "@Address", Address ?? "",
-                "@Area", Area ?? "", "@StartIndex", (long)startindex, "@EndIndex", (long)endindex);
+                "@Area", Area ?? "", "@StartIndex", startindex, "@EndIndex", endindex);
         }
 
         public DataTable GetSingleUnitInfo(string UnitID)
@@ -189,7 +189,7 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.JobCenter
             return SQLHelper.ExecuteDataSet("select * from JobRentBackInfo where ifnull(PayerName,'') like '%'||@PayerName||'%' and ifnull(ManageNo,'') like '%'||@ManageNo||'%' "
                 + "and (@InDate='' or date(InDate)=date(@InDate)) and (@Area='' or Area=@Area) order by InDate desc" + Page,
                 "@PayerName", PayerName ?? "", "@ManageNo", ManageNo ?? "", "@InDate", InDate ?? "", "@Area", Area ?? "",
-                "@StartIndex", (long)startindex, "@EndIndex", (long)endindex);
+                "@StartIndex", startindex, "@EndIndex", endindex);
         }
     }
 }
