@@ -168,9 +168,9 @@ namespace Quavador.BraroVan.DradeVio.DataAccess.UnitiveDocument.FlowEx
             SignIn(StaffID, DocID, 0);
         }
 
-        private static void SignIn(string staff, string doc, int v)
+        private static void SignIn(string staff, string doc, int signedIn)
         {
-            SQLHelper.ExecuteNonQuery("update DocFlowReceiver set IsSignIn=@V,SignInTime=" + Now + " where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur, "@D", doc, "@S", staff, "@V", v);
+            SQLHelper.ExecuteNonQuery("update DocFlowReceiver set IsSignIn=@V,SignInTime=" + Now + " where Doc_ID=@D and Staff_ID=@S and Step_ID=" + Cur, "@D", doc, "@S", staff, "@V", signedIn);
         }
 
         /// <summary>某步的接收时间与处理完（发出）时间</summary>
