@@ -15,7 +15,7 @@ namespace DradeVio.Tests
         private readonly JobInfoBF jobs = new JobInfoBF();
         private readonly OfficeThingsBF things = new OfficeThingsBF();
 
-        private static string Id(DataTable table, string column, int row = 0)
+        private static string Cell(DataTable table, string column, int row = 0)
         {
             return table.Rows[row][column].ToString();
         }
@@ -26,7 +26,7 @@ namespace DradeVio.Tests
             targets.AddTargetName("安全生产", "2026-03-01", "2026", 1, "");
             targets.AddTargetName("信访稳定", "2026-06-01", "2026", 1, "");
             targets.AddTargetName("往年目标", "2025-03-01", "2025", 1, "");
-            string target = Id(targets.SearchTargetName("", "", "安全", "", 1, ""), "TargetName_ID");
+            string target = Cell(targets.SearchTargetName("", "", "安全", "", 1, ""), "TargetName_ID");
             targets.AddProject(target, "检查", "2026-03-02", 1);
 
             Assert.Equal(3, targets.GetAllitems(1).Rows.Count);
@@ -55,19 +55,19 @@ namespace DradeVio.Tests
         public void ProjectsDetailsAndSummary()
         {
             targets.AddTargetName("安全生产", "2026-03-01", "2026", 1, "");
-            string target = Id(targets.GetAllitems(1), "TargetName_ID");
+            string target = Cell(targets.GetAllitems(1), "TargetName_ID");
             targets.AddProject(target, "检查", "2026-03-02", 1);
             targets.AddProject(target, "培训", "2026-04-02", 1);
-            string check = Id(targets.SerchProject("", "", "检查", 1, target), "Project_ID");
+            string check = Cell(targets.SerchProject("", "", "检查", 1, target), "Project_ID");
             targets.AddDetail(check, "月度检查", "制度", 10, "", "2026-03-05", "", 1);
             targets.AddDetail(check, "季度检查", "制度", 5, "", "2026-06-05", "", 1);
 
             Assert.Equal(2, targets.GetAllProjects(1, target).Rows.Count);
             Assert.Equal(2L, targets.SerchProject("", "", "检查", 1, target).Rows[0]["DetailNum"]);
-            Assert.Equal("检查", Id(targets.GetOneProject(check), "Project_Name"));
+            Assert.Equal("检查", Cell(targets.GetOneProject(check), "Project_Name"));
             Assert.Single(targets.SearchDetail("2026-06-01", "", "", 1, check).Rows);
             Assert.Single(targets.SearchDetail("", "", "季度", 1, check).Rows);
-            string detail = Id(targets.SearchDetail("", "", "月度", 1, check), "TestDetail_ID");
+            string detail = Cell(targets.SearchDetail("", "", "月度", 1, check), "TestDetail_ID");
             targets.UpdateDetail(detail, check, "月度检查", "制度", 20, "", "2026-03-05", "", 1);
             Assert.Equal(20, targets.GetOneDetail(detail).Rows[0]["Score"]);
 
@@ -81,8 +81,8 @@ namespace DradeVio.Tests
             targets.DelDetail(detail);
             Assert.Equal(1, targets.GetDetailNumProjectId(check));
             targets.UpdateProject(check, target, "检查评比", "2026-03-02");
-            targets.DelProject(Id(targets.SerchProject("", "", "培训", 1, target), "Project_ID"));
-            Assert.Equal("检查评比", Id(targets.GetAllProjects(1, target), "Project_Name"));
+            targets.DelProject(Cell(targets.SerchProject("", "", "培训", 1, target), "Project_ID"));
+            Assert.Equal("检查评比", Cell(targets.GetAllProjects(1, target), "Project_Name"));
             targets.UpdateDetail("d2", check, null, "", 1, "", "2026-12-1", "", 1);
             Assert.Equal(2, targets.GetAllDetail(1, check).Rows.Count);
         }
@@ -91,11 +91,11 @@ namespace DradeVio.Tests
         public void ScoreSheetsAndTheirAttachments()
         {
             targets.AddTargetName("安全生产", "2026-03-01", "2026", 1, "");
-            string target = Id(targets.GetAllitems(1), "TargetName_ID");
+            string target = Cell(targets.GetAllitems(1), "TargetName_ID");
             targets.AddProject(target, "检查", "2026-03-02", 1);
-            string project = Id(targets.GetAllProjects(1, target), "Project_ID");
+            string project = Cell(targets.GetAllProjects(1, target), "Project_ID");
             targets.AddDetail(project, "月度检查", "", 10, "", "2026-03-05", "", 1);
-            string detail = Id(targets.GetAllDetail(1, project), "TestDetail_ID");
+            string detail = Cell(targets.GetAllDetail(1, project), "TestDetail_ID");
             targets.AddTargetReport("一月评分", "月", detail, 1, "2026-01-31", "好", "r1");
             targets.AddTargetReport("二月评分", "月", detail, 1, "2026-02-28", "好", "r2");
             targets.AddReportAttach("a1.doc", "r1", "评分.doc");
@@ -106,7 +106,7 @@ namespace DradeVio.Tests
             Assert.Equal(2L, targets.GetAttchNumByReportId("r1").Rows[0][0]);
             Assert.Equal(2, targets.GetAttchByTargetNameId(target).Rows.Count);
             Assert.Equal(2, targets.GetAttchByProjectId(project).Rows.Count);
-            string attach = Id(targets.GetAllReportAttach("r1"), "AttachID");
+            string attach = Cell(targets.GetAllReportAttach("r1"), "AttachID");
             Assert.Single(targets.GetSingleReportAttach(attach).Rows);
             targets.DeleteSingleReportAttach(attach);
             Assert.Single(targets.GetAttchByDetailId(detail).Rows);
@@ -136,12 +136,12 @@ namespace DradeVio.Tests
             Assert.Equal(2, jobs.GetAllUnitInfo("煤矿", "", "", "", "", 1).Tables[0].Rows.Count);
             Assert.Single(jobs.SearchUnitInfoPage("煤矿", "2026", "", "", "", 1, 10, 1, "").Tables[0].Rows);
             Assert.Equal(2, jobs.GetUnitInfoByYear("M001").Rows.Count);
-            Assert.Equal("u1", Id(jobs.GetSingleUnitInfoByManageNo("M001", "2025"), "UnitID"));
+            Assert.Equal("u1", Cell(jobs.GetSingleUnitInfoByManageNo("M001", "2025"), "UnitID"));
             Assert.Equal(2, jobs.GetWorkersInfoById("u2").Rows.Count);
-            Assert.Equal("w2", Id(jobs.GetSingleWorkersInfoByCertificateNo("C002", "2026"), "WorkerID"));
+            Assert.Equal("w2", Cell(jobs.GetSingleWorkersInfoByCertificateNo("C002", "2026"), "WorkerID"));
 
             jobs.UpdateUnitInfo("u3", "湘潭钢厂", "M002", "湘潭", "国有", "", "李法人", "", "", "", "2026", "1", "", "2", "2", "0", "0", "50", "50", "", "录入员", 1);
-            Assert.Equal("湘潭钢厂", Id(jobs.GetSingleUnitInfo("u3"), "UnitName"));
+            Assert.Equal("湘潭钢厂", Cell(jobs.GetSingleUnitInfo("u3"), "UnitName"));
             jobs.DelWorkersInfo("w1");
             Assert.Single(jobs.GetWorkersInfoById("u2").Rows);
             jobs.DelWorksInfoByUnitID("u2");
@@ -162,12 +162,12 @@ namespace DradeVio.Tests
             Assert.Equal(2, jobs.SearchRentInfoPage("", "", "", "", "", 1, 10, "煤企").Tables[0].Rows.Count);
             Assert.Single(jobs.SearchRentInfoPage("", "", "", "", "湘潭", 1, 10, "").Tables[0].Rows);
             Assert.Equal(2, jobs.GetRentInfoByManageNo("M001").Rows.Count);
-            Assert.Equal("湘潭钢铁", Id(jobs.GetSingleRentInfo("r2"), "UnitName"));
+            Assert.Equal("湘潭钢铁", Cell(jobs.GetSingleRentInfo("r2"), "UnitName"));
 
             Assert.Equal(2, jobs.GetAllRentBackInfo(1, 10, "").Tables[0].Rows.Count);
             Assert.Single(jobs.SearchRentBackInfo_Page("", "", "2026-06-01", 1, 10, "").Tables[0].Rows);
             Assert.Single(jobs.SearchRentBackInfo_Page("", "", "", 1, 10, "煤企").Tables[0].Rows);
-            Assert.Equal("M002", Id(jobs.GetSingleRentBackInfo("b2"), "ManageNo"));
+            Assert.Equal("M002", Cell(jobs.GetSingleRentBackInfo("b2"), "ManageNo"));
         }
 
         [Fact]
@@ -178,9 +178,9 @@ namespace DradeVio.Tests
 
             Assert.Single(jobs.CheckYear("2026", 1).Rows);
             Assert.Empty(jobs.CheckYear("2026", 2).Rows);
-            int id = Convert.ToInt32(Id(jobs.GetSingleYearInfoByJobYear("2025", 1), "ID"));
+            int id = Convert.ToInt32(Cell(jobs.GetSingleYearInfoByJobYear("2025", 1), "ID"));
             jobs.UpdateYearInfo(id, "2024", "28000", 1);
-            Assert.Equal("28000", Id(jobs.GetSingleYearInfo(id), "Salary"));
+            Assert.Equal("28000", Cell(jobs.GetSingleYearInfo(id), "Salary"));
             jobs.DelYearInfo(id);
             Assert.Single(jobs.GetAllYearInfo(1).Rows);
         }
@@ -199,8 +199,8 @@ namespace DradeVio.Tests
             Assert.Equal(2, things.bindOfficeName(1).Rows.Count);
             things.EditTypeName(pen, "圆珠笔");
             things.EditTypeUnit(box, "箱");
-            Assert.Equal("圆珠笔", Id(things.getTypeNameByID(pen), "TypeName"));
-            Assert.Equal("箱", Id(things.getTypeUnitByID(box), "TypeName"));
+            Assert.Equal("圆珠笔", Cell(things.getTypeNameByID(pen), "TypeName"));
+            Assert.Equal("箱", Cell(things.getTypeUnitByID(box), "TypeName"));
             Assert.Equal(1, things.DeleteTypeName(pen.ToString()));
             Assert.Equal(1, things.DeleteTypeUnit(box.ToString()));
             Assert.Single(things.bindOfficeName(1).Rows);
@@ -223,14 +223,14 @@ namespace DradeVio.Tests
             Assert.Equal(2, things.GetOfficeStaff(1).Rows.Count);
             things.AddStaffByType(zhang, 1);
             Assert.Single(things.GetOfficeStaff(1).Rows);
-            Assert.Equal("李四", Id(things.GetAllOfficeDirector(1), "RealName"));
-            Assert.Equal("张三", Id(things.GetAllDirector(1), "RealName"));
+            Assert.Equal("李四", Cell(things.GetAllOfficeDirector(1), "RealName"));
+            Assert.Equal("张三", Cell(things.GetAllDirector(1), "RealName"));
             Assert.Equal(2, things.GetAllStaff(1).Rows.Count);
             Assert.Single(things.GetDepartment("办公").Rows);
 
             things.AddMyApplyIfo(Guid.NewGuid(), "领笔", new Guid(li), office, new Guid(zhang), 1, "2026-12-01");
-            Assert.Equal("李四", Id(things.GetAllProposer(1), "RealName"));
-            Assert.Equal("张三", Id(things.GetAllOfficeExamine(1), "RealName"));
+            Assert.Equal("李四", Cell(things.GetAllProposer(1), "RealName"));
+            Assert.Equal("张三", Cell(things.GetAllOfficeExamine(1), "RealName"));
         }
 
         [Fact]
@@ -246,7 +246,7 @@ namespace DradeVio.Tests
             things.AddMyApply(Guid.NewGuid(), apply, pen, box, 1);
 
             Assert.Equal(2, things.GetThingsApply(me.ToString()).Rows.Count);
-            Assert.Equal("钢笔", Id(things.GetThings(apply.ToString()), "ThingsTypeName"));
+            Assert.Equal("钢笔", Cell(things.GetThings(apply.ToString()), "ThingsTypeName"));
             Assert.Single(things.SearchGetMyAllpy(me, chief, "", "", "").Rows);
             Assert.Single(things.SearchGetMyAllpy(me, Guid.Empty, "2026-11-15", "", "").Rows);
             Assert.Equal(2, things.SearchGetMyAllpy(me, Guid.Empty, "", "", "领").Rows.Count);
@@ -263,7 +263,7 @@ namespace DradeVio.Tests
 
             things.UpdateMyApplyIfo(apply, "领钢笔", chief, "2026-12-02");
             things.UpdateMyApply(item, pen, box, 5);
-            Assert.Equal("领钢笔", Id(things.GetThingsApplyByID(apply.ToString()), "Title"));
+            Assert.Equal("领钢笔", Cell(things.GetThingsApplyByID(apply.ToString()), "Title"));
             things.DelMyApply(item);
             Assert.Single(things.GetThings(apply.ToString()).Rows);
             things.DelMyApplyByID(apply);
