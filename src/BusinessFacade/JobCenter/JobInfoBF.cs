@@ -1,7 +1,6 @@
 using System;
 using Quavador.BraroVan.DradeVio.DataAccess.JobCenter;
 using System.Data;
-using Quavador.BraroVan.DradeVio.Model.JobCenter;
 
 using System.Data.SqlClient;
 using System.Data.Common;
@@ -24,7 +23,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
             , string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum
             , string LackNum, string Fines, string PayAmount, string ActualPayment, string Notes, string InputName, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 //调用添加企业信息
@@ -41,7 +39,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         public void AddWorkersInfo(string WorkerID, string WorkerName, int WorkerSex, int WorkerAge, string CertificateNo, int DisabilityType
             , string JobTime, string Duty, string Address, string UnitYear, string UnitID, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 //调用添加人员信息
@@ -59,7 +56,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelUnitInfo(string UnitID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelUnitInfo(UnitID);
@@ -73,7 +69,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelWorkersInfo(string WorkerID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelWorkersInfo(WorkerID);
@@ -92,7 +87,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
             , string UnitYear, string UnitMonth, string Inclerk, string ShouldNum, string AlreadyNum
             , string LackNum, string Fines, string PayAmount, string ActualPayment, string Notes, string InputName, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.UpdateUnitInfo(UnitID, UnitName, ManageNo, UnitAddress, RegistType, ChargeOffice, Legal, LegalPhone, Linkman, LinkmanPhone, UnitYear,
@@ -109,7 +103,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet GetAllUnitInfo(string UnitName, string UnitYear, string ManageNo, string Legal, string ActualPayment, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -122,7 +116,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
 
         public DataSet GetAllUnitInfoPage(int startindex, int endindex, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -146,7 +140,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet SearchUnitInfoPage(string UnitName, string UnitYear, string ManageNo, string Legal, string ActualPayment, int startindex, int endindex, int EnterPrise_ID, string Area)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.SearchUnitInfoPage(UnitName, UnitYear, ManageNo, Legal, ActualPayment, startindex, endindex, EnterPrise_ID, Area);
@@ -168,7 +162,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet SearchRentInfoPage(string UnitName, string UnitYear, string ManageNo, string Legal, string Address, int startindex, int endindex, string Area)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.SearchRentInfoPage(UnitName, UnitYear, ManageNo, Legal, Address, startindex, endindex, Area);
@@ -186,7 +180,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleUnitInfo(string UnitID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 //调用通过ID罗取单个单位信息
@@ -204,7 +198,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetWorkersInfoById(string UnitID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetWorkersInfoById(UnitID);
@@ -219,7 +213,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet GetAllRentInfo(int startindex, int endindex, string ManageNo)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -237,7 +231,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleRentInfo(string ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleRentInfo(ID);
@@ -253,7 +247,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetRentInfoByManageNo(string ManageNo)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetRentInfoByManageNo(ManageNo);
@@ -270,7 +264,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleWorkersInfoByCertificateNo(string CertificateNo, string UnitYear)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleWorkersInfoByCertificateNo(CertificateNo, UnitYear);
@@ -287,7 +281,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleUnitInfoByManageNo(string ManageNo, string UnitYear)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleUnitInfoByManageNo(ManageNo, UnitYear);
@@ -304,7 +298,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetUnitInfoByYear(string ManageNo)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetUnitInfoByYear(ManageNo);
@@ -323,7 +317,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable CheckYear(string Year, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.CheckYear(Year, EnterPrise_ID);
@@ -338,7 +332,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void AddYearInfo(string JObYear, string Salary, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.AddYearInfo(JObYear, Salary, EnterPrise_ID);
@@ -352,7 +345,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelYearInfo(int ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelYearInfo(ID);
@@ -366,7 +358,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void UpdateYearInfo(int ID, string JObYear, string Salary, int EnterPrise_ID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.UpdateYearInfo(ID, JObYear, Salary, EnterPrise_ID);
@@ -379,7 +370,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetAllYearInfo(int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetAllYearInfo(EnterPrise_ID);
@@ -393,7 +384,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleYearInfo(int ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleYearInfo(ID);
@@ -408,7 +399,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleYearInfoByJobYear(string JobYear, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt = da.GetSingleYearInfoByJobYear(JobYear, EnterPrise_ID);
@@ -426,7 +417,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public void DelWorksInfoByUnitID(string UnitID)
         {
-            DataSet ds = new DataSet();//实例化数据集
             try
             {
                 da.DelWorksInfoByUnitID(UnitID);
@@ -443,7 +433,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet GetAllRentBackInfo(int startindex, int endindex, string ManageNo)
         {
-            DataSet ds = new DataSet();//实例化数据集
+            DataSet ds;
             try
             {
                 //取值
@@ -460,7 +450,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataTable GetSingleRentBackInfo(string ID)
         {
-            DataTable dt = new DataTable();//实例化数据集
+            DataTable dt;
             try
             {
                 dt=da.GetSingleRentBackInfo(ID);
@@ -482,7 +472,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.JobCenter
         /// <returns></returns>
         public DataSet SearchRentBackInfo_Page(string PayerName, string ManageNo, string InDate, int startindex, int endindex, string Area)
         {
-            DataSet ds = new DataSet();
+            DataSet ds;
             try
             {
                 ds = da.SearchRentBackInfo_Page(PayerName, ManageNo, InDate, startindex, endindex, Area);
