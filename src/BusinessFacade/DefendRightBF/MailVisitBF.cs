@@ -46,7 +46,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.DefendRightBF
         /// <returns></returns>
         public DataTable GetAttachByAttachID(string AttachID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = mda.GetAttachByAttachID(AttachID);
@@ -65,7 +65,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.DefendRightBF
         /// <returns></returns>
         public DataTable GetAttachByVID(string VID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = mda.GetAttachByVID(VID);
@@ -180,7 +180,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.DefendRightBF
         /// <returns></returns>
         public DataTable MailVisitSearch(string beginDate, string endDate, string name, int EnterPrise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = mda.MailVisitSearch(beginDate, endDate, name, EnterPrise_ID);

@@ -17,8 +17,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
 
 		private static DataView SortData(DataTable dt, string sortCondition)
 		{
-			DataView tmp = new DataView();
-			tmp = dt.DefaultView;
+			DataView tmp = dt.DefaultView;
 			if(sortCondition != string.Empty)
 			{
 				tmp.Sort = sortCondition;
@@ -39,8 +38,8 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
 
 		public static DataView SetSortedData(DataTable dt, GridViewSortEventArgs e)
 		{
-			DataView tmp = new DataView();
-			string sortDirection = string.Empty;
+			DataView tmp;
+			string sortDirection;
 			if(HttpContext.Current.Session["Sort"] == null)
 			{
 				HttpContext.Current.Session["Sort"] = "ASC";
@@ -58,7 +57,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
 				e.SortDirection = SortDirection.Descending;
 				sortDirection = HttpContext.Current.Session["Sort"].ToString();
 				string sortCon = e.SortExpression + " " + sortDirection;
-				tmp = tmp = SortData(dt, sortCon);
+				tmp = SortData(dt, sortCon);
 				HttpContext.Current.Session["Sort"] = "ASC";
 			}
 			return tmp;

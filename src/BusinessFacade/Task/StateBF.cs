@@ -14,11 +14,9 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         //绑定任务类型数据
         public DataTable BindTypeName(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
             try
             {
-                dt = da.BindTypeName(Enterprise_ID);
-                return dt;
+                return da.BindTypeName(Enterprise_ID);
             }
             catch (Exception ex)
             {
@@ -53,11 +51,9 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         //根据任务类型ID获取任务类型
         public DataTable getTypeNameByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
             try
             {
-                dt = da.getTypeNameByID(typeid);
-                return dt;
+                return da.getTypeNameByID(typeid);
             }
             catch (Exception ex)
             {

@@ -33,14 +33,11 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice
         public void DelItem(string docid,string filePhysicalPath)
         {
             da.DelItem(docid);
-            DataTable dt = new DataTable();
-            dt = da.GetAttachByDocID(docid);
+            DataTable dt = da.GetAttachByDocID(docid);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                string TrueName = dt.Rows[i]["TrueName"].ToString();
                 string RandomName = dt.Rows[i]["RandomName"].ToString();
-                string file = string.Empty;
-                file = filePhysicalPath + RandomName;
+                string file = filePhysicalPath + RandomName;
                 if (File.Exists(file))
                 {
                     try
@@ -79,16 +76,12 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice
         }
         public DataTable GetAllitems()
         {
-            DataTable dt = null;
-            dt= da.GetAllItems();
-            return dt;
+            return da.GetAllItems();
         }
 
         public DataTable GetWaitItemsByStaff_ID(string Staff_ID)
         {
-            DataTable dt = null;
-            dt =da.GetWaitItemsByStaff_ID(Staff_ID);
-            return dt;
+            return da.GetWaitItemsByStaff_ID(Staff_ID);
         }
         public DataTable GetDocByID(string docID)
         {
@@ -189,17 +182,13 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice
         //取暂存表中的所有来信
         public object GetAllTempitems()
         {
-            DataTable dt = null;
-            dt = da.GetAllITemptems();
-            return dt;
+            return da.GetAllITemptems();
         }
 
         //取本人暂存箱中的待处理文件
         public object GetWaitTempItemsByStaff_ID(string Staff_ID)
         {
-            DataTable dt = null;
-            dt = da.GetWaitTempItemsByStaff_ID(Staff_ID);
-            return dt;
+            return da.GetWaitTempItemsByStaff_ID(Staff_ID);
         }
    }
 }

@@ -11,9 +11,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice.ResolveAnti
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.SearchResolveAnti(Question, State, SDate, EDate, Enterprise_ID);
-                return dt;
+                return da.SearchResolveAnti(Question, State, SDate, EDate, Enterprise_ID);
             }
             catch (Exception Err)
             {
@@ -48,9 +46,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice.ResolveAnti
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.GetDissensionById(ID, Enterprise_ID);
-                return dt;
+                return da.GetDissensionById(ID, Enterprise_ID);
             }
             catch (Exception Err)
             {
@@ -62,9 +58,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice.ResolveAnti
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.GetAllDissension(Enterprise_ID, Staff_ID);
-                return dt;
+                return da.GetAllDissension(Enterprise_ID, Staff_ID);
             }
             catch (Exception Err)
             {
@@ -76,9 +70,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice.ResolveAnti
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.GetDissensionByState(Enterprise_ID, State, Staff_ID);
-                return dt;
+                return da.GetDissensionByState(Enterprise_ID, State, Staff_ID);
             }
             catch (Exception Err)
             {
@@ -123,7 +115,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice.ResolveAnti
         /// </summary>
         public DataTable GetAllStaff(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetAllStaff(Enterprise_ID);
