@@ -9,7 +9,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
     public class TaskBF
     {
         TaskDA taskDA = new TaskDA();
-        DataTable dt = new DataTable();
         #region 添加简单任务
         /// <summary>
         /// 添加简单任务
@@ -97,7 +96,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         {
             System.Guid guidTargetID = new Guid(TargetID);
 
-            return dt = taskDA.GetAllTask(guidTargetID, EnterpriseID, IsMyTask);
+            return taskDA.GetAllTask(guidTargetID, EnterpriseID, IsMyTask);
         }
         #endregion
 
@@ -112,7 +111,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         {
             System.Guid guidTargetID = new Guid(TargetID);
 
-            return dt = taskDA.SearchAllTaskByDate(guidTargetID, EnterpriseID, TaskStarDate, TaskEndDate);
+            return taskDA.SearchAllTaskByDate(guidTargetID, EnterpriseID, TaskStarDate, TaskEndDate);
         }
         #endregion
 
@@ -127,7 +126,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         {
             System.Guid guidTargetID = new Guid(TargetID);
 
-            return dt = taskDA.SearchAllTaskByState(guidTargetID, EnterpriseID, state);
+            return taskDA.SearchAllTaskByState(guidTargetID, EnterpriseID, state);
         }
 
         #region 搜索任务
@@ -142,7 +141,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         {
             System.Guid guidTargetID = new Guid(TargetID);
 
-            return dt = taskDA.SearchAllTask(guidTargetID, EnterpriseID, TaskName);
+            return taskDA.SearchAllTask(guidTargetID, EnterpriseID, TaskName);
         }
         #endregion
 

@@ -9,7 +9,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.XinfangOffice
     public class XinfangOfficeBF
     {
         XinfangOfficeDA da = new XinfangOfficeDA();
-        DataTable dt = new DataTable();
     
         public XinfangOfficeBF()
         { 
