@@ -46,22 +46,19 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         #region 添加简单任务附件
         public void AddOtherAttach(string AttachName, string OtherTaskID, string TrueName)
         {
-            System.Guid guidOtherID = new Guid(OtherTaskID);
-            taskDA.AddOtherAttach(AttachName, guidOtherID, TrueName);
+            taskDA.AddOtherAttach(AttachName, new Guid(OtherTaskID), TrueName);
         }
         #endregion
         #region 根据简单任务ID获得简单任务
         public DataTable GetSingleTaskOtherByID(string OtherTaskID)
         {
-            System.Guid guidOtherID = new Guid(OtherTaskID);
-            return taskDA.GetSingleTaskOtherByID(guidOtherID);
+            return taskDA.GetSingleTaskOtherByID(new Guid(OtherTaskID));
         }
         #endregion
         #region 根据简单任务ID获得简单任务的实施人列表
         public DataTable GetTaskOtherPersonByID(string OtherTaskID)
         {
-            System.Guid guidOtherID = new Guid(OtherTaskID);
-            return taskDA.GetTaskOtherPersonByID(guidOtherID);
+            return taskDA.GetTaskOtherPersonByID(new Guid(OtherTaskID));
         }
         #endregion
         #region 添加任务
@@ -78,9 +75,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public string AddTask(string Name, string Content, string TaskID, int IsAdd, string actorsId, string TargetID, int EnterpriseID, string state)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            System.Guid guidTargetID = new Guid(TargetID);
-            return taskDA.AddTask(Name, Content, guidTaskID, IsAdd, actorsId, guidTargetID, EnterpriseID, state);
+            return taskDA.AddTask(Name, Content, new Guid(TaskID), IsAdd, actorsId, new Guid(TargetID), EnterpriseID, state);
         }
 
         #endregion
@@ -94,9 +89,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetAllTask(string TargetID, int EnterpriseID, string IsMyTask)
         {
-            System.Guid guidTargetID = new Guid(TargetID);
-
-            return taskDA.GetAllTask(guidTargetID, EnterpriseID, IsMyTask);
+            return taskDA.GetAllTask(new Guid(TargetID), EnterpriseID, IsMyTask);
         }
         #endregion
 
@@ -109,9 +102,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable SearchAllTaskByDate(string TargetID, int EnterpriseID, DateTime TaskStarDate, DateTime TaskEndDate)
         {
-            System.Guid guidTargetID = new Guid(TargetID);
-
-            return taskDA.SearchAllTaskByDate(guidTargetID, EnterpriseID, TaskStarDate, TaskEndDate);
+            return taskDA.SearchAllTaskByDate(new Guid(TargetID), EnterpriseID, TaskStarDate, TaskEndDate);
         }
         #endregion
 
@@ -124,9 +115,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable SearchAllTaskByState(string TargetID, int EnterpriseID, string state)
         {
-            System.Guid guidTargetID = new Guid(TargetID);
-
-            return taskDA.SearchAllTaskByState(guidTargetID, EnterpriseID, state);
+            return taskDA.SearchAllTaskByState(new Guid(TargetID), EnterpriseID, state);
         }
 
         #region 搜索任务
@@ -139,9 +128,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable SearchAllTask(string TargetID, int EnterpriseID, string TaskName)
         {
-            System.Guid guidTargetID = new Guid(TargetID);
-
-            return taskDA.SearchAllTask(guidTargetID, EnterpriseID, TaskName);
+            return taskDA.SearchAllTask(new Guid(TargetID), EnterpriseID, TaskName);
         }
         #endregion
 
@@ -154,8 +141,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public int DeleteTask(string TaskID, int IsDelete)
         {
-            System.Guid guidTargetID = new Guid(TaskID);
-            return taskDA.DeleteTask(guidTargetID, IsDelete);
+            return taskDA.DeleteTask(new Guid(TaskID), IsDelete);
         }
         #endregion
 
@@ -168,8 +154,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetSingleTask(string TaskID)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            return taskDA.GetSingleTask(guidTaskID);
+            return taskDA.GetSingleTask(new Guid(TaskID));
         }
         #endregion
 
@@ -181,8 +166,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetTaskPerson(string TaskID)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            return taskDA.GetTaskPerson(guidTaskID);
+            return taskDA.GetTaskPerson(new Guid(TaskID));
         }
         #endregion
 
@@ -195,8 +179,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <param name="TrueName"></param>
         public void AddAttach(string filePhysicalPath, string TaskID, string TrueName)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            taskDA.AddAttach(filePhysicalPath, guidTaskID, TrueName);
+            taskDA.AddAttach(filePhysicalPath, new Guid(TaskID), TrueName);
         }
         #endregion
 
@@ -207,8 +190,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <param name="AttachID"></param>
         public void DeleteAttach(string AttachID)
         {
-            System.Guid guidTaskID = new Guid(AttachID);
-            taskDA.DeleteAttach(guidTaskID);
+            taskDA.DeleteAttach(new Guid(AttachID));
         }
         #endregion
 
@@ -221,8 +203,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetAttachByTaskID(string TaskID)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            return taskDA.GetAttachByTaskID(guidTaskID);
+            return taskDA.GetAttachByTaskID(new Guid(TaskID));
         }
         #endregion
 
@@ -250,11 +231,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public string AddTaskReport(string TaskID, string Content, string UserID, int IsAdd, string ReportID)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            System.Guid guidUserID = new Guid(UserID);
-            System.Guid guidReportID = new Guid(ReportID);
-
-            return taskDA.AddTaskReport(guidTaskID, Content, guidUserID, IsAdd, guidReportID);
+            return taskDA.AddTaskReport(new Guid(TaskID), Content, new Guid(UserID), IsAdd, new Guid(ReportID));
         }
 
 
@@ -268,8 +245,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetAllReportByTaskID(string TaskID)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            return taskDA.GetAllReportByTaskID(guidTaskID);
+            return taskDA.GetAllReportByTaskID(new Guid(TaskID));
         }
         #endregion
 
@@ -280,8 +256,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <param name="ReportID"></param>
         public void DeleteTaskReport(string ReportID)
         {
-            System.Guid guidReportID = new Guid(ReportID);
-            taskDA.DeleteTaskReport(guidReportID);
+            taskDA.DeleteTaskReport(new Guid(ReportID));
         }
         #endregion
 
@@ -293,8 +268,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetSingleReportByID(string ReportID)
         {
-            System.Guid guidReportID = new Guid(ReportID);
-            return taskDA.GetSingleReportByID(guidReportID);
+            return taskDA.GetSingleReportByID(new Guid(ReportID));
         }
         #endregion
 
@@ -307,8 +281,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <param name="TrueName"></param>
         public void AddReportAttach(string RandomName, string ReportID, string TrueName)
         {
-            System.Guid guidReportID = new Guid(ReportID);
-            taskDA.AddReportAttach(RandomName, guidReportID, TrueName);
+            taskDA.AddReportAttach(RandomName, new Guid(ReportID), TrueName);
 
         }
         #endregion
@@ -322,8 +295,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetAttachByReportID(string ReportID)
         {
-            System.Guid guidReportID = new Guid(ReportID);
-            return taskDA.GetAttachByReportID(guidReportID);
+            return taskDA.GetAttachByReportID(new Guid(ReportID));
         }
         #endregion
 
@@ -336,8 +308,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <param name="AttachID"></param>
         public void DeleteReportAttach(string AttachID)
         {
-            System.Guid guidAttachID = new Guid(AttachID);
-            taskDA.DeleteReportAttach(guidAttachID);
+            taskDA.DeleteReportAttach(new Guid(AttachID));
         }
         #endregion
 
@@ -351,9 +322,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetEachItemRecieveUser(string TaskID, string ModuleID)
         {
-            System.Guid guidTaskID = new Guid(TaskID);
-            System.Guid guidModuleID = new Guid(ModuleID);
-            return taskDA.GetEachItemRecieveUser(guidTaskID, guidModuleID);
+            return taskDA.GetEachItemRecieveUser(new Guid(TaskID), new Guid(ModuleID));
         }
         #endregion
 
@@ -366,8 +335,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.Task
         /// <returns></returns>
         public DataTable GetSingleTaskAttach(string AttachID)
         {
-            System.Guid guidAttachID = new Guid(AttachID);
-            return taskDA.GetSingleTaskAttach(guidAttachID);
+            return taskDA.GetSingleTaskAttach(new Guid(AttachID));
         }
         #endregion
 
