@@ -15,9 +15,9 @@ namespace DradeVio.Tests
         private readonly JobInfoBF jobs = new JobInfoBF();
         private readonly OfficeThingsBF things = new OfficeThingsBF();
 
-        private static string Cell(DataTable table, string column, int row = 0)
+        private static string Cell(DataTable table, string column)
         {
-            return table.Rows[row][column].ToString();
+            return table.Rows[0][column].ToString();
         }
 
         [Fact]
