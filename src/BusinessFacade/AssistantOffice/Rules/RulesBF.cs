@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Rules;
-using Quavador.BraroVan.DradeVio.Model.AssistantOffice.Rules;
 
 
 namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Rules

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting;
-using Quavador.BraroVan.DradeVio.Model.AssistantOffice.Visiting;
 
 
 namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting

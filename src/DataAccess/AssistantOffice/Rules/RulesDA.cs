@@ -1,8 +1,6 @@
 using System;
 using System.Data;
 
-namespace Quavador.BraroVan.DradeVio.Model.AssistantOffice.Rules { }
-
 namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Rules
 {
     /// <summary>

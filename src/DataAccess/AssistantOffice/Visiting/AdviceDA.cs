@@ -1,10 +1,6 @@
 using System;
 using System.Data;
 
-namespace Quavador.BraroVan.DradeVio.Model.AssistantOffice.Visiting
-{
-}
-
 namespace Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting
 {
     /// <summary>
