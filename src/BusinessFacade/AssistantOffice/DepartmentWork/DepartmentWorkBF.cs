@@ -6,7 +6,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.DepartmentWo
     public class DepartmentWorkBF
     {
         private DepartmentWorkDA da;
-        private DepartmentWorkDA rda = new DepartmentWorkDA();
 
         //构造函数
         public DepartmentWorkBF()

@@ -10,7 +10,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.RightChief
 	public class RightChiefBF
 	{
 		RightChiefDA RightDs = new RightChiefDA();
-		DataTable dTable = new DataTable();
 
 		public RightChiefBF() {}
 

@@ -8,7 +8,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
     public class AdviceBF
     {
         private AdviceDA da;
-        AdviceDA rda = new AdviceDA();
         public AdviceBF()
         {
             da = new AdviceDA();

@@ -10,7 +10,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
     {
         
         private ImportantCaseDA da;
-        ImportantCaseDA rda = new ImportantCaseDA();
         public ImportantCaseBF()
         {
             da = new ImportantCaseDA();

@@ -14,8 +14,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
         }
 
 
-        VisitTelephoneDA rda = new VisitTelephoneDA();
-
         public DataTable GetSingleType(int TypeID)
         {
             return da.GetSingleType(TypeID);

@@ -10,7 +10,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
     public class VisitingBF
     {
         VisitingDA da;
-        VisitingDA rda = new VisitingDA();
         public VisitingBF()
         {
             da = new VisitingDA();
