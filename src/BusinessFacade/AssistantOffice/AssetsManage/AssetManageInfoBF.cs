@@ -24,9 +24,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.AssetsManage
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.GetAssetsByEnterprise_ID(Enterprise_ID);
-                return dt;
+                return da.GetAssetsByEnterprise_ID(Enterprise_ID);
             }
             catch (Exception ex)
             {
@@ -86,9 +84,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.AssetsManage
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.GetAssetsByID(ID, Enterprise_ID);
-                return dt;
+                return da.GetAssetsByID(ID, Enterprise_ID);
             }
             catch (Exception ex)
             {
@@ -104,9 +100,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.AssetsManage
         {
             try
             {
-                DataTable dt = new DataTable();
-                dt = da.SearchGetMyInfor(CommodityName, Supplier, DepartmtName, SDate, EDate, Enterprise_ID);
-                return dt;
+                return da.SearchGetMyInfor(CommodityName, Supplier, DepartmtName, SDate, EDate, Enterprise_ID);
             }
             catch (Exception ex)
             {

@@ -293,7 +293,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.CarManage
         /// <returns></returns>
         public DataTable GetAllDirector(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = CarDA.GetAllDirector(Enterprise_ID);

@@ -38,7 +38,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Event
         private EventDA da = new EventDA();
         public DataTable GetSingeFiles(string DatumFilesID, int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.GetSingeFiles(DatumFilesID,Enterprise_ID);
@@ -109,7 +109,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Event
 
         public DataTable SearchEvent(string StartDate, string EndDate, string EventName)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.SearchEvent(StartDate, EndDate, EventName);

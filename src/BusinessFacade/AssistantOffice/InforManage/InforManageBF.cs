@@ -40,8 +40,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.InforManage
 		//获取目标人员信息
 		public DataTable GetTargetPersonInfo(string Department)
 		{
-			Guid DepartmentID = new Guid(Department);
-			return this.InforManage.GetTargetPersonInfo(DepartmentID);
+			return this.InforManage.GetTargetPersonInfo(new Guid(Department));
 		}
 		//获取通讯类型
 		public DataTable GetInfoType(int Enterprise_ID)
@@ -160,8 +159,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.InforManage
 		//取通讯目标
 		public DataTable GetOneInfoTypePerson(string InforID)
 		{
-			Guid InfoID = new Guid(InforID);
-			return this.InforManage.GetOneInfoTypePerson(InfoID);
+			return this.InforManage.GetOneInfoTypePerson(new Guid(InforID));
 		}
 		//通讯是否读取
 		public void UpdageInforRead(string InforId,string LeaderReturn,bool IsRead,string UserId)

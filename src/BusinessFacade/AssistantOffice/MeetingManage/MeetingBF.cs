@@ -337,7 +337,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.MeetingManag
         /// <returns></returns>
         public DataTable GetMeetingFileByID(string MeetingID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = Meeting.GetMeetingFileByID(MeetingID);

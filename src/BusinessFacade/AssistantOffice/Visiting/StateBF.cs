@@ -22,7 +22,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
         /// <returns></returns>
         public DataTable BindTypeName(int Enterprise_ID)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.BindTypeName(Enterprise_ID);
@@ -69,7 +69,7 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
         /// <returns></returns>
         public DataTable getTypeNameByID(Guid typeid)
         {
-            DataTable dt = new DataTable();
+            DataTable dt;
             try
             {
                 dt = da.getTypeNameByID(typeid);
