@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Quavador.BraroVan.DradeVio.DataAccess.AssistantOffice.Visiting;
-using Quavador.BraroVan.DradeVio.Model.AssistantOffice.Visiting;
 
 
 namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
@@ -9,7 +8,6 @@ namespace Quavador.BraroVan.DradeVio.BusinessFacade.AssistantOffice.Visiting
     public class AdviceBF
     {
         private AdviceDA da;
-        AdviceDA rda = new AdviceDA();
         public AdviceBF()
         {
             da = new AdviceDA();
